@@ -1,0 +1,992 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using System;
+using Wooga.Unity.Fyber;
+using SQLite;
+using CydeMex;
+
+public partial class InGamecontroller : MonoBehaviour
+{
+    
+    public void setOverDetails()
+    {
+        OverExtras = 0;
+        goodBallCnt = 0;
+
+        if (!GameManager.SharedInstance.isFunMode && !GameManager.SharedInstance.isPlayingWeekly_Tournament && !GameManager.SharedInstance.isPlayingIPL && !GameManager.SharedInstance.isPlayingQuickChallenges)
+        {
+            checkForAchievement();
+        }
+
+        if (GameManager.SharedInstance.isPlayingQuickChallenges)
+        {
+            switch (GameManager.SharedInstance.LeagueSelectedNo)
+            {
+                case 1:
+                    isChallengesAchieved_1();
+                    break;
+                case 2:
+                    isChallengesAchieved_2();
+                    break;
+                case 3:
+                    break;
+                case 4:
+                    break;
+                case 5:
+                    break;
+            }
+        }
+
+        // Derives the bowler's total from the runs conceded since the over began. With 12 runs at
+        // the start of the over, 30 now and 20 at the over's start, the bowler shows 22.
+        BowlerScript.SharedInstance.BowlerObject.BowlerRuns = BowlerScript.SharedInstance.bowlerRunsAtStartOfOver + (CurrentMatchRuns - RunsAtStartOfOver);
+
+        for (int i = 0; i < BallsTypeList.Count; i++)
+        {
+            if (BallsTypeList[i].Equals(BALL_TYPE.NO_BALL) || BallsTypeList[i].Equals(BALL_TYPE.WIDE_BALL))
+            {
+                OverExtras++;
+            }
+            else
+            {
+                goodBallCnt++;
+                BowlerScript.SharedInstance.BowlerObject.goodBallsThrown = goodBallCnt;
+
+                // Six legal deliveries close the over. No-balls and wides are counted in
+                // OverExtras instead, so an over can hold more than six entries. Nothing closes
+                // while the bowler is walking back.
+                if (goodBallCnt == 6 && currentState != INGAME_STATES.BOWLER_RETURN_BACK)
+                {
+                    NoOfOversDone++;
+                    CheckPerBallRuns();
+
+                    if (isOneRun)
+                    {
+                        isSixBallOneRunEach = true;
+                        isOneRun = false;
+                        Debug.Log("isOneRun" + isOneRun);
+                    }
+                    BallsTypeList.Clear();
+                    WicketSequenceList.Clear();
+                    FourSequenceList.Clear();
+                    SixSequenceList.Clear();
+                    RunsSequenceList.Clear();
+
+                    NoOfBallsThrown = 0;
+                    goodBallCnt = 0;
+                    GameManager.SharedInstance.OverChange = true;
+
+
+                    // RunsAtStartOfOver is compared before anything else resets it. Extras add to
+                    // CurrentMatchRuns, so an over with a wide is never a maiden here.
+                    if (RunsAtStartOfOver == CurrentMatchRuns) //check for maiden overs
+                    {
+                        BowlerScript.SharedInstance.BowlerObject.Maidens++;
+
+                        if (!isPlayerBatting)
+                        {
+                            HatrickMaidenOvers++;
+
+                            // These unlocks depend on the exact count of consecutive maidens (1,
+                            // 2, 3). A fourth maiden unlocks nothing new, and any scoring over
+                            // resets the count to 0.
+                            if (HatrickMaidenOvers == 1)
+                            {
+                                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RAISE_TO_BALL);
+
+                                // HatrickCount still holds this over's value at this point,
+                                // because it is cleared only after the maiden check. Moving the
+                                // reset above would stop GOLDEN_OVER_BALL from ever unlocking.
+                                if (HatrickCount >= 1)
+                                {
+                                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.GOLDEN_OVER_BALL);
+                                }
+                            }
+
+                            if (HatrickMaidenOvers == 2)
+                            {
+                                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.THE_BOWL_NATOR);
+                            }
+
+                            if (HatrickMaidenOvers == 3)
+                            {
+                                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.DOT_KING);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        HatrickMaidenOvers = 0;
+                    }
+
+                    HatrickCount = 0;
+
+                    BowlerScript.SharedInstance.BowlerObject.goodBallsThrown = 0;
+
+                    BowlerScript.SharedInstance.BowlerObject.OverCount++;
+                    // The check is for exact equality, so OverCount must reach OverLimit on this
+                    // increment. If it ever jumps past the limit, the bowler stays available.
+                    if (BowlerScript.SharedInstance.BowlerObject.OverCount == GameManager.SharedInstance.OverLimit)
+                    {
+                        BowlerScript.SharedInstance.BowlerObject.isBowlerAvailable = false;
+                    }
+
+                    // The strike rotates at the end of the over only if the last ball's run
+                    // finished. isStrikeChanged is then set in either case.
+                    if (BatsmanScript.SharedInstance.isLastBallRunComplete)
+                    {
+                        BatsmanScript.SharedInstance.StrikeChange();
+                    }
+
+                    BatsmanScript.SharedInstance.isStrikeChanged = true;
+
+                    // A new bowler is picked only when the innings continues. The isBatsManOut
+                    // test stops the picker from opening over a pending dismissal.
+                    if (NoOfOversDone < TotalOversToPlay && WicketCount < 10 && CurrentMatchRuns <= TargetRuns && !BatsmanScript.SharedInstance.isBatsManOut)
+                    {
+                        GameManager.SharedInstance.selectBowler = true;
+                        GameManager.SharedInstance.stopAllCoroutine = true;
+                        // The flag is set before StopAllCoroutines so that any coroutine reading
+                        // it sees the stop request.
+                        GameManager.SharedInstance.StopAllCoroutines();
+                        
+                        if (GameManager.SharedInstance.isFunMode)
+                        {
+                            GameManager.SharedInstance.BowlerIndex = 0;
+                            BowlerScript.SharedInstance.SetBowlerDetailsObject();
+                        }
+                        else
+                        {                            
+                            GameStates.SetCurrent_State_TO(GAME_STATE.BOWLER_SELECT_SCREEN);
+                            setCurrentInGameStateTo(INGAME_STATES.BOWLER_SELECT_SCREEN);
+                        }
+                    }
+
+                    // This skips a second status check when the innings has already been ended
+                    // during this over.
+                    if (currentState != INGAME_STATES.INNING_END)
+                        CheckGameStatus();
+                }
+            }
+        }
+
+        // Run rate is recomputed only after at least one legal ball of the current over. For
+        // example, 2 overs plus 3 balls with 27 runs gives 27 / 15 * 6 = 10.8. After an over
+        // closes, goodBallCnt is 0, so the value stays as it was.
+        if (goodBallCnt > 0)
+        {
+            float totalBallThrown = 6 * NoOfOversDone + goodBallCnt;
+            RunRate = (CurrentMatchRuns / totalBallThrown) * 6;
+        }
+    }
+
+
+
+    void checkForHatrick()
+    {
+        int seqCnt = 0;
+        foreach (int i in WicketSequenceList)
+        {
+            if (i == 1)
+                seqCnt++;
+            else
+                seqCnt = 0;
+        }
+        // Counts only the final run of consecutive wickets (1 entries). Any other value resets the
+        // run. A trailing run of 3 to 5 gives 1, and 6 gives 2.
+        HatrickCount = seqCnt / 3;
+    }
+
+    public void checkForFoursHatrick()
+    {
+        int seqCnt = 0;
+        foreach (int i in FourSequenceList)
+        {
+            if (i == 1)
+            {
+                seqCnt++;
+                if (seqCnt % 3 == 0)
+                {
+                    Temp4sHattrik++;
+                }
+            }
+            else
+                seqCnt = 0;
+        }
+        // Overwrites the per-call increments from the loop above, so only the trailing run of
+        // consecutive boundaries counts: seqCnt 3 gives 1, 4 or 5 give 1, 6 gives 2.
+        Temp4sHattrik = seqCnt / 3;
+
+        // A trailing run of 0 to 3 adds seqCnt / 3 (0 or 1). A run of 4 or 5 adds nothing. A run
+        // of exactly 6 adds 1, not 2.
+        if (seqCnt < 4)
+        {
+            FourHatrickCount = FourHatrickCount + Temp4sHattrik;
+        }
+        else if (seqCnt == 6)
+        {
+            FourHatrickCount = FourHatrickCount + 1;
+        }
+    }
+
+    public void checkForSixHatrick()
+    {
+        int seqCnt = 0;
+        foreach (int i in SixSequenceList)
+        {
+            if (i == 1)
+            {
+                seqCnt++;
+                if (seqCnt % 3 == 0)
+                {
+                    Temp6sHattrik++;
+                }
+            }
+            else
+                seqCnt = 0;
+        }
+
+        // Same rule as the fours version: only the trailing run of sixes counts, and the loop's
+        // running increments are discarded.
+        Temp6sHattrik = seqCnt / 3;
+
+        // Runs of 4 or 5 add nothing here. A run of exactly 6 adds a single six hat-trick.
+        if (seqCnt < 4)
+        {
+            SixHatrickCount = SixHatrickCount + Temp6sHattrik;
+        }
+        else if (seqCnt == 6)
+        {
+            SixHatrickCount = SixHatrickCount + 1;
+        }
+    }
+
+    public void checkForRunsSequenceList()
+    {
+    }
+
+    public void updateTournamentWicketCount()
+    {
+        if (GameManager.SharedInstance.isPlayingTournament && !isPlayerBatting)
+        {
+            // The value is re-read from PlayerPrefs before each increment, so the persisted total
+            // is the source of truth and the field only mirrors it.
+            TournamentWicketCount = PlayerPrefs.GetInt("TournamentWicketCount");
+            TournamentWicketCount++;
+            PlayerPrefs.SetInt("TournamentWicketCount", TournamentWicketCount);
+        }
+    }
+
+    public void updateTotalWicketCount()
+    {
+        if (!isPlayerBatting)
+        {
+            TotalWicketCount = PlayerPrefs.GetInt("TotalWicketCount");
+            TotalWicketCount++;
+            PlayerPrefs.SetInt("TotalWicketCount", TotalWicketCount);
+        }
+    }
+
+    void checkForAchievement()
+    {
+        //  BATSMEN
+        if (isPlayerBatting)
+        {
+            if (fourHitCount_serialHitter >= 3)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.SERIAL_HITTER);
+                fourHitCount_serialHitter = 0;
+            }
+
+            if (fourHitCount_BoundaryBlaster >= 6)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.BOUNDARY_BLASTER);
+                fourHitCount_BoundaryBlaster = 0;
+            }
+
+            if (sixHitCount_POWER_HITTER >= 3)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.POWER_HITTER);
+                sixHitCount_POWER_HITTER = 0;
+            }
+
+            if (sixHitCount_ThunderBlade >= 6)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.THUNDER_BLADE);
+                sixHitCount_ThunderBlade = 0;
+            }
+
+            if (Check_BALL_BLASTER)
+            {
+                // Runs are counted from the snapshot taken when this check was armed. The snapshot
+                // is set elsewhere, so the 20 runs may span several overs.
+                int currentRuns = CurrentMatchRuns - Achievement_RunsAtStartOfOver_20;
+
+                if (currentRuns >= 20)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.BALL_BLASTER);
+                    Check_BALL_BLASTER = false;
+                }
+            }
+
+            if (Check_GOLDEN_OVER_BAT)
+            {
+                int currentRuns = CurrentMatchRuns - Achievement_RunsAtStartOfOver_30;
+
+                if (currentRuns >= 30)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.GOLDEN_OVER_BAT);
+                    Check_GOLDEN_OVER_BAT = false;
+                }
+            }
+
+            // This counts legal deliveries only. For example, 1 over plus 4 balls gives 10, which
+            // still qualifies for RAISE_TO_BAT.
+            int tempBallThrown = NoOfOversDone * 6 + goodBallCnt;
+
+            if (Check_RAISE_TO_BAT)
+            {
+                if (tempBallThrown <= 10 && CurrentMatchRuns >= 50)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RAISE_TO_BAT);
+                    Check_RAISE_TO_BAT = false;
+                }
+            }
+
+            if (Check_QUICK_HITTER)
+            {
+                if (tempBallThrown <= 20 && CurrentMatchRuns >= 50)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.QUICK_HITTER);
+                    Check_QUICK_HITTER = false;
+                }
+            }
+
+            if (Check_RUN_MACHINE)
+            {
+                if (tempBallThrown <= 40 && CurrentMatchRuns >= 100)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RUN_MACHINE);
+                    Check_RUN_MACHINE = false;
+                }
+            }
+
+            if (isPlayerBatting)
+            {
+                if (Check_MASTER_BLASTER)
+                {
+                    if (tempBallThrown <= 25 && CurrentMatchRuns >= 100)
+                    {
+                        Achievement.SharedInstance.UnLock(ACHIEVEMENTS.MASTER_BLASTER);
+                        Check_MASTER_BLASTER = false;
+                    }
+                }
+            }
+
+            if (CurrentMatchRuns >= 500)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.LITTLE_MASTER);
+            }
+
+            if (CurrentMatchRuns >= 2000)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.BLADE_MASTER);
+            }
+
+            // GOD_OF_CRICKET needs all four batting achievements, including ones unlocked in
+            // earlier matches.
+            if (Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.THUNDER_BLADE) &&
+                Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.RAISE_TO_BAT) &&
+                Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.MASTER_BLASTER) &&
+                Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.BLADE_MASTER))
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.GOD_OF_CRICKET);
+            }
+        }
+        else //Bowler
+        {
+            if (THE_DESOLATOR_overWicketCount >= 3)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.THE_DESOLATOR);
+
+                THE_DESOLATOR_overWicketCount = 0;
+            }
+
+            if (THE_WRECKING_BALL_overWicketCount >= 4)
+            {
+                Achievement.SharedInstance.UnLock(ACHIEVEMENTS.THE_WRECKING_BALL);
+                THE_WRECKING_BALL_overWicketCount = 0;
+            }
+
+            checkForHatrick();
+            if (HatrickCount == 1)
+            {
+                if (Check_BATSMEN_DILEMMA)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.BATSMEN_DILEMMA);
+                    Check_BATSMEN_DILEMMA = false;
+                }
+            }
+
+            if (HatrickCount == 2)
+            {
+                if (Check_BATSMEN_NIGHTMARE)
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.BATSMEN_NIGHTMARE);
+                    Check_BATSMEN_NIGHTMARE = false;
+                }
+            }
+
+            // These thresholds read the counters as last loaded from PlayerPrefs. The update
+            // methods below keep those totals across matches.
+            if (TournamentWicketCount >= 70)
+            {
+                if (!Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.MASTER_OF_THE_BALL))
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.MASTER_OF_THE_BALL);
+                }
+            }
+
+
+            if (TotalWicketCount >= 100)
+            {
+                if (!Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.WICKET_SLAYER))
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.WICKET_SLAYER);
+                }
+            }
+
+            if (TotalWicketCount >= 200)
+            {
+                if (!Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.WICKET_MASTER))
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.WICKET_MASTER);
+                }
+            }
+
+            if (TotalWicketCount >= 500)
+            {
+                if (!Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.THE_GOLDEN_HAND))
+                {
+                    Achievement.SharedInstance.UnLock(ACHIEVEMENTS.THE_GOLDEN_HAND);
+                }
+            }
+        }
+    }
+
+    public void CalculateRequiredRunRate()
+    {
+        runsRequireToWin = TargetRuns - CurrentMatchRuns;
+
+        // Only legal balls count. For example, with 5 overs to play, 3 done and 2 balls gone: (5 -
+        // 3) * 6 - 2 = 10.
+        ballsRemaining = ((TotalOversToPlay - NoOfOversDone) * 6) - goodBallCnt;
+    }
+
+    public void SetInningEndVariables()
+    {
+        inningChange = true;
+
+        // The batting side flips from the stored value, which holds 0 while the player bowls and 1
+        // while the player bats. Writing it back keeps the next innings change consistent.
+        isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? true : false;
+
+        PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting == false ? 0 : 1);
+
+        BowlerScript.SharedInstance.BowlerObject = null;
+        BatsmanScript.SharedInstance.BatsmanObject = null;
+        BatsmanScript.SharedInstance.RunnerObject = null;
+
+        resetPowerUps();
+
+        BatsmanScript.SharedInstance.isBatsManOut = false;
+
+        if (PlayerPrefs.GetInt("GroupNormal") == 1 || DataPrefix.Equals("IPL"))
+        {
+            PlayerPrefs.SetInt(DataPrefix + "isBatsManOutSET", 0);
+        }
+        else
+        {
+            PlayerPrefs.SetInt("WisBatsManOutSET", 0);
+        }
+
+
+        NoOfOversDone = 0;
+        TotalGameExtras = 0;
+        WicketCount = 0;
+
+        RunRate = 0;
+        NoOfBallsThrown = 0;
+        goodBallCnt = 0;
+        OverExtras = 0;
+
+        THE_DESOLATOR_overWicketCount = 0;
+        THE_WRECKING_BALL_overWicketCount = 0;
+
+        sixHitCount_POWER_HITTER = 0;
+        sixHitCount_ThunderBlade = 0;
+
+        fourHitCount_serialHitter = 0;
+        fourHitCount_BoundaryBlaster = 0;
+
+        HatrickCount = 0;
+
+        FourHatrickCount = 0;
+        SixHatrickCount = 0;
+        Temp4sHattrik = 0;
+        Temp6sHattrik = 0;
+
+        // The target must be set before CurrentMatchRuns is cleared below, because it is derived
+        // from the first innings total plus one.
+        TargetRuns = CurrentMatchRuns + 1;
+        BallsTypeList.Clear();
+        WicketSequenceList.Clear();
+        FourSequenceList.Clear();
+        SixSequenceList.Clear();
+        RunsSequenceList.Clear();
+        CurrentMatchRuns = 0;
+
+        isLeftSideBowler = true;
+
+        setTeamTextures();
+        ActivateBatsMen();
+
+        // Only these four batting checks are re-armed for the second innings. BALL_BLASTER and
+        // GOLDEN_OVER_BAT are armed elsewhere.
+        Check_RAISE_TO_BAT = true;
+        Check_QUICK_HITTER = true;
+        Check_RUN_MACHINE = true;
+        Check_MASTER_BLASTER = true;
+
+        isDisplayHud = false;
+        isStartPlayingFunMode = false;
+
+        GameManager.SharedInstance.selectBatsman = true;
+        GameManager.SharedInstance.isBackview = (isPlayerBatting && GameManager.SharedInstance.cameraCount != 0) ? true : false;
+        showBowlingTutorial = PlayerPrefs.GetInt("showBowlingTutorial") == 0 ? true : false;
+        showBattingtutorial = PlayerPrefs.GetInt("showBattingtutorial") == 0 ? true : false;
+        showFunModeTutorial = PlayerPrefs.GetInt("showFunModeTutorial") == 0 ? true : false;
+
+        setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
+    }
+
+    public void CheckGameStatus()
+    {
+        // A value of 0 means no league side objective is being played. Any objective other than
+        // the three-over match goes to the objective check instead of normal result logic.
+        if(IPLEventManager.Instance.CurrentPlayingObjective == 0  || IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
+        {
+            if (GameManager.SharedInstance.isFunMode)
+            {
+                return;
+            }
+
+            if (GameManager.SharedInstance.isPlayingWeekly_Tournament)
+            {
+                if (WicketCount >= 10)
+                {
+                    CheckGameDecision();
+                }
+            }
+            else
+            {
+                // NUKER needs the opposition all out for 10 to 20 runs while the player bowls.
+                if (!isPlayerBatting && CurrentMatchRuns >= 10 && CurrentMatchRuns <= 20)
+                {
+                    if (WicketCount >= 10)
+                    {
+                        Achievement.SharedInstance.UnLock(ACHIEVEMENTS.NUKER);
+                    }
+                }
+
+                if (isBattingBowling)
+                {
+                    if (!inningChange)
+                    {
+                        // In the first innings the innings ends without a target check, because
+                        // TargetRuns is only set when the innings changes.
+                        if (NoOfOversDone == TotalOversToPlay || WicketCount >= 10)
+                        {
+                            Effects.SharedInstance.DisplayEffect(EFFECTS.NONE);
+                            GameStates.SetCurrent_State_TO(GAME_STATE.INNINGS_END);
+                            setCurrentInGameStateTo(INGAME_STATES.INNING_END);
+                        }
+                    }
+                    else if (inningChange)
+                    {
+                        if (NoOfOversDone == TotalOversToPlay || WicketCount >= 10 || CurrentMatchRuns >= TargetRuns)
+                        {
+                            CheckGameDecision();
+                        }
+                    }
+                }
+                else if (isBattingOnly || isBowlingOnly)
+                {
+                    if (NoOfOversDone == TotalOversToPlay || WicketCount >= 10 || CurrentMatchRuns >= TargetRuns)
+                    {
+                        CheckGameDecision();
+                        if(GameManager.SharedInstance.isPlayingQuickChallenges)
+                        {
+                            Load_Star_For_Subchallenges();
+                            GameManager.SharedInstance.ballsRemaining = ballsRemaining -1;
+                            Debug.Log("ROBINNN>>" + CurrentStarCount);
+                        }
+                    }
+                }
+            }
+        } else {
+           Debug.Log("isPlayingSecondaryObjectivesIPL2017");
+            CheckWhetherObjectiveIsAchievedOrNot();
+        }
+    }
+
+    void calculateCoinsEarned()
+    {
+
+        if (IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
+        {
+            return;
+        }
+
+        // There are three entries per difficulty, chosen by run rate bands: up to 5, above 5 up to
+        // 10, and above 10. DifficultyIndex must be 0 to 2, or the index runs past the nine
+        // entries.
+        int[] coinsOnWin = new int[] { 75, 100, 125, 150, 175, 200, 300, 350, 400 };
+        // Difficulties 0 - 2   
+        if (RunRate <= 5)
+        {
+            GameManager.SharedInstance.updateTotalcoinsEarned(coinsOnWin[(PlayerPrefs.GetInt("DifficultyIndex") * 3) + 0]);
+        }
+        else if (RunRate > 5 && RunRate <= 10)
+        {
+            GameManager.SharedInstance.updateTotalcoinsEarned(coinsOnWin[(PlayerPrefs.GetInt("DifficultyIndex") * 3) + 1]);
+        }
+        else if (RunRate > 10)
+        {
+            GameManager.SharedInstance.updateTotalcoinsEarned(coinsOnWin[(PlayerPrefs.GetInt("DifficultyIndex") * 3) + 2]);
+        }
+    }
+
+
+    public void stopCrowdSounds()
+    {
+    }
+
+    public void CheckForWeekly()
+    {
+        if (isPlayerBatting && CurrentMatchRuns < TargetRuns)
+        {
+            if (NoOfOversDone >= TotalOversToPlay || WicketCount >= 10)
+            {
+                isPlayerTeamWin = false;
+            }
+        }
+        //Weekly
+        if (CurrentMatchRuns == TargetRuns - 1)
+        {
+            isMatchDraw = true;
+            isPlayerTeamWin = false;
+        }
+        else
+        {
+            isMatchDraw = false;
+        }
+
+        stopCrowdSounds();
+        GameManager.SharedInstance.isMatchDraw = isMatchDraw;
+        GameManager.SharedInstance.isPlayerTeamWin = isPlayerTeamWin;
+        GameManager.SharedInstance.isPlayerBatting = isPlayerBatting;
+        GameManager.SharedInstance.isBattingOnly = isBattingOnly;
+        GameManager.SharedInstance.isBowlingOnly = isBowlingOnly;
+        GameManager.SharedInstance.isBattingBowling = isBattingBowling;
+        GameManager.SharedInstance.CurrentMatchRuns = CurrentMatchRuns;
+        GameManager.SharedInstance.TargetRuns = TargetRuns;
+        GameManager.SharedInstance.WicketCount = WicketCount;
+        GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
+
+        GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
+        setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
+    }
+    public void CheckGameDecision()
+    {
+        // The MatchEnd latch makes the decision, the analytics and the objective updates run once
+        // per match, even though both over end and wicket paths call this.
+        if (!MatchEnd)
+        {
+            MatchEnd = true;
+
+            // In the league mode, reaching the target while batting is deliberately not recorded
+            // as a win by this branch.
+            if (isPlayerBatting && CurrentMatchRuns >= TargetRuns && NoOfOversDone <= TotalOversToPlay && WicketCount <= 10)
+            {
+                if(GameManager.SharedInstance.isPlayingIPL)
+                {
+                    isPlayerTeamWin = false;
+                }
+                else
+                {
+                    isPlayerTeamWin = true;
+                }
+                    
+            }
+
+            if (!isPlayerBatting && CurrentMatchRuns < TargetRuns)
+            {
+                if (NoOfOversDone == TotalOversToPlay || WicketCount >= 10)
+                {
+                    isPlayerTeamWin = true;
+                }
+            }
+
+            if (isPlayerBatting && CurrentMatchRuns < TargetRuns)
+            {
+                if (NoOfOversDone >= TotalOversToPlay || WicketCount >= 10)
+                {
+                    isPlayerTeamWin = false;
+                    FlurryIntegration.SharedInstance.LogEventsFlurry("" + ANALYTICS_EVENTS.YOULOSE);
+                }
+            }
+
+
+            // A score of exactly one run short of the target becomes a draw, and this overrides
+            // win or loss.
+            if (CurrentMatchRuns == TargetRuns - 1)
+            {
+                isMatchDraw = true;
+                isPlayerTeamWin = false;
+            }
+            else
+            {
+                isMatchDraw = false;
+            }
+
+
+            stopCrowdSounds();
+            GameManager.SharedInstance.isMatchDraw = isMatchDraw;
+            GameManager.SharedInstance.isPlayerTeamWin = isPlayerTeamWin;
+            GameManager.SharedInstance.isPlayerBatting = isPlayerBatting;
+            GameManager.SharedInstance.isBattingOnly = isBattingOnly;
+            GameManager.SharedInstance.isBowlingOnly = isBowlingOnly;
+            GameManager.SharedInstance.isBattingBowling = isBattingBowling;
+            GameManager.SharedInstance.CurrentMatchRuns = CurrentMatchRuns;
+            GameManager.SharedInstance.TargetRuns = TargetRuns;
+            GameManager.SharedInstance.WicketCount = WicketCount;
+            GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
+
+            GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
+            setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
+            if (isPlayerTeamWin)
+            {
+                FlurryIntegration.SharedInstance.LogEventsFlurry("" + ANALYTICS_EVENTS.YOUWIN);
+            }
+
+            // The attempts value is read before the result is stored and is passed into the reward
+            // update on a win.
+            int attemptsLeft = IPLEventManager.Instance.getAttempts(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0);
+            Debug.Log(attemptsLeft+"  WINNNNNNNNNNNNNNNNNNNNNNNN  "+isPlayerTeamWin);
+            if(IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
+            {
+                 if (isPlayerTeamWin)
+                {
+                    IPLEventManager.Instance.updateAchievedStatus(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveNumber, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber, 1);
+                    IPLEventManager.Instance.updateRewards(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0, attemptsLeft);
+                }
+                else
+                {
+                    IPLEventManager.Instance.updateAchievedStatus(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveNumber, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber, 0);
+                }
+                
+            }
+        }
+    }
+    private void CheckWhetherObjectiveIsAchievedOrNot()
+    {
+
+        switch (IPLEventManager.Instance.CurrentPlayingObjective)
+        {
+            case IPLEventManager.Objective.SixObjective:
+                
+                int sixesRequired = IPLEventManager.Instance.getIPLMatchSixesTarget(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentlySelectedTeam);
+                // The second operand makes the overs test redundant, so the objective is met as
+                // soon as the required sixes are reached, even mid-innings.
+                if (sixesRequired  <= GameManager.SharedInstance.totalNumberOfSix && NoOfOversDone >= TotalOversToPlay
+                    || ( sixesRequired <= GameManager.SharedInstance.totalNumberOfSix ))
+                {
+
+                    Debug.Log("sixesRequired " + sixesRequired);
+                    Debug.Log("GameManager.SharedInstance.totalNumberOfSix " + GameManager.SharedInstance.totalNumberOfSix);
+                     Debug.Log("NoOfOversDone " + NoOfOversDone);
+                     Debug.Log("TotalOversToPlay " + TotalOversToPlay);
+                    Debug.Log("6s Objective Achieved");
+
+                    //ShowResultScreen
+                    ShowResultScreen(true, "6s Objective Achieved", sixesRequired,
+                        GameManager.SharedInstance.totalNumberOfSix, NoOfOversDone, TotalOversToPlay);
+                }
+                else if (sixesRequired >= GameManager.SharedInstance.totalNumberOfSix && NoOfOversDone >= TotalOversToPlay)
+                {
+                    Debug.Log("6s Objective Not Achieved");
+
+                    //ShowResultScreen
+                    ShowResultScreen(false, "6s Objective Not Achieved", sixesRequired,
+                    GameManager.SharedInstance.totalNumberOfSix, NoOfOversDone, TotalOversToPlay);
+                }
+                break;
+            case IPLEventManager.Objective.FourObjective:
+
+                int foursRequired = IPLEventManager.Instance.getIPLMatchesFoursTarget(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentlySelectedTeam);
+                if ( foursRequired <= GameManager.SharedInstance.totalNumberOfFour)
+                {
+                    // Both parts are already true inside this block, so the overs count has no
+                    // effect here.
+                    if (NoOfOversDone >= TotalOversToPlay || ( foursRequired <= GameManager.SharedInstance.totalNumberOfFour))
+                    {
+
+                        Debug.Log("4s Objective Achieved");
+                        ShowResultScreen(true, "4s Objective Achieved", foursRequired,
+                        GameManager.SharedInstance.totalNumberOfFour, NoOfOversDone, TotalOversToPlay);
+                    }
+                }
+
+                else if (foursRequired >= GameManager.SharedInstance.totalNumberOfFour && NoOfOversDone >= TotalOversToPlay)
+                {
+                    Debug.Log("4s Objective Not Achieved");
+                    ShowResultScreen(false, "4s Objective Not Achieved", foursRequired,
+                    GameManager.SharedInstance.totalNumberOfFour, NoOfOversDone, TotalOversToPlay);
+                }
+
+                break;
+            case IPLEventManager.Objective.MaxRunInOver:
+
+                int maxRunInOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentlySelectedTeam);
+                // Reaching the required runs ends the objective immediately, whether or not all
+                // overs are done.
+                if (CurrentMatchRuns >= maxRunInOver && NoOfOversDone >= TotalOversToPlay
+                    || (CurrentMatchRuns >= maxRunInOver))
+                {
+                    Debug.Log("Max Run In Over Objective Achieved");
+                    ShowResultScreen(true, "Max Run In Over Objective Achieved", maxRunInOver,
+                        CurrentMatchRuns, NoOfOversDone, TotalOversToPlay);
+                }
+                else if (CurrentMatchRuns <= maxRunInOver && NoOfOversDone >= TotalOversToPlay)
+                {
+                    Debug.Log("Max Run In Over Objective Not Achieved");
+                    ShowResultScreen(false, "Max Run In Over Objective Not Achieved", maxRunInOver,
+                        CurrentMatchRuns, NoOfOversDone, TotalOversToPlay);
+                }
+                break;
+            case IPLEventManager.Objective.MaxRunInLastOver:
+
+                int maxRunsToScoreInTheLastOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentlySelectedTeam);
+                if (CurrentMatchRuns >= maxRunsToScoreInTheLastOver && NoOfOversDone >= TotalOversToPlay
+                    || (CurrentMatchRuns >= maxRunsToScoreInTheLastOver))
+                {
+                    Debug.Log("Max Run In Last Over Objective Achieved");
+
+                    ShowResultScreen(true, "Max Run In Last Over Objective Achieved", maxRunsToScoreInTheLastOver,
+                        CurrentMatchRuns, NoOfOversDone, TotalOversToPlay);
+                }
+                else if (CurrentMatchRuns <= maxRunsToScoreInTheLastOver && NoOfOversDone >= TotalOversToPlay)
+                {
+                    Debug.Log("Max Run In Last Over Objective Not Achieved");
+
+                    ShowResultScreen(false, "Max Run In Last Over Objective Not Achieved", maxRunsToScoreInTheLastOver,
+                        CurrentMatchRuns, NoOfOversDone, TotalOversToPlay);
+                }
+                break;
+
+        }
+
+    }
+
+    private void ShowResultScreen(bool achieved_, string objectiveResult_, int required_, int scored_, int oversPlayed_, int totalOversToPlay_)
+    {
+        GameStates.SetCurrent_State_TO(GAME_STATE.IPL2017_MATCH_SELECTION);
+
+        GameObject _IPL2017MatchSelectionCamera = Resources.Load("Prefabs/IPL2017/IPL2017UICamera") as GameObject;
+
+        // Instantiate returns a new object, and the same variable is then reused for the scene
+        // instance. Both the camera and the screen stay in the scene, and nothing here destroys
+        // them.
+        _IPL2017MatchSelectionCamera = Instantiate(_IPL2017MatchSelectionCamera, _IPL2017MatchSelectionCamera.transform.position, Quaternion.identity) as GameObject;
+
+        Camera _myCam = _IPL2017MatchSelectionCamera.GetComponent<Camera>();
+
+        GameObject _secondaryObjectiveResultScreen = Resources.Load("Prefabs/IPL2017/IPL2017SecondaryObjectiveResultScreen") as GameObject;
+
+        _secondaryObjectiveResultScreen = Instantiate(_secondaryObjectiveResultScreen, _secondaryObjectiveResultScreen.transform.position, Quaternion.identity) as GameObject;
+
+        UISecondaryObjectiveResultScreen _IPL2017UISecondaryObjectiveResultScreen = _secondaryObjectiveResultScreen.GetComponent<UISecondaryObjectiveResultScreen>();
+        _IPL2017UISecondaryObjectiveResultScreen.SetValue(achieved_, objectiveResult_, required_, scored_, oversPlayed_, totalOversToPlay_);
+
+
+        Canvas _myCanvas = _secondaryObjectiveResultScreen.GetComponent<Canvas>();
+        // The canvas renders through the new UI camera. If the prefab lacks a Canvas or Camera
+        // component, this throws.
+        _myCanvas.worldCamera = _myCam;
+    }
+
+    IEnumerator GoMainMenu()
+    {
+        yield return new WaitForSeconds(6.217f);
+
+        GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
+
+        CoroutineCalled = false;
+    }
+
+    public void setCurrentInGameStateAfter(INGAME_STATES state, float sec)
+    {
+        stopCoroutine = false;
+        StartCoroutine(setCurrentInGameStateAfterDelay(state, sec));
+    }
+
+    IEnumerator setCurrentInGameStateAfterDelay(INGAME_STATES state, float sec)
+    {
+        yield return new WaitForSeconds(sec);
+
+        // The second operand implies the first, so the state is applied exactly when stopCoroutine
+        // is still false after the delay.
+        if (stopCoroutine == false || (GameManager.SharedInstance.isFunMode && state != currentState && stopCoroutine == false))
+        {
+            setCurrentInGameStateTo(state);
+        }
+    }
+
+    public void ActivateNearFielder()
+    {
+        float minDist = Mathf.Infinity;
+        int nearestFielderIndex = -1;
+
+        for (int i = 0; i < Fielders.Length; i++)
+        {
+            // Fielders with a Bowler assigned are skipped, so the bowler never chases the ball.
+            if (Fielders[i] != null && Fielders[i].Bowler == null)
+            {
+                float dist = Vector3.Distance(Fielders[i].transform.position, BallScript.SharedInstance.transform.position);
+
+                if (dist < minDist)
+                {
+                    minDist = dist;
+                    nearestFielderIndex = i;
+                }
+            }
+        }
+
+        // Activation is switched only when the nearest fielder changes, so the current fielder is
+        // not re-triggered every call.
+        if (FielderIndexPrev != nearestFielderIndex)
+        {
+            if (FielderIndexPrev != -1)
+            {
+                Fielders[FielderIndexPrev].activate = false;
+            }
+
+            FielderIndexPrev = nearestFielderIndex;
+            // If every fielder is null or a bowler, the index stays -1 and this indexing throws.
+            Fielders[nearestFielderIndex].activate = true;
+        }
+    }
+}

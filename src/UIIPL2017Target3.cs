@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Card for the fours challenge (objective 1, type 1). Its layout matches the sixes card.
+/// </summary>
+public class UIIPL2017Target3 : MonoBehaviour {
+		
+	[SerializeField]
+	private Text _Target;
+	
+	private UIIPL2017Match uIIPL2017Match;
+	private UIIPL2017Objectives mUIIPL2017Targets;
+	
+	[SerializeField]
+	private Text _Time;
+	
+	[SerializeField]
+	private Text _Attemps;
+	
+	[SerializeField]
+	private Text _AchievementStatus;
+
+	[SerializeField]
+	private GameObject _LockedScreen;
+
+	[SerializeField]
+	private Text _Points;
+
+	[SerializeField]
+	private List<GameObject> _Stars;
+
+	private IPLEventManager miPLEventManager;
+	private GameObject mMainMenuParentGo;
+	
+	// Use this for initialization
+	void Awake () {
+		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
+		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
+	}
+	
+	void Start () {
+		 
+	}
+	
+	void OnEnable (){
+		miPLEventManager 								= 	IPLEventManager.Instance;
+		
+		// The local is named for sixes but holds the fours target.
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+		
+		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
+		Debug.Log("stars " + SA);
+		
+		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
+		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
+		
+		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
+		if(ST == 0) {
+			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+		} else {
+			_AchievementStatus.text						=	("Achieved").ToUpper();
+		}
+		
+		// The star list must have at least 3 entries, with stars between 0 and 3.
+		for(int i = 0; i < 3; i++) {
+			_Stars[i].SetActive(false);
+		}
+		
+		for(int i = 0; i < SA; i++) {
+			if(!_Stars[i].activeInHierarchy)
+				_Stars[i].SetActive(true);
+		}
+		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 1, 1).ToString();
+	}
+	
+	void OnDisable() {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Timer index 2, while the data lookups here use objective 1.
+		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 2, 1);
+
+		CheckLockUnlock();
+	}
+
+	/// <summary>
+	/// The overlay shows when the manager reports unlocked and hides when it reports locked. The
+	/// target is refreshed as the overlay is hidden.
+	/// </summary>
+	private void CheckLockUnlock() {
+		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+			if(_LockedScreen.activeInHierarchy) {
+				updateTarget();
+				_LockedScreen.SetActive(false);
+			}
+		} else {
+			if(!_LockedScreen.activeInHierarchy) {
+				_LockedScreen.SetActive(true);
+			}
+		}
+	}
+	
+	public void updateTarget() {
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+	}
+	
+	public void OnClick(string name_) {
+		switch(name_) {
+			case "Play":
+				// Whatever is read here must match the objective number set below (1) for attempts
+				// to line up on the result screen.
+				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
+				if(currentState != IPLEventStates.MATCH_TBD_STATE || currentState != IPLEventStates.OBJECTIVE_LOCKED) {
+					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
+					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	1;
+					IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber				=	1;
+					IPLEventManager.Instance.CurrentPlayingObjective						=	IPLEventManager.Objective.FourObjective;
+					GameManager.SharedInstance.IPL2017OneOverMatch();
+					Destroy(mMainMenuParentGo);
+				} else {
+					Debug.Log("Show Locked");
+				}
+			break;
+		}
+	}
+}
