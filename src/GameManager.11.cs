@@ -478,12 +478,12 @@ public partial class GameManager : MonoBehaviour {
 			gui.DrawTexture(20,0,919,261, IMAGE_TYPE.TEX_BATSMAN_SCREEN );
 			
 			gui.Label( 55, 60, 250, 75,PlayerTeam[BatsManIndex].Name, 30, myOrangeColor);
-			gui.Label( 111, 116, 600, 75,PlayerTeam[BatsManIndex].batsManType == BatsmanType.Right_Hand_Batsman ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 111, 116, 600, 75,PlayerTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
 			gui.Label( 111, 164, 600, 75,PlayerTeam[BatsManIndex].BatsmanRuns +" Runs", 22, myGrayColor);
 			gui.Label( 111, 211, 600, 75,PlayerTeam[BatsManIndex].BallsPlayed+" Balls", 22, myGrayColor);
 
 			gui.Label( 618, 60, 250, 75,PlayerTeam[RunnerIndex].Name, 30, myOrangeColor);
-			gui.Label( 686, 116, 600, 75,PlayerTeam[RunnerIndex].batsManType == BatsmanType.Right_Hand_Batsman ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 686, 116, 600, 75,PlayerTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
 			gui.Label( 686, 164, 600, 75,PlayerTeam[RunnerIndex].BatsmanRuns +" Runs", 22, myGrayColor);
 			gui.Label( 686, 211, 600, 75,PlayerTeam[RunnerIndex].BallsPlayed+" Balls", 22, myGrayColor);
 			
@@ -495,7 +495,7 @@ public partial class GameManager : MonoBehaviour {
 					// Colour priority: dismissed players are yellow, the batsman and runner are
 					// orange, and everyone else is gray.
 					gui.Label( 69, i*82+370, 250, 75,PlayerTeam[i].Name, 22, PlayerTeam[i].isOut ? myYellowColor : BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-					gui.Label( 612, i*82+370, 200, 75,PlayerTeam[i].batsManType == BatsmanType.Right_Hand_Batsman ? "Right": "Left" ,18, PlayerTeam[i].isOut ? myYellowColor : BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 612, i*82+370, 200, 75,PlayerTeam[i].batsManType == BATSMAN_TYPE.RH ? "Right": "Left" ,18, PlayerTeam[i].isOut ? myYellowColor : BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 					gui.Label( 715, i*82+370, 200, 75,string.Empty+PlayerTeam[i].BatsmanRuns, 18, PlayerTeam[i].isOut ? myYellowColor : BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 					gui.Label( 815, i*82+370, 200, 75,string.Empty+PlayerTeam[i].BallsPlayed, 18, PlayerTeam[i].isOut ? myYellowColor : BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 
@@ -532,12 +532,12 @@ public partial class GameManager : MonoBehaviour {
 			gui.DrawTexture(20,0,919,261, IMAGE_TYPE.TEX_BATSMAN_SCREEN );
 			
 			gui.Label( 55, 60, 250, 75,OpponentTeam[BatsManIndex].Name, 30, myOrangeColor);
-			gui.Label( 111, 116, 600, 75,OpponentTeam[BatsManIndex].batsManType == BatsmanType.Right_Hand_Batsman ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 111, 116, 600, 75,OpponentTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
 			gui.Label( 111, 164, 600, 75,OpponentTeam[BatsManIndex].BatsmanRuns +" Runs", 22, myGrayColor);
 			gui.Label( 111, 211, 600, 75,OpponentTeam[BatsManIndex].BallsPlayed+" Balls", 22, myGrayColor);
 
 			gui.Label( 618, 60, 250, 75,OpponentTeam[RunnerIndex].Name, 30, myOrangeColor);
-			gui.Label( 686, 116, 600, 75,OpponentTeam[RunnerIndex].batsManType == BatsmanType.Right_Hand_Batsman ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 686, 116, 600, 75,OpponentTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
 			gui.Label( 686, 164, 600, 75,OpponentTeam[RunnerIndex].BatsmanRuns +" Runs", 22, myGrayColor);
 			gui.Label( 686, 211, 600, 75,OpponentTeam[RunnerIndex].BallsPlayed+" Balls", 22, myGrayColor);
 			
@@ -549,7 +549,7 @@ public partial class GameManager : MonoBehaviour {
 			for(int i = 0 ; i < OpponentTeam.Count ; i++)
 			{
 					gui.Label( 69, i*82 + 370, 250, 75,OpponentTeam[i].Name, 22, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-					gui.Label( 612, i*82 + 370, 200, 75,OpponentTeam[i].batsManType == BatsmanType.Right_Hand_Batsman ? "Right": "Left" ,18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 612, i*82 + 370, 200, 75,OpponentTeam[i].batsManType == BATSMAN_TYPE.RH ? "Right": "Left" ,18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 					gui.Label( 715, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BatsmanRuns, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 					gui.Label( 815, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BallsPlayed, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
 
@@ -694,6 +694,281 @@ public partial class GameManager : MonoBehaviour {
 		index = Mathf.Min(index, numRows_Player);
 		
 		return index;
+	}
+	
+	/// <summary>
+	/// Start-of-innings line-up of the player's team: the opener and the runner on top, then every
+	/// player. A tap on a row puts that player at the end the toggle above the list names (opener
+	/// while selectOpener is set, runner otherwise); the two ends never take the same player.
+	/// </summary>
+	void PlayerListWindow(int windowID)
+	{
+		
+		Rect rect_window = new Rect(-32,63,967,467);
+		Rect rect_content = new Rect(0,0,80,1230);
+		scrollPosition_Player = GUI.BeginScrollView(rect_window, scrollPosition_Player, rect_content,false,false);
+		
+			gui.DrawTexture(20,0,919,261, IMAGE_TYPE.TEX_BATSMAN_SCREEN );
+			
+			gui.Label( 55, 60, 250, 75,PlayerTeam[BatsManIndex].Name, 30, myOrangeColor);
+			gui.Label( 111, 116, 600, 75,PlayerTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 111, 164, 600, 75,PlayerTeam[BatsManIndex].BatsmanRuns +" Runs", 22, myGrayColor);
+			gui.Label( 111, 211, 600, 75,PlayerTeam[BatsManIndex].BallsPlayed+" Balls", 22, myGrayColor);
+
+			gui.Label( 618, 60, 250, 75,PlayerTeam[RunnerIndex].Name, 30, myOrangeColor);
+			gui.Label( 686, 116, 600, 75,PlayerTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 686, 164, 600, 75,PlayerTeam[RunnerIndex].BatsmanRuns +" Runs", 22, myGrayColor);
+			gui.Label( 686, 211, 600, 75,PlayerTeam[RunnerIndex].BallsPlayed+" Balls", 22, myGrayColor);
+			
+			gui.DrawTexture(19,264,920,971,IMAGE_TYPE.TEX_PLAYER_LIST);
+			gui.DrawTexture( 620 ,285, 213,39, IMAGE_TYPE.TEX_BAT_SPRITE );
+						
+			for(int i = 0 ; i < PlayerTeam.Count ; i++)
+			{
+					gui.Label( 69, i*82+370, 250, 75,PlayerTeam[i].Name, 22, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 612, i*82+370, 200, 75,PlayerTeam[i].batsManType == BATSMAN_TYPE.RH ? "Right": "Left" ,18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 715, i*82+370, 200, 75,string.Empty+PlayerTeam[i].BatsmanRuns, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 815, i*82+370, 200, 75,string.Empty+PlayerTeam[i].BallsPlayed, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+
+					// Same invisible 75-high hit area as the after-out list, 22 px above the row's
+					// label.
+					if(gui.Button( 50 , i*82+370-22, 860 ,75 ,string.Empty, GUIStyle.none ))
+					{
+						if(selectOpener && RunnerIndex != i)
+						{
+							BatsMan_Selected_plate_y = i*82+370;
+							BatsManIndex = i;
+						}
+						else if(!selectOpener && BatsManIndex != i)
+						{
+							Runner_Selected_plate_y = i*82+370;
+							RunnerIndex = i;
+						}
+					}
+			}
+		
+		GUI.EndScrollView();
+	}
+	
+	/// <summary>
+	/// Start-of-innings line-up of the opponent, drawn through gui.Window. Its openers are fixed
+	/// (the first two entries), so the rows have no tap targets.
+	/// </summary>
+	void OpponentListWindow(int windowID)
+	{
+		
+		Rect rect_window = new Rect(-32,63,967,467);
+		Rect rect_content = new Rect(0,0,80,1230);
+		scrollPosition_Player = GUI.BeginScrollView(rect_window, scrollPosition_Player, rect_content,false,false);
+			
+			gui.DrawTexture(20,0,919,261, IMAGE_TYPE.TEX_BATSMAN_SCREEN );
+			
+			gui.Label( 55, 60, 250, 75,OpponentTeam[BatsManIndex].Name, 30, myOrangeColor);
+			gui.Label( 111, 116, 600, 75,OpponentTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 111, 164, 600, 75,OpponentTeam[BatsManIndex].BatsmanRuns +" Runs", 22, myGrayColor);
+			gui.Label( 111, 211, 600, 75,OpponentTeam[BatsManIndex].BallsPlayed+" Balls", 22, myGrayColor);
+
+			gui.Label( 618, 60, 250, 75,OpponentTeam[RunnerIndex].Name, 30, myOrangeColor);
+			gui.Label( 686, 116, 600, 75,OpponentTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
+			gui.Label( 686, 164, 600, 75,OpponentTeam[RunnerIndex].BatsmanRuns +" Runs", 22, myGrayColor);
+			gui.Label( 686, 211, 600, 75,OpponentTeam[RunnerIndex].BallsPlayed+" Balls", 22, myGrayColor);
+			
+			gui.DrawTexture(19,264,920,971,IMAGE_TYPE.TEX_PLAYER_LIST);
+			gui.DrawTexture( 620 ,285, 213,39, IMAGE_TYPE.TEX_BAT_SPRITE );
+						
+			for(int i = 0 ; i < OpponentTeam.Count ; i++)
+			{
+					gui.Label( 69, i*82 + 370, 250, 75,OpponentTeam[i].Name, 22, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 612, i*82 + 370, 200, 75,OpponentTeam[i].batsManType == BATSMAN_TYPE.RH ? "Right": "Left" ,18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 715, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BatsmanRuns, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+					gui.Label( 815, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BallsPlayed, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
+			}
+		
+		GUI.EndScrollView();
+	}
+	
+	/// <summary>
+	/// Shown after each over that leaves the innings going. Only players with a bowling type whose
+	/// isBowlerAvailable is still set (cleared once their OverCount reaches OverLimit) can bowl it.
+	/// The opponent's bowler is drawn at random and the match goes on by itself after 4 seconds;
+	/// the player's side starts on its first available bowler and a tap on a row changes it.
+	/// </summary>
+	private void BowlerSelectScreen()
+	{
+		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
+
+		if(gui.isBackKeyPressed)
+		{
+			timeCounter ++;
+			gui.Label(348,50,500,200,"Back key is disabled",24,SharedInstance.myBlueColor);
+		}
+		if (timeCounter > 80) {
+			gui.isBackKeyPressed = false;
+			timeCounter = 0;
+		}
+
+		if(InGamecontroller.SharedInstance != null)
+		{
+			gui.Label( 609, 41, 400, 100,"EXTRAS : "+InGamecontroller.SharedInstance.TotalGameExtras,18,myGrayColor);
+			gui.Label( 726, 41, 400, 100,"OVERS : "+InGamecontroller.SharedInstance.NoOfOversDone+"."+InGamecontroller.SharedInstance.goodBallCnt,18,myGrayColor);
+			gui.Label( 848, 41, 400, 100,"RUNS : "+InGamecontroller.SharedInstance.CurrentMatchRuns,18,myGrayColor);
+		}
+		else
+		{
+			gui.Label( 609, 41, 400, 100,"EXTRAS : 0",18,myGrayColor);
+			gui.Label( 726, 41, 400, 100,"OVERS : 0.0",18,myGrayColor);
+			gui.Label( 848, 41, 400, 100,"RUNS : 0",18,myGrayColor);
+		}
+		
+		// The player batting means the opponent bowls.
+		if(PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting") == 1)
+		{
+			// selectBowler is one-shot like selectBatsman: the over end (or Continue) sets it and
+			// the first frame of this screen consumes it.
+			if(selectBowler)
+			{
+				selectBowler = false;
+				Player_Available = GetAvailableBowlers(OpponentTeam);
+				BowlerIndex = ((Player_Details)Player_Available[UnityEngine.Random.Range(0,Player_Available.Count)]).PlayerId;
+				BowlerScript.SharedInstance.SetBowlerDetailsObject();
+				Bowler_Selected_plate_y = y + BowlerIndex*34;
+				// The over change is settled once the next over has its bowler.
+				OverChange = false;
+				setGameStateAfter(GAME_STATE.INGAME ,4);
+				Player_Available.Clear();
+				Player_Available = null;
+			}
+			
+			gui.BeginGroup (19,111,920,529, "");
+			OpponentBowlerListWindow(0);
+			gui.EndGroup();
+			
+			gui.BeginGroup (43,25,215,55.75f, "");
+			gui.DrawTexture(0,-55.75f*opponentTeamIndex,215,446, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+			gui.EndGroup();
+		}
+		else
+		{
+			if(selectBowler)
+			{
+				selectBowler = false;
+				Player_Available = GetAvailableBowlers(PlayerTeam);
+				BowlerIndex = ((Player_Details)Player_Available[0]).PlayerId;
+				Bowler_Selected_plate_y = y + BowlerIndex*34;
+				Player_Available.Clear();
+				Player_Available = null;
+			}
+			
+			gui.BeginGroup (19,111,920,529, "");
+			PlayerBowlerListWindow(0);
+			gui.EndGroup();
+			
+			gui.BeginGroup (43,25,215,55.75f, "");
+			gui.DrawTexture(0,-55.75f*playerTeamIndex,215,446, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+			gui.EndGroup();
+		}
+		
+		gui.Label(51,104,400,40, "CHOOSE BOWLER", 26, myOrangeColor);
+
+		if(gui.Button(747,80,211,68, IMAGE_TYPE.BTN_CONTINUE_NORMAL,IMAGE_TYPE.BTN_CONTINUE_ACTIVE,false,null,""))
+		{
+			SetScroll_Position();
+			
+			selectBowler = true;
+			OverChange = false;
+			BowlerScript.SharedInstance.SetBowlerDetailsObject();
+			
+			stopAllCoroutine = true ;
+			StopAllCoroutines();
+			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
+			GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
+		}
+		
+		touchZone_PlayerBowling = new Rect(0, 0, 920 ,529);
+
+		if (Input.touchCount != 1)
+			return;
+		
+		Touch touch_1 = Input.touches[0];
+		if(touch_1.phase == TouchPhase.Moved)
+		{
+			if(gui.Contains_POS(touchZone_PlayerBowling))
+			{
+				if(Time.timeScale == 0)
+				{
+					Time.timeScale = 1;
+				}
+				scrollPosition_PlayerBowling.y += touch_1.deltaPosition.y * Time.deltaTime * 20;
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Players of the team, in line-up order, who have a bowling type and overs left.
+	/// </summary>
+	ArrayList GetAvailableBowlers(System.Collections.Generic.List<Player_Details> team)
+	{
+		ArrayList bowlers = new ArrayList();
+		for(int j = 0 ; j < team.Count ; j++)
+		{
+			if(team[j].BowlerBowlingType != BOWLER_TYPE.NONE && team[j].isBowlerAvailable)
+			{
+				bowlers.Add(team[j]);
+			}
+		}
+		return bowlers;
+	}
+	
+	void PlayerBowlerListWindow(int windowID)
+	{
+		BowlerListWindow(PlayerTeam, true);
+	}
+	
+	void OpponentBowlerListWindow(int windowID)
+	{
+		BowlerListWindow(OpponentTeam, false);
+	}
+	
+	/// <summary>
+	/// The bowlers of a team in the rows of the bowling score card. Bowlers out of overs are yellow
+	/// and the chosen one orange; only bowlers with overs left can be tapped, and only when
+	/// canPick is set.
+	/// </summary>
+	void BowlerListWindow(System.Collections.Generic.List<Player_Details> team, bool canPick)
+	{
+		Rect rect_window = new Rect(-32,63,967,467);
+		Rect rect_content = new Rect(0,0,80,971);
+		scrollPosition_PlayerBowling = GUI.BeginScrollView(rect_window, scrollPosition_PlayerBowling, rect_content,false,false);
+		
+			gui.DrawTexture(19,0,920,971,IMAGE_TYPE.TEX_PLAYER_LIST);
+			gui.DrawTexture(350,19,213,39,IMAGE_TYPE.TEX_BALL_SPRITE);
+			
+			int num = 0;
+			for(int i = 0 ; i < team.Count ; i++)
+			{
+				if(team[i].BowlerBowlingType == BOWLER_TYPE.NONE)
+				{
+					continue;
+				}
+				// Rows are 80 px apart, with the name 25 px below the figures as on the score card.
+				float rowY = y + num*80 + 203 - 255;
+				Color rowColor = !team[i].isBowlerAvailable ? myYellowColor : BowlerIndex == i ? myOrangeColor : myGrayColor;
+				gui.Label( 69, rowY + 25, 250, 75, team[i].Name, 22, rowColor);
+				gui.Label( 275, rowY, 200, 75, team[i].BowlerBowlingType == BOWLER_TYPE.FAST_BOWLER ? "Fast" : team[i].BowlerBowlingType == BOWLER_TYPE.MEDIUM_FAST_BOWLER ? "Medium Fast" : "Spin", 18, rowColor, TextAnchor.MiddleCenter);
+				gui.Label( 392, rowY, 200, 75, team[i].BowlerRuns + " Runs", 18, rowColor, TextAnchor.MiddleCenter);
+				gui.Label( 505, rowY, 200, 75, team[i].Wickets + " Wickets", 18, rowColor, TextAnchor.MiddleCenter);
+				gui.Label( 628, rowY, 200, 75, team[i].Maidens + " Maidens", 18, rowColor, TextAnchor.MiddleCenter);
+				gui.Label( 740, rowY, 200, 75, team[i].OverCount + " Overs", 18, rowColor, TextAnchor.MiddleCenter);
+				
+				if(canPick && team[i].isBowlerAvailable && gui.Button( 50 , rowY, 860 ,75 ,string.Empty, GUIStyle.none ))
+				{
+					Bowler_Selected_plate_y = (int)rowY;
+					BowlerIndex = i;
+				}
+				num++;
+			}
+		
+		GUI.EndScrollView();
 	}
 
 }

@@ -570,4 +570,82 @@ public partial class GameManager : MonoBehaviour
 		//STORE GROUP TABLE
 		saveGroupTable();
 	}
+
+	/// <summary>
+	/// Step of the coin count-up on the result screen: a fiftieth of the total, at least 1, so the
+	/// count reaches any total in about 50 frames (1000 coins count up 20 a frame).
+	/// </summary>
+	int getCoinCounter(int totalCoins)
+	{
+		return Mathf.Max(1, totalCoins / 50);
+	}
+
+	/// <summary>
+	/// Clears the match values GameManager keeps when a match is left for the main menu, so the
+	/// next match starts on its openers and the next result screen counts its coins up from zero.
+	/// </summary>
+	public void resetInGameVariables()
+	{
+		count = 0;
+		RewardGiven = 0;
+		CurrentMatchRuns = 0;
+		TargetRuns = 0;
+		WicketCount = 0;
+		CurrentCoinsEarned = 0;
+		ballsRemaining = 0;
+		totalNumberOfFour = 0;
+		totalNumberOfSix = 0;
+		isPlayerTeamWin = false;
+		isMatchDraw = false;
+		isYouWin = false;
+		isQuickChallengeWin = false;
+		BatsManIndex = 0;
+		RunnerIndex = 1;
+		BowlerIndex = 0;
+		selectBatsman = true;
+		selectBowler = true;
+		selectOpener = true;
+		OverChange = false;
+		TempBattingTeam = null;
+		TempBowlingTeam = null;
+		SetScroll_Position();
+	}
+
+	/// <summary>
+	/// End of the first innings of a batting-and-bowling match. The controller still holds the
+	/// first innings' figures here; Continue hands over to SetInningEndVariables, which sets the
+	/// target to that total plus one and swaps the sides.
+	/// </summary>
+	void InningsEnd()
+	{
+		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+		if (InGamecontroller.SharedInstance == null) {
+			return;
+		}
+		InGamecontroller controller = InGamecontroller.SharedInstance;
+		int target = controller.CurrentMatchRuns + 1;
+
+		gui.Label (0, 40, 960, 75, "INNINGS END", 55, myOrangeColor, TextAnchor.MiddleCenter);
+
+		// Team names are rows of 31.875 px on a 255 px sheet, one per team index.
+		gui.BeginGroup (334, 150, 291, 31.875f, "");
+		gui.DrawTexture (0, -31.875f * (controller.isPlayerBatting ? playerTeamIndex : opponentTeamIndex), 291, 255, IMAGE_TYPE.TEX_COUNTRYNAME_INNINGS_LEFT);
+		gui.EndGroup ();
+		// For example, 45 runs for 3 wickets after 2 overs and 4 balls reads "45 / 3  (2.4 OVERS)".
+		gui.Label (0, 195, 960, 60, controller.CurrentMatchRuns + " / " + controller.WicketCount + "  (" + controller.NoOfOversDone + "." + controller.goodBallCnt + " OVERS)", 34, Color.white, TextAnchor.MiddleCenter);
+		gui.Label (0, 275, 960, 70, "TARGET : " + target, 45, myOrangeColor, TextAnchor.MiddleCenter);
+
+		gui.BeginGroup (334, 365, 291, 31.875f, "");
+		gui.DrawTexture (0, -31.875f * (controller.isPlayerBatting ? opponentTeamIndex : playerTeamIndex), 291, 255, IMAGE_TYPE.TEX_COUNTRYNAME_INNINGS_LEFT);
+		gui.EndGroup ();
+		gui.Label (0, 405, 960, 60, "NEED " + target + " RUNS IN " + controller.TotalOversToPlay + " OVERS", 30, Color.white, TextAnchor.MiddleCenter);
+
+		// SetInningEndVariables ends on the match's START_BATSMAN_SELECT_SCREEN state, which opens
+		// the batsman screen of the second innings.
+		if (gui.Button (375, 530, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false, null, "")) {
+			SetScroll_Position ();
+			selectOpener = true;
+			controller.SetInningEndVariables ();
+		}
+	}
 }

@@ -189,8 +189,9 @@ public partial class GameManager : MonoBehaviour
 			setTimeScale(1f);
 			gui.isBackKeyPressed = false;
 			gui.backKeycount = 0;
-			// Re-entering the current state closes the popup without leaving the screen.
-			GameStates.SetCurrent_State_TO(GameStates.currentState);
+			// This popup is the PAUSE_TO_MAIN_MENU screen itself, so closing it returns to the
+			// screen that opened it (the pause menu or a Premier League result screen).
+			GameStates.SetCurrent_State_TO(GameStates.previousState);
 			isPop = false;
 		}
 	}

@@ -27,8 +27,8 @@ public partial class GameManager : MonoBehaviour
 		GameStates.RegisterStates(GAME_STATE.GROUP_POINTS_TABLE, GroupsPointTable);
 		GameStates.RegisterStates(GAME_STATE.OTHER_SELECTIONTOUR, OtherSelectionTour);
 		GameStates.RegisterStates(GAME_STATE.INNINGS_END, InningsEnd);
-		GameStates.RegisterStates(GAME_STATE.PAUSE_TO_MAIN_MENU, Pause_Main_Menu);
-		GameStates.RegisterStates(GAME_STATE.GAME_DECISION, GameDecision);
+		GameStates.RegisterStates(GAME_STATE.PAUSE_TO_MAIN_MENU, GoTO_Main_Menu_Popup);
+		GameStates.RegisterStates(GAME_STATE.GAME_DECISION, Aftergamedecision);
 		GameStates.RegisterStates(GAME_STATE.START_BATSMAN_SELECT_SCREEN, StartBatsmanSelectScreen);
 		GameStates.RegisterStates(GAME_STATE.BATSMAN_SELECT_SCREEN, BatsmanSelectScreen);
 		GameStates.RegisterStates(GAME_STATE.BOWLER_SELECT_SCREEN, BowlerSelectScreen);

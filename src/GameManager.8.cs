@@ -214,7 +214,7 @@ public partial class GameManager : MonoBehaviour
             // Rows are 82 px apart and start at 114 (370 - 256). Row 3 sits at 360. The striker
             // and the runner are drawn in orange.
             gui.Label(69f, (float)(i * 82 + 370 - 256), 250f, 75f, this.PlayerTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.PlayerTeam[i].batsManType != BAT_HAND.RIGHT) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.PlayerTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             gui.Label(715f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.PlayerTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             gui.Label(815f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.PlayerTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             if (this.PlayerTeam[i].isOut)
@@ -240,7 +240,7 @@ public partial class GameManager : MonoBehaviour
         for (int i = 0; i < 11; i++)
         {
             gui.Label(69f, (float)(i * 82 + 370 - 256), 250f, 75f, this.OpponentTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.OpponentTeam[i].batsManType != BAT_HAND.RIGHT) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.OpponentTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             gui.Label(715f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.OpponentTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             gui.Label(815f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.OpponentTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             if (this.OpponentTeam[i].isOut)

@@ -9,7 +9,93 @@ using CydeMex;
 
 public partial class InGamecontroller : MonoBehaviour
 {
-    
+    public static InGamecontroller SharedInstance;
+
+    // The match as GameManager set it up, read in Start under its DataPrefix.
+    public string DataPrefix = string.Empty;
+    public bool isPlayerBatting;
+    public bool isBattingOnly;
+    public bool isBowlingOnly;
+    public bool isBattingBowling;
+    public int TotalOversToPlay;
+    // A match or innings with no target to reach holds NO_TARGET.
+    public int TargetRuns;
+    const int NO_TARGET = int.MaxValue;
+
+    // The innings being played. Runs include the extras.
+    public int CurrentMatchRuns;
+    public int WicketCount;
+    public int NoOfOversDone;
+    // Deliveries of the current over, wides and no-balls included.
+    public int NoOfBallsThrown;
+    // Legal balls (goodBallCnt) and extras (OverExtras) of the current over, counted by
+    // setOverDetails.
+    public int goodBallCnt;
+    public int OverExtras;
+    public int TotalGameExtras;
+    public float RunRate;
+    public int RunsAtStartOfOver;
+    public int runsRequireToWin;
+    public int ballsRemaining;
+    public bool inningChange;
+    public bool MatchEnd;
+    public bool isMatchDraw;
+    public bool isPlayerTeamWin;
+    public int CurrentCoinsEarned;
+
+    // One entry per delivery of the current over, cleared when the over closes: its type, 1 for a
+    // wicket / four / six (else 0), and the runs it gave.
+    public List<BALL_TYPE> BallsTypeList = new List<BALL_TYPE>();
+    public List<int> WicketSequenceList = new List<int>();
+    public List<int> FourSequenceList = new List<int>();
+    public List<int> SixSequenceList = new List<int>();
+    public List<int> RunsSequenceList = new List<int>();
+
+    // Achievement counters. The hit and wicket counts are per over; the four batting checks below
+    // are armed for each innings, BALL_BLASTER and GOLDEN_OVER_BAT for each over.
+    public int fourHitCount_serialHitter, fourHitCount_BoundaryBlaster;
+    public int sixHitCount_POWER_HITTER, sixHitCount_ThunderBlade;
+    public int THE_DESOLATOR_overWicketCount, THE_WRECKING_BALL_overWicketCount;
+    public int HatrickCount, HatrickMaidenOvers;
+    public int FourHatrickCount, SixHatrickCount, Temp4sHattrik, Temp6sHattrik;
+    public int TournamentWicketCount, TotalWicketCount;
+    public int Achievement_RunsAtStartOfOver_20, Achievement_RunsAtStartOfOver_30;
+    public bool Check_BALL_BLASTER, Check_GOLDEN_OVER_BAT;
+    public bool Check_RAISE_TO_BAT = true, Check_QUICK_HITTER = true, Check_RUN_MACHINE = true, Check_MASTER_BLASTER = true;
+    public bool Check_BATSMEN_DILEMMA = true, Check_BATSMEN_NIGHTMARE = true;
+
+    // Power-ups in use; an innings change ends them.
+    public bool use_Power_BatMadUmpire, use_Power_VampireBatsMan, use_Power_SpringBat;
+    public bool use_Power_BallMadUmpire, use_Power_FireBall, use_Power_SpeedBall;
+
+    // The players on the ground, set in the scene.
+    public Transform playerBatsMan_RH;
+    public Transform OpponentBatsMan_RH;
+    public Fielder[] Fielders = new Fielder[0];
+    // Fielding formations, left-handers' first (see spawnFielders).
+    public Transform[] FieldingPositions = new Transform[0];
+    public int FieldingIndex;
+    public int FielderIndexPrev = -1;
+    public bool isLeftSideBowler = true;
+
+    // The match's own state (INGAME_STATES) and the flags the screens share with it.
+    public INGAME_STATES currentState;
+    public bool stopCoroutine;
+    public bool CoroutineCalled;
+    public bool isDisplayHud;
+    public bool isInGameSettingON;
+    public bool isLaftShot;
+    public bool facebookpostflag;
+    public bool isStartPlayingFunMode;
+    public bool showPlayerSelectScreenAtStart;
+    public bool showBowlingTutorial, showBattingtutorial, showFunModeTutorial;
+
+    // False until UpdateState has run the opening work of currentState.
+    bool isStateStarted;
+    // An over closed on a dismissal: its successor's bowler is chosen after the new batsman.
+    bool isNewBowlerDue;
+    BallScript.BALL_RESULT lastBallResult;
+
     public void setOverDetails()
     {
         OverExtras = 0;
@@ -988,5 +1074,323 @@ public partial class InGamecontroller : MonoBehaviour
             // If every fielder is null or a bowler, the index stays -1 and this indexing throws.
             Fielders[nearestFielderIndex].activate = true;
         }
+    }
+
+    void Awake()
+    {
+        SharedInstance = this;
+    }
+
+    void Start()
+    {
+        GameManager manager = GameManager.SharedInstance;
+        DataPrefix = manager.DataPrefix;
+        isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1;
+        isBattingOnly = PlayerPrefs.GetInt(DataPrefix + "isBattingOnly") == 1;
+        isBowlingOnly = PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly") == 1;
+        isBattingBowling = PlayerPrefs.GetInt(DataPrefix + "isBattingBowling") == 1;
+        TotalOversToPlay = PlayerPrefs.GetInt(DataPrefix + "TotalOversToPlay");
+
+        // A one-innings match is played to a target of 7 runs an over, one more for each
+        // difficulty step, plus one: 3 overs on the easiest setting give 22. The first innings of
+        // a two-innings match has none until the innings change, nor has the weekly tournament.
+        TargetRuns = (isBattingBowling || manager.isPlayingWeekly_Tournament) ? NO_TARGET : TotalOversToPlay * (7 + PlayerPrefs.GetInt("DifficultyIndex")) + 1;
+
+        TournamentWicketCount = PlayerPrefs.GetInt("TournamentWicketCount");
+        TotalWicketCount = PlayerPrefs.GetInt("TotalWicketCount");
+        showBowlingTutorial = PlayerPrefs.GetInt("showBowlingTutorial") == 0;
+        showBattingtutorial = PlayerPrefs.GetInt("showBattingtutorial") == 0;
+        showFunModeTutorial = PlayerPrefs.GetInt("showFunModeTutorial") == 0;
+
+        manager.OverChange = false;
+        manager.selectBatsman = true;
+        MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC, transform, true);
+        setTeamTextures();
+        ActivateBatsMen();
+        setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
+    }
+
+    /// <summary>
+    /// Dresses the players in their sides' kits, the texture named after the team under
+    /// Textures/Teams (e.g. Textures/Teams/MI): the fielders and the wicket keeper wear the
+    /// fielding team's, the runner the batting team's.
+    /// </summary>
+    void setTeamTextures()
+    {
+        GameManager manager = GameManager.SharedInstance;
+        int battingTeam = isPlayerBatting ? manager.playerTeamIndex : manager.opponentTeamIndex;
+        int fieldingTeam = isPlayerBatting ? manager.opponentTeamIndex : manager.playerTeamIndex;
+        Texture2D fieldingKit = (Texture2D)Resources.Load("Textures/Teams/" + manager.TEAMS[fieldingTeam]);
+
+        foreach (Fielder fielder in Fielders)
+        {
+            if (fielder != null)
+                setKit(fielder, fieldingKit);
+        }
+        if (WicketKeeper.SharedInstance != null)
+            setKit(WicketKeeper.SharedInstance, fieldingKit);
+        if (Runner.SharedInstance != null)
+            setKit(Runner.SharedInstance, (Texture2D)Resources.Load("Textures/Teams/" + manager.TEAMS[battingTeam]));
+    }
+
+    // A player with no model (no Renderer) keeps none.
+    static void setKit(Component player, Texture2D kit)
+    {
+        Renderer model = player.GetComponentInChildren<Renderer>();
+        if (model != null)
+            model.material.mainTexture = kit;
+    }
+
+    /// <summary>
+    /// Switches the match to the state. Its opening work runs on the next UpdateState pass, that is
+    /// once GameManager shows the match again. The batsman screen that opens an innings is shown
+    /// at once.
+    /// </summary>
+    public void setCurrentInGameStateTo(INGAME_STATES state)
+    {
+        currentState = state;
+        isStateStarted = false;
+
+        if (state == INGAME_STATES.START_BATSMAN_SELECT_SCREEN)
+            GameStates.SetCurrent_State_TO(GAME_STATE.START_BATSMAN_SELECT_SCREEN);
+    }
+
+    /// <summary>
+    /// Plays the match one ball at a time; GameManager calls it on each pass of its INGAME screen.
+    /// Each ball runs SHOW_PITCH (a bowler is chosen first when one is due), READY_TO_PLAY (waits
+    /// for the tap: the shot when batting, the delivery when bowling), START_BOWLING (the ball in
+    /// flight), UMPIRE_DECISION (the result is scored and shown) and BOWLER_RETURN_BACK. A wicket
+    /// goes to the batsman screen, an over's end to the bowler screen (setOverDetails).
+    /// </summary>
+    public void UpdateState()
+    {
+        bool isEntering = !isStateStarted;
+        isStateStarted = true;
+
+        switch (currentState)
+        {
+            case INGAME_STATES.START_BATSMAN_SELECT_SCREEN:
+                GameStates.SetCurrent_State_TO(GAME_STATE.START_BATSMAN_SELECT_SCREEN);
+                return;
+
+            case INGAME_STATES.INNING_END:
+                // Back from the innings break: the other side bats.
+                SetInningEndVariables();
+                return;
+
+            case INGAME_STATES.BOWLER_SELECT_SCREEN:
+            case INGAME_STATES.BALL_SELECT_SCREEN:
+                // GameManager's StateDelay leaves one of these when a select screen hands back.
+                setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
+                break;
+
+            case INGAME_STATES.BATSMAN_ENTERING_GROUND:
+                if (isEntering)
+                    setCurrentInGameStateAfter(INGAME_STATES.SHOW_PITCH, 2f);
+                break;
+
+            case INGAME_STATES.SHOW_PITCH:
+                if (isEntering)
+                    StartBall();
+                break;
+
+            case INGAME_STATES.READY_TO_PLAY:
+                // Only a tap made while the ball waits for it counts.
+                if (isEntering)
+                    TapControl.SharedInstance.isTapped = false;
+                if (TapControl.SharedInstance.isTapped)
+                {
+                    TapControl.SharedInstance.isTapped = false;
+                    setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
+                }
+                break;
+
+            case INGAME_STATES.START_BOWLING:
+                // The ball in flight.
+                if (isEntering)
+                    setCurrentInGameStateAfter(INGAME_STATES.UMPIRE_DECISION, 1f);
+                break;
+
+            case INGAME_STATES.UMPIRE_DECISION:
+                if (isEntering)
+                    PlayBall();
+                break;
+
+            case INGAME_STATES.BOWLER_RETURN_BACK:
+                if (isEntering)
+                    setCurrentInGameStateAfter(INGAME_STATES.SHOW_PITCH, 1f);
+                break;
+        }
+
+        if (GameStates.currentState != GAME_STATE.INGAME)
+            return;
+
+        if (isDisplayHud)
+        {
+            gui.Label(300, 10, 660, 40, "RUNS : " + CurrentMatchRuns + "/" + WicketCount + "   OVERS : " + NoOfOversDone + "." + goodBallCnt
+                + (TargetRuns == NO_TARGET ? "" : "   TARGET : " + TargetRuns), 20, Color.white);
+        }
+        if (currentState == INGAME_STATES.READY_TO_PLAY)
+        {
+            gui.Label(280, 520, 400, 60, isPlayerBatting ? "TAP TO PLAY THE SHOT" : "TAP TO BOWL", 30, Color.white, TextAnchor.MiddleCenter);
+        }
+        else if (currentState == INGAME_STATES.UMPIRE_DECISION)
+        {
+            gui.Label(280, 250, 400, 100, BallScript.RESULT_TEXT[(int)lastBallResult], 50, Color.white, TextAnchor.MiddleCenter);
+        }
+    }
+
+    /// <summary>
+    /// Readies the next ball. With no bowler yet in the innings, or one due after an over that
+    /// closed on a dismissal, the bowler screen comes first (fun mode always takes bowler 0).
+    /// </summary>
+    void StartBall()
+    {
+        GameManager manager = GameManager.SharedInstance;
+
+        if (BowlerScript.SharedInstance.BowlerObject == null || isNewBowlerDue)
+        {
+            isNewBowlerDue = false;
+            if (manager.isFunMode)
+            {
+                manager.BowlerIndex = 0;
+                BowlerScript.SharedInstance.SetBowlerDetailsObject();
+            }
+            else
+            {
+                manager.selectBowler = true;
+                GameStates.SetCurrent_State_TO(GAME_STATE.BOWLER_SELECT_SCREEN);
+                setCurrentInGameStateTo(INGAME_STATES.BOWLER_SELECT_SCREEN);
+                return;
+            }
+        }
+
+        // The over change, if any, is settled once its next ball is under way, and the batsmen at
+        // the crease are no longer to come in.
+        manager.OverChange = false;
+        BatsmanScript.SharedInstance.BatsmanObject.isAvailable = false;
+        BatsmanScript.SharedInstance.RunnerObject.isAvailable = false;
+        resetPlayers();
+        CalculateRequiredRunRate();
+        if (CameraManager.SharedInstance != null)
+            CameraManager.SharedInstance.setCurrentCameraTypeTo(CAMERA_TYPES.SHOW_PITCH);
+        isDisplayHud = true;
+        setCurrentInGameStateAfter(INGAME_STATES.READY_TO_PLAY, 1f);
+    }
+
+    /// <summary>
+    /// Scores the ball BallScript draws: the team's runs and extras, the over's lists, the
+    /// achievement counters, and the striker's and bowler's figures; odd runs off the bat cross
+    /// the batsmen. setOverDetails then closes the over after its sixth legal ball and checks the
+    /// status itself; otherwise the status is checked here (a wicket or the target may end the
+    /// innings). A match that goes on shows the decision for 2 seconds, then the new batsman's
+    /// screen after a wicket, or the bowler walking back.
+    /// </summary>
+    void PlayBall()
+    {
+        GameManager manager = GameManager.SharedInstance;
+        Player_Details batsman = BatsmanScript.SharedInstance.BatsmanObject;
+        Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+
+        // The first ball of an over takes the figures the over is measured from.
+        if (BallsTypeList.Count == 0)
+        {
+            RunsAtStartOfOver = CurrentMatchRuns;
+            BowlerScript.SharedInstance.bowlerRunsAtStartOfOver = bowler.BowlerRuns;
+            Achievement_RunsAtStartOfOver_20 = CurrentMatchRuns;
+            Achievement_RunsAtStartOfOver_30 = CurrentMatchRuns;
+            Check_BALL_BLASTER = true;
+            Check_GOLDEN_OVER_BAT = true;
+            fourHitCount_serialHitter = fourHitCount_BoundaryBlaster = 0;
+            sixHitCount_POWER_HITTER = sixHitCount_ThunderBlade = 0;
+            THE_DESOLATOR_overWicketCount = THE_WRECKING_BALL_overWicketCount = 0;
+        }
+
+        lastBallResult = BallScript.SharedInstance.PlayDelivery(isPlayerBatting, PlayerPrefs.GetInt("DifficultyIndex"));
+        int runs = BallScript.RESULT_RUNS[(int)lastBallResult];
+        bool isWide = lastBallResult == BallScript.BALL_RESULT.WIDE;
+        bool isExtra = isWide || lastBallResult == BallScript.BALL_RESULT.NO_BALL;
+        bool isFour = lastBallResult == BallScript.BALL_RESULT.FOUR;
+        bool isSix = lastBallResult == BallScript.BALL_RESULT.SIX;
+        bool isOut = lastBallResult == BallScript.BALL_RESULT.OUT;
+
+        CurrentMatchRuns += runs;
+        NoOfBallsThrown++;
+        BallsTypeList.Add(isWide ? BALL_TYPE.WIDE_BALL : (isExtra ? BALL_TYPE.NO_BALL : BALL_TYPE.GOOD_BALL));
+        WicketSequenceList.Add(isOut ? 1 : 0);
+        FourSequenceList.Add(isFour ? 1 : 0);
+        SixSequenceList.Add(isSix ? 1 : 0);
+        RunsSequenceList.Add(runs);
+
+        if (!isWide)
+            batsman.BallsPlayed++;
+        if (isExtra)
+        {
+            TotalGameExtras++;
+            bowler.BowlerExtras++;
+        }
+        else
+        {
+            batsman.BatsmanRuns += runs;
+        }
+        if (isFour)
+        {
+            batsman.Fours++;
+            fourHitCount_serialHitter++;
+            fourHitCount_BoundaryBlaster++;
+            if (isPlayerBatting)
+                manager.totalNumberOfFour++;
+        }
+        if (isSix)
+        {
+            batsman.Sixes++;
+            sixHitCount_POWER_HITTER++;
+            sixHitCount_ThunderBlade++;
+            if (isPlayerBatting)
+                manager.totalNumberOfSix++;
+        }
+        if (isOut)
+        {
+            WicketCount++;
+            batsman.isOut = true;
+            batsman.isAvailable = false;
+            batsman.outStatus = "b " + bowler.Name;
+            bowler.Wickets++;
+            BatsmanScript.SharedInstance.isBatsManOut = true;
+            THE_DESOLATOR_overWicketCount++;
+            THE_WRECKING_BALL_overWicketCount++;
+            updateTournamentWicketCount();
+            updateTotalWicketCount();
+        }
+
+        // A dismissal leaves the run unfinished, so the strike does not turn at the over's end.
+        BatsmanScript.SharedInstance.isLastBallRunComplete = !isOut;
+        if (!isExtra && runs % 2 == 1)
+            BatsmanScript.SharedInstance.StrikeChange();
+
+        int oversDone = NoOfOversDone;
+        setOverDetails();
+        if (NoOfOversDone == oversDone)
+        {
+            CheckGameStatus();
+        }
+        else if (isOut)
+        {
+            // setOverDetails leaves the bowler screen over a dismissal; the next over's bowler is
+            // chosen once the new batsman is in, so the batsman screen has no opener to settle.
+            isNewBowlerDue = true;
+            manager.OverChange = false;
+        }
+
+        if (currentState == INGAME_STATES.MATCH_END && isPlayerTeamWin)
+            calculateCoinsEarned();
+
+        if (GameStates.currentState != GAME_STATE.INGAME || currentState != INGAME_STATES.UMPIRE_DECISION)
+            return;
+
+        if (isOut)
+            manager.setGameStateAfter(GAME_STATE.BATSMAN_SELECT_SCREEN, 2f);
+        else
+            setCurrentInGameStateAfter(INGAME_STATES.BOWLER_RETURN_BACK, 2f);
     }
 }

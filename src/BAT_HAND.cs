@@ -1,0 +1,6 @@
+public enum BAT_HAND
+{
+	// Same values as BATSMAN_TYPE.RH and LH.
+	RIGHT,
+	LEFT
+}

@@ -1,0 +1,5 @@
+public enum BOWLER_HAND_TYPE
+{
+	RIGHT_HAND,
+	LEFT_HAND
+}

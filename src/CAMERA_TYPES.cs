@@ -1,0 +1,4 @@
+public enum CAMERA_TYPES
+{
+	SHOW_PITCH
+}

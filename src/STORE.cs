@@ -1,0 +1,4 @@
+public enum STORE
+{
+	JUMP_TO_SEMIFINAL
+}
