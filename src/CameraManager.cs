@@ -22,17 +22,16 @@ public class CameraManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Switches to the view and re-reads the camera choice. The Settings screen calls this on each
-	/// arrow press, before saving, so the choice is taken from GameManager when one exists (fun
-	/// mode forces the back view there) and otherwise from the saved preference.
+	/// Switches to the view and re-reads the camera choice, logging a change. The Settings screen
+	/// calls this on each arrow press, before saving, so the choice is taken from GameManager when
+	/// one exists (fun mode forces the back view there) and otherwise from the saved preference.
 	/// </summary>
 	public void setCurrentCameraTypeTo (CAMERA_TYPES type) {
-		currentCameraType = type;
-		if (GameManager.SharedInstance != null) {
-			isBackView = GameManager.SharedInstance.isBackview;
-		} else {
-			isBackView = PlayerPrefs.GetInt ("cameraCount") - 1 != 0;
+		bool backView = GameManager.SharedInstance != null ? GameManager.SharedInstance.isBackview : PlayerPrefs.GetInt ("cameraCount") - 1 != 0;
+		if (type != currentCameraType || backView != isBackView) {
+			Debug.Log ("Camera: " + type + (backView ? " (back view)" : " (front view)"));
 		}
-		Debug.Log ("Camera: " + type + (isBackView ? " (back view)" : " (front view)"));
+		currentCameraType = type;
+		isBackView = backView;
 	}
 }
