@@ -61,7 +61,7 @@ public static class Scenes
 		foreach (string menu in new[] { "BatBowlSelection", "InAppSelection" })
 		{
 			for (int i = 0; i < 3; i++) Node(menu + "/Block/Option" + i, typeof(MeshRenderer));
-			Node(menu + "/Block").SetActive(false);
+			Node(menu + "/Block", typeof(SwipeScrollableObjects)).SetActive(false);
 		}
 		for (int i = 0; i < 5; i++)
 		{
@@ -70,6 +70,7 @@ public static class Scenes
 			Node(league + "/Lock", typeof(MeshRenderer));
 			Node(league + "/trophyStarValue", typeof(TextMesh));
 		}
+		Node("QuickChallenges/BackGround/Objects", typeof(SwipeScrollableObjects1));
 		Node("QuickChallenges/BackGround").SetActive(false);
 		foreach (string sub in new[] { "SubChallanges1", "SubChallanges2" })
 		{
@@ -81,6 +82,7 @@ public static class Scenes
 				Node(round + "/textHeading", typeof(TextMesh));
 				Node(round + "/title", typeof(TextMesh));
 			}
+			Node(sub + "/BackGround/Objects", typeof(SwipeScrollableObjects2));
 			Node(sub + "/BackGround").SetActive(false);
 		}
 		for (int i = 0; i < 13; i++)
@@ -97,8 +99,7 @@ public static class Scenes
 		Node("AdmobAdapter", typeof(AdmobAdapter));
 		Node("IPLEventManager", typeof(IPLEventManager));
 		Node("ZAPRAdapter", typeof(ZAPRAdapter));
-		Node("Controls", typeof(SwipeControl1), typeof(SwipeControl2), typeof(SwipeScrollableObjects),
-			typeof(SwipeScrollableObjects1), typeof(SwipeScrollableObjects2), typeof(TapControl), typeof(MySound));
+		Node("Controls", typeof(SwipeControl2), typeof(TapControl), typeof(MySound)).GetComponent<SwipeControl2>().maxValue = 4;
 		GameManager gm = Node("GameManager").AddComponent<GameManager>();
 		// The Spin To Win pack list: six tick boxes, each worth the balls of its row (GameManager.ballCount).
 		int[] balls = { 5, 12, 20, 28, 36, 50 };
@@ -114,7 +115,7 @@ public static class Scenes
 		Node("Main Camera", typeof(Camera), typeof(CameraManager));
 		Node("TieTexture_Camera", typeof(Camera));
 		Node("DuckObject/Duck", typeof(MeshRenderer)).SetActive(false);
-		Node("Sound", typeof(MySound), typeof(TapControl));
+		Node("Sound", typeof(MySound), typeof(TapControl), typeof(Effects));
 		Node("Ball", typeof(BallScript));
 		Node("Umpire", typeof(Umpire));
 		Node("Runner", typeof(Runner));
