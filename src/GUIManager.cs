@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Added by GameManager.Awake to the GameManager object that is kept across scenes. Its OnGUI is
-/// the game's only GUI pass: the screen of the current game state, the welcome animation, the exit
-/// prompt of the main menu and then GameManager's notices, in that order.
+/// the game's only GUI pass: the screen of the current game state, the welcome animation and then
+/// GameManager's notices, in that order.
 /// </summary>
 public class GUIManager : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class GUIManager : MonoBehaviour
 	public static GUIManager SharedInstance { get; private set; }
 
 	/// <summary>
-	/// True while the main menu's exit prompt is up; the menu buttons ignore taps meanwhile.
+	/// While true, the main menu's buttons ignore taps.
 	/// </summary>
 	public bool store_popup_exit;
 
@@ -26,8 +26,7 @@ public class GUIManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The back key counts for the GUI pass of the frame it is pressed in. On the main menu it
-	/// opens the exit prompt, or closes it when already open, unless a notice is showing.
+	/// The back key counts for the GUI pass of the frame it is pressed in.
 	/// </summary>
 	void Update()
 	{
@@ -35,16 +34,6 @@ public class GUIManager : MonoBehaviour
 		if (gui.isBackKeyPressed)
 		{
 			gui.backKeycount++;
-		}
-
-		if (GameStates.currentState != GAME_STATE.MAIN_MENU)
-		{
-			store_popup_exit = false;
-		}
-		else if (gui.isBackKeyPressed && GameManager.currentPopUp == POP_TYPE.NONE)
-		{
-			store_popup_exit = !store_popup_exit;
-			gui.isBackKeyPressed = false;
 		}
 	}
 
@@ -57,29 +46,10 @@ public class GUIManager : MonoBehaviour
 		{
 			OnWelcome();
 		}
-		if (store_popup_exit)
-		{
-			ExitPopUp();
-		}
 		// GameManager's own OnGUI draws nothing, so its notices are drawn from here, on top.
 		if (GameManager.current != null)
 		{
 			GameManager.current.PopUpManager();
-		}
-	}
-
-	void ExitPopUp()
-	{
-		GUI.enabled = true;
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
-		gui.Label(285, 120, 390, 280, " Do you want to Exit?", 32, Color.white, TextAnchor.MiddleCenter);
-		if (gui.Button(420, 345, 152, 68, IMAGE_TYPE.BTN_YES_NORMAL, IMAGE_TYPE.BTN_YES_ACTIVE))
-		{
-			Application.Quit();
-		}
-		if (gui.Button(420, 415, 152, 68, IMAGE_TYPE.BTN_NO_NORMAL, IMAGE_TYPE.BTN_NO_ACTIVE))
-		{
-			store_popup_exit = false;
 		}
 	}
 }

@@ -1,6 +1,0 @@
-public enum BAT_HAND
-{
-	// Same values as BATSMAN_TYPE.RH and LH.
-	RIGHT,
-	LEFT
-}
