@@ -16,6 +16,8 @@ public partial class GameManager : MonoBehaviour
 	void Start()
 	{
 		unibillAdapter = UnibillAdapter.Instance;
+		// A coin pack that is not paid for raises the store's not-successful popup.
+		unibillAdapter.PurchaseFailed += item => store_popup_Not_Succesfull = true;
 		AdmobAdapter.Instance.RequestBanner ();
 		// The first entry of each challenge list is unlocked on every start, so it stays open even
 		// after its key has been reset elsewhere.

@@ -355,6 +355,7 @@ public partial class GameManager : MonoBehaviour
 			
 				}
 			Purchase_Items();
+			store_popup_success = !store_popup_insufficient_coins;
 			PlayerPrefs.SetString("Bat0", "" + Bat0);
 			PlayerPrefs.SetString("Bat1", "" + Bat1);
 			PlayerPrefs.SetString("Bat2", "" + Bat2);

@@ -38,10 +38,14 @@ namespace JetFuel.InApp
                 _Currency.Add("BUY");
         }
 
+        /// <summary>Raised with the pack when its purchase does not complete.</summary>
+        public event System.Action<Purchase.Items> PurchaseFailed;
+
         /// <summary>No payment is ever taken, so the purchase never completes and no coins are granted.</summary>
         public void InitPurchase(Purchase.Items item)
         {
             Debug.Log("UnibillAdapter.InitPurchase " + item + ": not paid, purchase not completed");
+            if (PurchaseFailed != null) PurchaseFailed(item);
         }
     }
 }
