@@ -218,6 +218,22 @@ public class MenuTests : Game, IDisposable
 	}
 
 	[Fact]
+	public void QuickMatchAndTournamentWantTheirMinimumCoins()
+	{
+		StartAtMainMenu();
+		SetCoins(49);
+		Click("BTN_QUICK_MATCH_NORMAL");
+		Assert.Equal(GAME_STATE.INSUFFICIENT_POPUP, GameStates.currentState);
+		Assert.Contains("Mininum 50 Coins", Screen);
+		Click("BTN_NORMAL_HITPLAY_CLOSE_SYMBOL");
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		SetCoins(499);
+		Click("BTN_TOURNAMENT_NORMAL");
+		Assert.Contains("Mininum 500 Coins To Play Tournament", Screen);
+		Assert.Equal(499, GM.Total_Coins);
+	}
+
+	[Fact]
 	public void GooglePlayOpensItsPopupWhoseButtonsReachTheService()
 	{
 		StartAtMainMenu();
