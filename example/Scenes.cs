@@ -16,7 +16,8 @@ public static class Scenes
 		Player.RegisterScene("MainMenu", MainMenu);
 		Player.RegisterScene("InGame", InGame);
 		Player.RegisterScene("FunGame", InGame);
-		Player.RegisterScene("MINI_GAME_GECHA", InGame);
+		// The Spin To Win mini game's own scripts are not part of this code: its scene holds a camera only.
+		Player.RegisterScene("MINI_GAME_GECHA", () => Node("Main Camera", typeof(Camera)));
 	}
 
 	static string RepoRoot()

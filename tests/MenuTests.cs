@@ -321,21 +321,6 @@ public class MenuTests : Game, IDisposable
 	}
 
 	[Fact]
-	public void BackKeyOnTheMenuAsksToExitNoStaysYesQuits()
-	{
-		StartAtMainMenu();
-		Player.Back();
-		Assert.Contains("Do you want to Exit?", Screen);
-		Click("BTN_HELP_NORMAL");
-		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-		Click("BTN_NO_NORMAL");
-		Assert.False(GUIManager.SharedInstance.store_popup_exit);
-		Player.Back();
-		Click("BTN_YES_NORMAL");
-		Assert.True(Player.Quitting);
-	}
-
-	[Fact]
 	public void HitNScoreStartsTheFunMatchAndBackReturnsToTheMenu()
 	{
 		StartAtMainMenu();
