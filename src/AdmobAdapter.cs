@@ -416,7 +416,7 @@ public class AdmobAdapter : MonoBehaviour
     void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
         print("User rewarded with: ");
-        RequestInterstitial(adUnitIdFreeCoins);
+        requestRewardingAds();
     }
     void HandleRewardDoublerVideoRewarded(object sender, Reward args)
     {
@@ -426,7 +426,7 @@ public class AdmobAdapter : MonoBehaviour
     void HandleRewardDoublerVideoClosed(object sender, EventArgs args)
     {
         print("User rewarded with: ");
-        RequestInterstitial(adUnitIdRewardDoubler);
+        requestRewardingAdsDouble();
     }
     bool misUpadteCoins = false, misDoubleCoins = false;
 

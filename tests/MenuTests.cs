@@ -302,6 +302,10 @@ public class MenuTests : Game, IDisposable
 		Assert.Equal(4100, GM.Total_Coins);
 		Assert.Equal(4100, PlayerPrefs.GetInt("Initial_coin"));
 		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
+		// Closing the video loads the next one.
+		Click("BTN_STORE_BUY_NORMAL#4");
+		Player.Frame();
+		Assert.Equal(4200, GM.Total_Coins);
 	}
 
 	[Fact]
