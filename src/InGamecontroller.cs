@@ -849,9 +849,12 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
 
-            // A win earns its run-rate coins once, with the match's other figures.
+            // A win earns its run-rate coins once, into the player's total.
             if (isPlayerTeamWin && !isMatchDraw)
+            {
                 calculateCoinsEarned();
+                GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
+            }
 
             stopCrowdSounds();
             GameManager.SharedInstance.isMatchDraw = isMatchDraw;
@@ -864,9 +867,8 @@ public partial class InGamecontroller : MonoBehaviour
             GameManager.SharedInstance.TargetRuns = TargetRuns;
             GameManager.SharedInstance.WicketCount = WicketCount;
             GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
-            // The coins go to the player's total, then GetBatCoins pays the bet back as the result
-            // requires (and saves the total); CoinsAdded marks the match as credited.
-            GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
+            // GetBatCoins pays the bet back as the result requires and saves the total; CoinsAdded
+            // marks the match as credited.
             GameManager.SharedInstance.GetBatCoins();
             PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
 
