@@ -868,9 +868,13 @@ public partial class InGamecontroller : MonoBehaviour
             GameManager.SharedInstance.WicketCount = WicketCount;
             GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
             // GetBatCoins pays the bet back as the result requires and saves the total; CoinsAdded
-            // marks the match as credited.
-            GameManager.SharedInstance.GetBatCoins();
-            PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
+            // marks the match as credited. Quick challenges (Quick_Challenge_CoinsDeduction) and the
+            // Premier League three-over match keep their own entry and rewards.
+            if (!GameManager.SharedInstance.isPlayingQuickChallenges && IPLEventManager.Instance.CurrentPlayingObjective != IPLEventManager.Objective.ThreeOversMatch)
+            {
+                GameManager.SharedInstance.GetBatCoins();
+                PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
+            }
 
             GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
             setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
