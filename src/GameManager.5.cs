@@ -73,7 +73,8 @@ public partial class GameManager : MonoBehaviour
 			gui.isBackKeyPressed = false;
 			GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);
 		}	
-	
+		// The quick challenges open from here: OK leads to their team screen.
+		Terms_Quick_Challenges ();
 		
 	}
 	

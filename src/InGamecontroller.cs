@@ -869,8 +869,8 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
             // The attempts value is read before the result is stored and is passed into the reward
-            // update on a win.
-            int attemptsLeft = IPLEventManager.Instance.getAttempts(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0);
+            // update on a win; only a Premier League three-over match has a schedule to read it from.
+            int attemptsLeft = IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch ? IPLEventManager.Instance.getAttempts(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0) : 0;
             Debug.Log(attemptsLeft+"  WINNNNNNNNNNNNNNNNNNNNNNNN  "+isPlayerTeamWin);
             if(IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
             {
