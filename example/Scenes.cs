@@ -77,7 +77,13 @@ public static class Scenes
 			for (int i = 0; i < 15; i++)
 			{
 				string round = sub + "/BackGround/Objects/Round" + (i + 1);
-				for (int j = 1; j <= 3; j++) Node(round + "/Lock/titleStar" + j, typeof(MeshRenderer));
+				for (int j = 1; j <= 3; j++)
+				{
+					// A round's stars start hidden; SetStar shows as many as the round has earned.
+					GameObject star = Node(round + "/Lock/titleStar" + j, typeof(MeshRenderer));
+					star.GetComponent<Renderer>().material.mainTexture = Resources.Load<Texture2D>("Textures/STAR_ICONS");
+					star.SetActive(false);
+				}
 				Node(round + "/Lock", typeof(MeshRenderer));
 				Node(round + "/textHeading", typeof(TextMesh));
 				Node(round + "/title", typeof(TextMesh));
