@@ -464,7 +464,8 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(!showppopupflag && gui.Button(545,345,152,68,IMAGE_TYPE.BTN_NO_NORMAL,IMAGE_TYPE.BTN_NO_ACTIVE)){
-			// Leagues 4 and 5 have no screen to return to, so No keeps this state.
+			// League 3 has no round screen (its Continue stays on the leagues), so No returns there;
+			// leagues 4 and 5 have no screen to return to, so No keeps this state.
 			switch (LeagueSelectedNo) {
 					case 1:
 						GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_ONE);
@@ -473,7 +474,7 @@ public partial class GameManager : MonoBehaviour {
 						GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_TWO);
 						break;
 					case 3:
-						GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_THREE);
+						GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES);
 						break;
 					case 4:
 						break;

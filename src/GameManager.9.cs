@@ -170,8 +170,9 @@ public partial class GameManager : MonoBehaviour
 		 		GameStates.SetCurrent_State_TO(GAME_STATE.SPIN_TO_WIN);
 				else 
 				switch (LeagueSelectedNo) {
-				// LeagueSelectedNo is set by QuickChallenges; values 1 to 3 return to the matching
-				// sub challenge, while 4, 5 and any other value leave the state unchanged.
+				// LeagueSelectedNo is set by QuickChallenges; values 1 and 2 return to the matching
+				// sub challenge, 3 (no round screen) to the leagues, while 4, 5 and any other value
+				// leave the state unchanged.
 				case 1:
 					GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_ONE);
 					break;
@@ -179,7 +180,7 @@ public partial class GameManager : MonoBehaviour
 					GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_TWO);
 					break;
 				case 3:
-					GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_THREE);
+					GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES);
 					break;
 				case 4:
 					break;

@@ -78,8 +78,9 @@ public partial class InGamecontroller : MonoBehaviour
     /// Called when a challenge match ends. Judges the round once more and turns the objectives met
     /// into 0 to 3 stars. A cleared round (1 star or more) keeps its best stars under the keys the
     /// round screens read ("SC_First_StarCount1" to "15" for league 1, "SC_Second_StarCount..." for
-    /// league 2), opens the next round, or after round 15 the next league and its first round, and
-    /// pays the round's coins through GameManager.Quick_Challenge_CoinsEarned.
+    /// league 2), opens the next round, or after round 15 the next league and its first round
+    /// (clearing league 1 the first time wins its trophy), and pays the round's coins through
+    /// GameManager.Quick_Challenge_CoinsEarned.
     /// </summary>
     public void Load_Star_For_Subchallenges()
     {
@@ -128,6 +129,9 @@ public partial class InGamecontroller : MonoBehaviour
         }
         else
         {
+            // Clearing league 1 the first time wins its trophy: its round screen shows the notice
+            // (GameManager.Trophy_Win_Condition) until OK.
+            manager.isTrophyWin_Condition = league == 1 && PlayerPrefs.GetInt(manager.QuickChallengeIconsDetail_Prefs[league]) == 0;
             PlayerPrefs.SetInt(manager.QuickChallengeIconsDetail_Prefs[league], 1);
             PlayerPrefs.SetInt(rounds[league][0], 1);
         }
