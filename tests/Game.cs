@@ -16,6 +16,8 @@ public abstract class Game
 		Environment.SetEnvironmentVariable("WWW_ROOT", null);
 		Scenes.Register();
 		Player.Reset();
+		// A new start of the game: the back-key count is kept in a static.
+		gui.backKeycount = 0;
 		UnityEngine.Random.InitState(7);
 	}
 
