@@ -513,7 +513,7 @@ public class IPLEventManager : MonoBehaviour
 				iplMatchList[matchNo].iplPrimaryObjective.iplbonus = 1;
 			}
 
-			if(iplMatchList[matchNo].objectivesStates == IPLEventStates.DURING_OBJECTIVE_VALID_HOURS)
+			if(iplMatchList[matchNo].objectivesStates == IPLEventStates.MATCH_END)
 			{
 				iplMatchList[matchNo].iplPrimaryObjective.timebasedStars = 1;
 				if(iplMatchList[matchNo].iplPrimaryObjective.iplTimebonus == 0)
@@ -626,7 +626,7 @@ public class IPLEventManager : MonoBehaviour
 			if (iplMatchList [matchNo].iplPrimaryObjective.teamWon == selectedTeam) {
 
 				Debug.Log (" IPLEventManager.Instance.getAtWinObjectiveState(matchNo,objNo,objType) " +Instance.getAtWinObjectiveState (matchNo, objNo, objType));
-				if (Instance.getAtWinObjectiveState (matchNo, objNo, objType) == IPLEventStates.DURING_OBJECTIVE_VALID_HOURS) {
+				if (Instance.getAtWinObjectiveState (matchNo, objNo, objType) == IPLEventStates.MATCH_END) {
 					
 					iplMatchList [matchNo].iplPrimaryObjective.iplbonus = getBonusFactor(matchNo);
 					iplMatchList [matchNo].iplPrimaryObjective.iplTimebonus = getBonusFactor(matchNo);
