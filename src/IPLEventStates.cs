@@ -4,7 +4,6 @@ public enum IPLEventStates
 	PRE_MATCH,
 	MATCH_START,
 	MATCH_END,
-	DURING_OBJECTIVE_VALID_HOURS,
 	AFTER_OBJECTIVE_VALID_HOURS,
 	// Objective states the IPL 2017 screens check.
 	ACTIVE,
