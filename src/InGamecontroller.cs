@@ -849,6 +849,10 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
 
+            // A win earns its run-rate coins once, with the match's other figures.
+            if (isPlayerTeamWin && !isMatchDraw)
+                calculateCoinsEarned();
+
             stopCrowdSounds();
             GameManager.SharedInstance.isMatchDraw = isMatchDraw;
             GameManager.SharedInstance.isPlayerTeamWin = isPlayerTeamWin;
@@ -860,6 +864,11 @@ public partial class InGamecontroller : MonoBehaviour
             GameManager.SharedInstance.TargetRuns = TargetRuns;
             GameManager.SharedInstance.WicketCount = WicketCount;
             GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
+            // The coins go to the player's total, then GetBatCoins pays the bet back as the result
+            // requires (and saves the total); CoinsAdded marks the match as credited.
+            GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
+            GameManager.SharedInstance.GetBatCoins();
+            PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
 
             GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
             setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
@@ -869,8 +878,8 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
             // The attempts value is read before the result is stored and is passed into the reward
-            // update on a win.
-            int attemptsLeft = IPLEventManager.Instance.getAttempts(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0);
+            // update on a win; only a Premier League three-over match has a schedule to read it from.
+            int attemptsLeft = IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch ? IPLEventManager.Instance.getAttempts(IPLEventManager.Instance.CurrentPlayingMatch, 0, 0) : 0;
             Debug.Log(attemptsLeft+"  WINNNNNNNNNNNNNNNNNNNNNNNN  "+isPlayerTeamWin);
             if(IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
             {
@@ -1381,9 +1390,6 @@ public partial class InGamecontroller : MonoBehaviour
             isNewBowlerDue = true;
             manager.OverChange = false;
         }
-
-        if (currentState == INGAME_STATES.MATCH_END && isPlayerTeamWin)
-            calculateCoinsEarned();
 
         if (GameStates.currentState != GAME_STATE.INGAME || currentState != INGAME_STATES.UMPIRE_DECISION)
             return;
