@@ -453,6 +453,9 @@ public partial class GameManager : MonoBehaviour
 				}else if(playerTournamentRoundIndex >= 4){
 					TournamentLoseFlag = false;
 					resetTournament();
+					// The final is over: back to the main menu, as after the lose popup.
+					GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+					Application.LoadLevel("MainMenu");
 				}else{
 					TournamentLoseFlag = true;
 				}
