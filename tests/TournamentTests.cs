@@ -48,14 +48,12 @@ public class TournamentTests : Game
 		Assert.Equal("InGame", Application.loadedLevelName);
 	}
 
-	// Plays to the result screen: taps bowl, pick the next bowler and swing the bat; without bat a
-	// single tap only calls each ball in.
-	void PlayMatch(bool bat)
+	// Plays to the result screen: taps call each ball in and pick the next bowler; the seed decides the balls.
+	void PlayMatch()
 	{
 		for (int i = 0; i < 400 && GameStates.currentState != GAME_STATE.GAME_DECISION; i++)
 		{
-			Player.Tap(400, 390);
-			if (bat || !InGamecontroller.SharedInstance.isPlayerBatting) { Player.Tap(400, 470); Player.Tap(400, 550); }
+			Player.Tap(400, 390); Player.Tap(400, 470); Player.Tap(400, 550);
 			Player.Click("BTN_CONTINUE_NORMAL");
 			Player.Wait(4);
 		}
@@ -85,7 +83,7 @@ public class TournamentTests : Game
 			Assert.Equal(new[] { 1, 3, 2 }[round], Gm.opponentTeamIndex);
 			Assert.Equal(500, Pref("TBetValue"));
 			int coins = Gm.Total_Coins;
-			PlayMatch(true);
+			PlayMatch();
 			Assert.True(Gm.isPlayerTeamWin, Screen);
 			Assert.Equal(1, Pref("TCoinsAdded"));
 			Assert.True(Gm.Total_Coins >= coins + 1000);   // the bet back twice, and the runs
@@ -113,13 +111,14 @@ public class TournamentTests : Game
 	[Fact]
 	public void SavedSemiFinalResumesAndALossThereShowsNotQualifiedAndResets()
 	{
+		UnityEngine.Random.InitState(7);   // a seed under which the semi-final is lost
 		Resume(5, 3, 2);   // RPS of group B
 		Assert.Equal(GAME_STATE.TOUR_TEAMS_MATCH, GameStates.currentState);
 		int opponent = Pref("TournamentOppenentTeamIndex");
 		Assert.InRange(opponent, 0, 3);
 		Assert.Equal(Pref("SemiFinalTeamIndex"), opponent);   // group A teams are 0 to 3
 		ToMatch();
-		PlayMatch(false);
+		PlayMatch();
 		Assert.False(Gm.isPlayerTeamWin);
 		Click("BTN_OK_NORMAL");
 		Assert.Contains("You Are Not Qualified For Next Round", Screen);
