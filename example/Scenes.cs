@@ -114,6 +114,9 @@ public static class Scenes
 		roots.Clear();
 		Node("Main Camera", typeof(Camera), typeof(CameraManager));
 		Node("TieTexture_Camera", typeof(Camera));
+		// The store opens from the pause menu too, with its 3D item row.
+		for (int i = 0; i < 3; i++) Node("InAppSelection/Block/Option" + i, typeof(MeshRenderer));
+		Node("InAppSelection/Block", typeof(SwipeScrollableObjects)).SetActive(false);
 		Node("DuckObject/Duck", typeof(MeshRenderer)).SetActive(false);
 		Node("Sound", typeof(MySound), typeof(TapControl), typeof(Effects));
 		Node("Ball", typeof(BallScript));

@@ -189,7 +189,7 @@ public class TournamentTests : Game
 	}
 
 	[Fact]
-	public void UnderAThousandCoinsAfterAGroupRoundTheInsufficientCoinsPopupStopsTheTournament()
+	public void UnderAThousandCoinsAfterAGroupRoundTheInsufficientCoinsPopupLeadsToTheStore()
 	{
 		PlayerPrefs.SetInt("FirstTime", 1);
 		PlayerPrefs.SetInt("Initial_coin", 1400);
@@ -200,5 +200,9 @@ public class TournamentTests : Game
 		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
 		Assert.Contains("Insufficient Coins !", Screen);
 		Assert.Equal(1, Pref("playerTournamentRoundIndex"));
+		Click("BTN_OK_NORMAL#2");   // the popup's OK opens the store over the match
+		Player.Frame();
+		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
+		Assert.Contains("label \"STORE\"", Screen);
 	}
 }
