@@ -134,10 +134,16 @@ public class TournamentTests : Game
 	}
 
 	[Fact]
-	public void GroupRoundsScoreWinTwoTieOneEachMoveOnEitherWayAndNeedTwoWins()
+	public void BetTakenAndGroupRoundsScoreWinTwoTieOneEachMoveOnEitherWayAndNeedTwoWins()
 	{
 		StartTournament(0);
+		Click("BTN_CONTINUE_NORMAL");
+		Click("BTN_BETPLUS_NORMAL");   // the second bet, 1000, which may win 2000
+		Assert.Contains("label \"2000\" 450,452", Screen);
+		Assert.Contains("label \"3000\" 695,-2", Screen);
 		ToMatch();
+		Assert.Equal(1000, Pref("TBetValue"));
+		Assert.Equal(3000, Gm.Total_Coins);
 		Result(false, true);   // tie with GL
 		Assert.Equal(GAME_STATE.GROUP_POINTS_TABLE, GameStates.currentState);
 		Assert.Equal(new[] { 0, 0, 1, 1 }, new[] { Gm.GroupTable[0, 0], Gm.GroupTable[0, 1], Gm.GroupTable[0, 2], Gm.GroupTable[0, 3] });
