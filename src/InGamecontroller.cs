@@ -849,9 +849,12 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
 
-            // A win earns its run-rate coins once, with the match's other figures.
+            // A win earns its run-rate coins once, into the player's total.
             if (isPlayerTeamWin && !isMatchDraw)
+            {
                 calculateCoinsEarned();
+                GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
+            }
 
             stopCrowdSounds();
             GameManager.SharedInstance.isMatchDraw = isMatchDraw;
@@ -864,11 +867,14 @@ public partial class InGamecontroller : MonoBehaviour
             GameManager.SharedInstance.TargetRuns = TargetRuns;
             GameManager.SharedInstance.WicketCount = WicketCount;
             GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
-            // The coins go to the player's total, then GetBatCoins pays the bet back as the result
-            // requires (and saves the total); CoinsAdded marks the match as credited.
-            GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
-            GameManager.SharedInstance.GetBatCoins();
-            PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
+            // GetBatCoins pays the bet back as the result requires and saves the total; CoinsAdded
+            // marks the match as credited. Quick challenges (Quick_Challenge_CoinsDeduction) and the
+            // Premier League three-over match keep their own entry and rewards.
+            if (!GameManager.SharedInstance.isPlayingQuickChallenges && IPLEventManager.Instance.CurrentPlayingObjective != IPLEventManager.Objective.ThreeOversMatch)
+            {
+                GameManager.SharedInstance.GetBatCoins();
+                PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
+            }
 
             GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
             setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
@@ -1105,6 +1111,8 @@ public partial class InGamecontroller : MonoBehaviour
         // a two-innings match has none until the innings change, nor has the weekly tournament.
         TargetRuns = (isBattingBowling || manager.isPlayingWeekly_Tournament) ? NO_TARGET : TotalOversToPlay * (7 + PlayerPrefs.GetInt("DifficultyIndex")) + 1;
 
+        if (manager.IngameFlag)
+            LoadMatchData();
         TournamentWicketCount = PlayerPrefs.GetInt("TournamentWicketCount");
         TotalWicketCount = PlayerPrefs.GetInt("TotalWicketCount");
         showBowlingTutorial = PlayerPrefs.GetInt("showBowlingTutorial") == 0;
@@ -1116,7 +1124,55 @@ public partial class InGamecontroller : MonoBehaviour
         MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC, transform, true);
         setTeamTextures();
         ActivateBatsMen();
+        // A resumed innings goes on with the batsmen it was left with.
+        if (NoOfOversDone > 0 || BallsTypeList.Count > 0)
+        {
+            BatsmanScript.SharedInstance.setBatsManDetailsObject();
+            setCurrentInGameStateTo(INGAME_STATES.BATSMAN_ENTERING_GROUND);
+        }
+        else
         setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
+    }
+
+    /// <summary>
+    /// Keeps the innings' score under the mode's DataPrefix, in the "SET" keys and the
+    /// "BallsTypeList.ToString()" entries that GameManager.resetnormalPrefs clears, so a match left
+    /// for the main menu (GameManager.GetData) resumes from it.
+    /// </summary>
+    void SaveMatchData()
+    {
+        PlayerPrefs.SetInt(DataPrefix + "CurrentMatchRunsSET", CurrentMatchRuns);
+        PlayerPrefs.SetInt(DataPrefix + "TargetRunsSET", TargetRuns);
+        PlayerPrefs.SetInt(DataPrefix + "WicketCountSET", WicketCount);
+        PlayerPrefs.SetInt(DataPrefix + "TotalGameExtrasSET", TotalGameExtras);
+        PlayerPrefs.SetInt(DataPrefix + "NoOfOversDoneSET", NoOfOversDone);
+        PlayerPrefs.SetInt(DataPrefix + "goodBallCntSET", goodBallCnt);
+        PlayerPrefs.SetInt(DataPrefix + "NoOfBallsThrownSET", NoOfBallsThrown);
+        PlayerPrefs.SetInt(DataPrefix + "OverExtrasSET", OverExtras);
+        PlayerPrefs.SetFloat(DataPrefix + "RunRateSET", RunRate);
+        PlayerPrefs.SetInt(DataPrefix + "InningChange", inningChange ? 1 : 0);
+        PlayerPrefs.SetInt(DataPrefix + "BallsTypeList.Count", BallsTypeList.Count);
+        for (int i = 0; i < BallsTypeList.Count; i++)
+            PlayerPrefs.SetInt(DataPrefix + "BallsTypeList.ToString()" + i, (int)BallsTypeList[i]);
+    }
+
+    // The saved over goes on from the score it was left at.
+    void LoadMatchData()
+    {
+        CurrentMatchRuns = PlayerPrefs.GetInt(DataPrefix + "CurrentMatchRunsSET");
+        if (PlayerPrefs.GetInt(DataPrefix + "TargetRunsSET") != 0)
+            TargetRuns = PlayerPrefs.GetInt(DataPrefix + "TargetRunsSET");
+        WicketCount = PlayerPrefs.GetInt(DataPrefix + "WicketCountSET");
+        TotalGameExtras = PlayerPrefs.GetInt(DataPrefix + "TotalGameExtrasSET");
+        NoOfOversDone = PlayerPrefs.GetInt(DataPrefix + "NoOfOversDoneSET");
+        goodBallCnt = PlayerPrefs.GetInt(DataPrefix + "goodBallCntSET");
+        NoOfBallsThrown = PlayerPrefs.GetInt(DataPrefix + "NoOfBallsThrownSET");
+        OverExtras = PlayerPrefs.GetInt(DataPrefix + "OverExtrasSET");
+        RunRate = PlayerPrefs.GetFloat(DataPrefix + "RunRateSET");
+        inningChange = PlayerPrefs.GetInt(DataPrefix + "InningChange") == 1;
+        for (int i = 0; i < PlayerPrefs.GetInt(DataPrefix + "BallsTypeList.Count"); i++)
+            BallsTypeList.Add((BALL_TYPE)PlayerPrefs.GetInt(DataPrefix + "BallsTypeList.ToString()" + i));
+        RunsAtStartOfOver = CurrentMatchRuns;
     }
 
     /// <summary>
@@ -1391,6 +1447,7 @@ public partial class InGamecontroller : MonoBehaviour
             manager.OverChange = false;
         }
 
+        SaveMatchData();
         if (GameStates.currentState != GAME_STATE.INGAME || currentState != INGAME_STATES.UMPIRE_DECISION)
             return;
 
