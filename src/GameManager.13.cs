@@ -54,7 +54,7 @@ public partial class GameManager : MonoBehaviour {
 					_Temp_Player_Detail.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 				break;
 				
-				case "Medium Fast":
+				case "Medium":
 					_Temp_Player_Detail.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 				break;
 				

@@ -171,6 +171,8 @@ public class MatchTests : Game
 		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
 		Player.Wait(5);
 		Assert.NotEqual(bowler, BowlerScript.SharedInstance.BowlerObject);
+		// The team lists call their medium pacers "Medium": they bowl too.
+		Assert.Contains(Manager.OpponentTeam, p => p.BowlerBowlingTypeLabel == "Medium" && p.BowlerBowlingType == BOWLER_TYPE.MEDIUM_FAST_BOWLER);
 	}
 
 	[Fact]
