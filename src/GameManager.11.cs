@@ -751,40 +751,12 @@ public partial class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Start-of-innings line-up of the opponent, drawn through gui.Window. Its openers are fixed
-	/// (the first two entries), so the rows have no tap targets.
+	/// Start-of-innings line-up of the opponent, drawn through gui.Window: the same list as after a
+	/// wicket, whose rows have no tap targets.
 	/// </summary>
 	void OpponentListWindow(int windowID)
 	{
-		
-		Rect rect_window = new Rect(-32,63,967,467);
-		Rect rect_content = new Rect(0,0,80,1230);
-		scrollPosition_Player = GUI.BeginScrollView(rect_window, scrollPosition_Player, rect_content,false,false);
-			
-			gui.DrawTexture(20,0,919,261, IMAGE_TYPE.TEX_BATSMAN_SCREEN );
-			
-			gui.Label( 55, 60, 250, 75,OpponentTeam[BatsManIndex].Name, 30, myOrangeColor);
-			gui.Label( 111, 116, 600, 75,OpponentTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
-			gui.Label( 111, 164, 600, 75,OpponentTeam[BatsManIndex].BatsmanRuns +" Runs", 22, myGrayColor);
-			gui.Label( 111, 211, 600, 75,OpponentTeam[BatsManIndex].BallsPlayed+" Balls", 22, myGrayColor);
-
-			gui.Label( 618, 60, 250, 75,OpponentTeam[RunnerIndex].Name, 30, myOrangeColor);
-			gui.Label( 686, 116, 600, 75,OpponentTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH ? "Right Handed": "Left Handed" , 22, myGrayColor);
-			gui.Label( 686, 164, 600, 75,OpponentTeam[RunnerIndex].BatsmanRuns +" Runs", 22, myGrayColor);
-			gui.Label( 686, 211, 600, 75,OpponentTeam[RunnerIndex].BallsPlayed+" Balls", 22, myGrayColor);
-			
-			gui.DrawTexture(19,264,920,971,IMAGE_TYPE.TEX_PLAYER_LIST);
-			gui.DrawTexture( 620 ,285, 213,39, IMAGE_TYPE.TEX_BAT_SPRITE );
-						
-			for(int i = 0 ; i < OpponentTeam.Count ; i++)
-			{
-					gui.Label( 69, i*82 + 370, 250, 75,OpponentTeam[i].Name, 22, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-					gui.Label( 612, i*82 + 370, 200, 75,OpponentTeam[i].batsManType == BATSMAN_TYPE.RH ? "Right": "Left" ,18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-					gui.Label( 715, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BatsmanRuns, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-					gui.Label( 815, i*82 + 370, 200, 75,string.Empty+OpponentTeam[i].BallsPlayed, 18, BatsManIndex == i || RunnerIndex == i ? myOrangeColor : myGrayColor);
-			}
-		
-		GUI.EndScrollView();
+		OpponentListWindowAfterOut(windowID);
 	}
 	
 	/// <summary>
