@@ -31,11 +31,6 @@ public class Store
 		PlayerPrefs.SetInt(Key(item), 0);
 	}
 
-	public void UnLock(STORE item)
-	{
-		PlayerPrefs.SetInt(Key(item), 1);
-	}
-
 	public bool isUnLock(STORE item)
 	{
 		return PlayerPrefs.GetInt(Key(item)) != 0;

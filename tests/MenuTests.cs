@@ -206,7 +206,7 @@ public class MenuTests : Game, IDisposable
 	{
 		StartAtMainMenu();
 		PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 1);
-		Store.SharedInstance.UnLock(STORE.JUMP_TO_SEMIFINAL);
+		PlayerPrefs.SetInt("JUMP TO SEMIFINAL", 1);	// the item as the store keeps it
 		Assert.True(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
 		Click("BTN_TOURNAMENT_NORMAL");
 		Assert.Equal(GAME_STATE.TOUR_TEAMS_MATCH, GameStates.currentState);

@@ -170,7 +170,7 @@ public class TournamentTests : Game
 	[Fact]
 	public void JumpToSemiFinalIsUsedOnceAndWinningTheFinalEndsTheTournament()
 	{
-		Store.SharedInstance.UnLock(STORE.JUMP_TO_SEMIFINAL);
+		PlayerPrefs.SetInt("JUMP TO SEMIFINAL", 1);	// the item as the store keeps it
 		Resume(2, 1, 0);   // KXIP, after its first group round
 		Assert.Equal(GAME_STATE.TOUR_TEAMS_MATCH, GameStates.currentState);
 		Assert.Equal(3, Pref("playerTournamentRoundIndex"));
