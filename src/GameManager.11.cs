@@ -250,10 +250,12 @@ public partial class GameManager : MonoBehaviour {
 		}
 	}
 	
-	private void BatsmanSelectScreen()
+	/// <summary>
+	/// The figures at the top of the batsman and bowler screens, and the notice that the back key
+	/// is disabled there.
+	/// </summary>
+	void SelectScreenFigures()
 	{
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
-
 		if(gui.isBackKeyPressed)
 		{
 			timeCounter ++;
@@ -277,6 +279,13 @@ public partial class GameManager : MonoBehaviour {
 			gui.Label( 726, 41, 400, 100,"OVERS : 0.0",18,myGrayColor);
 			gui.Label( 848, 41, 400, 100,"RUNS : 0",18,myGrayColor);
 		}
+	}
+	
+	private void BatsmanSelectScreen()
+	{
+		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
+
+		SelectScreenFigures();
 		
 		if(PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting") == 0)
 		{
@@ -769,28 +778,7 @@ public partial class GameManager : MonoBehaviour {
 	{
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
 
-		if(gui.isBackKeyPressed)
-		{
-			timeCounter ++;
-			gui.Label(348,50,500,200,"Back key is disabled",24,SharedInstance.myBlueColor);
-		}
-		if (timeCounter > 80) {
-			gui.isBackKeyPressed = false;
-			timeCounter = 0;
-		}
-
-		if(InGamecontroller.SharedInstance != null)
-		{
-			gui.Label( 609, 41, 400, 100,"EXTRAS : "+InGamecontroller.SharedInstance.TotalGameExtras,18,myGrayColor);
-			gui.Label( 726, 41, 400, 100,"OVERS : "+InGamecontroller.SharedInstance.NoOfOversDone+"."+InGamecontroller.SharedInstance.goodBallCnt,18,myGrayColor);
-			gui.Label( 848, 41, 400, 100,"RUNS : "+InGamecontroller.SharedInstance.CurrentMatchRuns,18,myGrayColor);
-		}
-		else
-		{
-			gui.Label( 609, 41, 400, 100,"EXTRAS : 0",18,myGrayColor);
-			gui.Label( 726, 41, 400, 100,"OVERS : 0.0",18,myGrayColor);
-			gui.Label( 848, 41, 400, 100,"RUNS : 0",18,myGrayColor);
-		}
+		SelectScreenFigures();
 		
 		// The player batting means the opponent bowls.
 		if(PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting") == 1)
