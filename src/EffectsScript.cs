@@ -1,20 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// The match's screen effects. Only the effect now shown is kept; DisplayEffect(EFFECTS.NONE)
-/// clears it, as the innings end does.
+/// The match's screen effects. None is drawn here, so DisplayEffect does nothing.
 /// </summary>
 public class Effects : MonoBehaviour {
 
 	public static Effects SharedInstance;
-
-	public EFFECTS currentEffect = EFFECTS.NONE;
 
 	void Awake () {
 		SharedInstance = this;
 	}
 
 	public void DisplayEffect (EFFECTS effect) {
-		currentEffect = effect;
 	}
 }

@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The game's sound. No audio is played here: the modes, the clips started and the looping clips
-/// still running are kept and logged. The Settings screen saves "soundON" and "commentaryON" as 0
-/// for on and 1 for off (a missing key reads as on).
+/// The game's sound. No audio is played here: the modes and the looping clips still running are
+/// kept, and the clips started are logged. The Settings screen saves "soundON" and "commentaryON"
+/// as 0 for on and 1 for off (a missing key reads as on).
 /// </summary>
 public class MySound : MonoBehaviour {
 
@@ -14,8 +14,6 @@ public class MySound : MonoBehaviour {
 	public bool isCommentaryOn = true;
 	// Sound is held while paused; turning sound off pauses it too, so a clip started then is silent.
 	public bool isPaused;
-	// The clip most recently started, null before any.
-	public SOUND_CLIP? lastClip;
 
 	// Looping clips now running, each with the object it plays on.
 	readonly List<KeyValuePair<SOUND_CLIP, Transform>> looping = new List<KeyValuePair<SOUND_CLIP, Transform>>();
@@ -44,7 +42,6 @@ public class MySound : MonoBehaviour {
 			}
 			sound.looping.Add (new KeyValuePair<SOUND_CLIP, Transform> (clip, source));
 		}
-		sound.lastClip = clip;
 		Debug.Log ("Sound: " + clip + (loop ? " looping" : "") + " on " + source.name + (sound.isPaused ? " (paused)" : ""));
 	}
 

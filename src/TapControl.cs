@@ -14,9 +14,8 @@ public class TapControl : MonoBehaviour {
 
 	// True while a tap check runs.
 	public bool checkTap = false;
-	// A tap on the match not taken yet, and where it was in the 960x640 layout.
+	// A tap on the match not taken yet.
 	public bool isTapped = false;
-	public Vector2 tapPosition;
 
 	// The furthest a finger may move, in pixels of the 960 wide layout, and still tap.
 	const float maxMove = 20f;
@@ -48,8 +47,6 @@ public class TapControl : MonoBehaviour {
 		// A press that took the game off the match (the pause button) is no tap on it.
 		if (GameStates.currentState == GAME_STATE.INGAME) {
 			isTapped = true;
-			// Screen y grows upward; the layout's grows downward.
-			tapPosition = new Vector2 (start.x * 960f / Screen.width, (Screen.height - start.y) * 640f / Screen.height);
 		}
 	}
 }

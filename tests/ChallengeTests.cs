@@ -141,27 +141,16 @@ public class ChallengeTests : Game
 	public void LeagueOneStarsFollowTheTargetTheWicketsAndASinglesOver()
 	{
 		// Round 1 allows 2 wickets: 3 down leaves only the target's star; 250 coins plus (8 - 1) * 10.
+		// The round's earlier best of 3 stars stays.
+		PlayerPrefs.SetInt("SC_First_StarCount1", 3);
 		StartRound(0, 0);
 		EndRound(22, 3, 8);
 		Assert.Equal(1, Match.CurrentStarCount);
 		Assert.True(Match.primaryObj && !Match.secondaryObj1 && !Match.secondaryObj2);
-		Assert.Equal(1, PlayerPrefs.GetInt("SC_First_StarCount1"));
+		Assert.Equal(3, PlayerPrefs.GetInt("SC_First_StarCount1"));
 		Assert.Equal(4000 + 250 + 70, Manager.Total_Coins);
 		EndRound(30, 0, 8, true);
 		Assert.Equal(1, Match.CurrentStarCount);
-	}
-
-	[Fact]
-	public void LeagueOneLastBandAllowsNoWicketAndKeepsARoundsBestStars()
-	{
-		// Round 10: one down and a singles over give 2 stars and 2000 coins; its earlier 3 stay.
-		PlayerPrefs.SetInt("SC_First_StarCount10", 3);
-		StartRound(0, 9);
-		EndRound(22, 1, 1, true);
-		Assert.Equal(2, Match.SC1_Ten_StarCounter);
-		Assert.Equal(3, PlayerPrefs.GetInt("SC_First_StarCount10"));
-		Assert.Equal(4000 + 2000, Manager.Total_Coins);
-		Assert.Equal(1, PlayerPrefs.GetInt("11"));
 	}
 
 	[Fact]

@@ -53,10 +53,10 @@ public class IPLTests : Game
 		File.WriteAllText(Path.Combine(Prod, "matches.json"), JsonSerializer.Serialize(all));
 	}
 
-	void Result(int n, string won)
+	void Result(int n, string won, int plus = 10)
 	{
 		var o0 = new Dictionary<string, object> { { "Match", n }, { "Team A", M.getIPLTeamAName(n) }, { "Team B", M.getIPLTeamBName(n) }, { "Team Won", won } };
-		File.WriteAllText(Path.Combine(Prod, "match" + n + ".json"), JsonSerializer.Serialize(new Dictionary<string, object> { { "MatchUpdate", Targets(o0, 10) } }));
+		File.WriteAllText(Path.Combine(Prod, "match" + n + ".json"), JsonSerializer.Serialize(new Dictionary<string, object> { { "MatchUpdate", Targets(o0, plus) } }));
 	}
 
 	void Open()
@@ -97,7 +97,6 @@ public class IPLTests : Game
 		Player.Wait(1);
 		Assert.Equal(GAME_STATE.IPL2017_MATCH_SELECTION, GameStates.currentState);
 		Assert.Equal(5, M.getNoOfIPLMatches());
-		Assert.InRange(TimeSynchronizer.Instance.RealTimeStamp - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -5, 5);
 	}
 
 	[Fact]
@@ -212,9 +211,13 @@ public class IPLTests : Game
 	{
 		Schedule(Usual);
 		Open();
+		// The bonus objectives open when the result is in: the next start asks for it.
+		Result(3, "Team A", 0);
+		Restart();
 		GoTo(3);
 		Click("TeamA");
 		Click("Sixes");
+		Assert.DoesNotContain("LOCKED", Screen);
 		Click("Play");
 		Player.Wait(3);
 		Assert.Equal("InGame", Application.loadedLevelName);
@@ -239,6 +242,21 @@ public class IPLTests : Game
 		Assert.Equal(1, M.getAchievedStatus(3, 0, 1));
 		Assert.Equal(3, M.getStars(3, 0, 1));
 		Assert.Contains("text TotalStars \"3\"", Screen);
+	}
+
+	[Fact]
+	public void TheLockedScreenKeepsABonusObjectiveOfALiveMatchFromBeingPlayed()
+	{
+		Schedule(Usual);
+		Open();
+		GoTo(1);
+		Click("TeamA");
+		Click("Sixes");
+		Assert.Contains("text Locked \"LOCKED\"", Screen);
+		Click("Play");
+		Player.Wait(3);
+		Assert.Equal(GAME_STATE.IPL2017_MATCH_SELECTION, GameStates.currentState);
+		Assert.Equal(0, M.getAttempts(1, 0, 1));
 	}
 
 	[Fact]

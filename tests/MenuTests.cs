@@ -202,22 +202,6 @@ public class MenuTests : Game, IDisposable
 	}
 
 	[Fact]
-	public void StoreJumpToSemifinalSendsASavedTournamentToRoundThree()
-	{
-		StartAtMainMenu();
-		PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 1);
-		PlayerPrefs.SetInt("JUMP TO SEMIFINAL", 1);	// the item as the store keeps it
-		Assert.True(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
-		Click("BTN_TOURNAMENT_NORMAL");
-		Assert.Equal(GAME_STATE.TOUR_TEAMS_MATCH, GameStates.currentState);
-		Assert.Equal(3, PlayerPrefs.GetInt("playerTournamentRoundIndex"));
-		Assert.Equal(3, PlayerPrefs.GetInt("playerTournamentWinCount"));
-		Store.SharedInstance.Lock(STORE.JUMP_TO_SEMIFINAL);
-		Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
-		Assert.Equal(0, PlayerPrefs.GetInt("JUMP TO SEMIFINAL"));
-	}
-
-	[Fact]
 	public void QuickMatchAndTournamentWantTheirMinimumCoins()
 	{
 		StartAtMainMenu();

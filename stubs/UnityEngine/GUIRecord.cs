@@ -83,24 +83,39 @@ namespace UnityEngine
 				Text t = c as Text;
 				if (t != null)
 					lines.Add("text " + t.gameObject.name + " \"" + OneLine(t.text) + "\"");
-				else
+				else if (c is Button)
 					lines.Add("uibutton " + c.gameObject.name + (((Button)c).interactable ? "" : " disabled"));
 			}
 			return lines;
 		}
 
 		// Runs the listeners of the nth (1-based) active uGUI button on an object named `name`
-		// (not when the button is not interactable); false when there is no such button.
+		// (not when the button is not interactable or is covered); false when there is no such button.
 		public static bool ClickUI(string name, int nth)
 		{
-			foreach (Component c in ActiveUI())
+			List<Component> ui = ActiveUI();
+			for (int i = 0; i < ui.Count; i++)
 			{
-				Button b = c as Button;
+				Button b = ui[i] as Button;
 				if (b != null && b.gameObject.name == name && --nth == 0)
 				{
-					if (b.interactable) b.onClick.Invoke();
+					if (b.interactable && !Covered(b, ui, i + 1)) b.onClick.Invoke();
 					return true;
 				}
+			}
+			return false;
+		}
+
+		// As in Unity, the topmost active graphic takes the click, which lands at the button's position:
+		// a graphic drawn later (after it in hierarchy order) whose RectTransform holds that point takes it.
+		static bool Covered(Button b, List<Component> ui, int from)
+		{
+			Vector3 p = b.transform.position;
+			for (int i = from; i < ui.Count; i++)
+			{
+				RectTransform r = ui[i].transform as RectTransform;
+				if (ui[i] is Graphic && r != null
+					&& new Rect(r.position.x + r.rect.x, r.position.y + r.rect.y, r.rect.width, r.rect.height).Contains(p)) return true;
 			}
 			return false;
 		}
@@ -118,6 +133,8 @@ namespace UnityEngine
 			if (!t.gameObject.activeSelf) return;
 			Text text = t.GetComponent<Text>();
 			if (text != null && text.enabled) found.Add(text);
+			Image image = t.GetComponent<Image>();
+			if (image != null && image.enabled) found.Add(image);
 			Button button = t.GetComponent<Button>();
 			if (button != null && button.enabled) found.Add(button);
 			for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), found);

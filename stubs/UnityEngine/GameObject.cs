@@ -119,7 +119,7 @@ namespace UnityEngine
         {
             var copy = new GameObject(name, true) { self = self, tag = tag };
             map[this] = copy;
-            if (t is RectTransform) copy.AddComponent(typeof(RectTransform));
+            if (t is RectTransform rt) ((RectTransform)copy.AddComponent(typeof(RectTransform))).sizeDelta = rt.sizeDelta;
             copy.t.CopyLocal(t);
             map[t] = copy.t;
             if (parent != null) { copy.t.parentT = parent; parent.children.Add(copy.t); }

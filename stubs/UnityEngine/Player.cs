@@ -138,9 +138,11 @@ namespace UnityEngine
             Frame();
         }
 
+        // A frame with the key down, then one more so the screen shows where the key led, as after a tap.
         public static void Back()
         {
             Input.Set(null, false, false, false, true);
+            Frame();
             Frame();
         }
 
