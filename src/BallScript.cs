@@ -29,11 +29,6 @@ public class BallScript : MonoBehaviour
 		new int[] { 38, 25, 9, 2, 10, 4, 8, 2, 2 }
 	};
 
-	/// <summary>
-	/// The result of the last delivery.
-	/// </summary>
-	public BALL_RESULT ballResult;
-
 	void Awake()
 	{
 		SharedInstance = this;
@@ -53,7 +48,6 @@ public class BallScript : MonoBehaviour
 			pick -= chances[result];
 			result++;
 		}
-		ballResult = (BALL_RESULT)result;
-		return ballResult;
+		return (BALL_RESULT)result;
 	}
 }

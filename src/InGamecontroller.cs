@@ -849,11 +849,9 @@ public partial class InGamecontroller : MonoBehaviour
             }
 
 
-            // A win earns its run-rate coins once, into the player's total.
             if (isPlayerTeamWin && !isMatchDraw)
             {
                 calculateCoinsEarned();
-                GameManager.SharedInstance.Total_Coins += CurrentCoinsEarned;
             }
 
             stopCrowdSounds();
@@ -867,14 +865,18 @@ public partial class InGamecontroller : MonoBehaviour
             GameManager.SharedInstance.TargetRuns = TargetRuns;
             GameManager.SharedInstance.WicketCount = WicketCount;
             GameManager.SharedInstance.CurrentCoinsEarned = CurrentCoinsEarned;
-            // GetBatCoins pays the bet back as the result requires and saves the total; CoinsAdded
-            // marks the match as credited. Quick challenges (Quick_Challenge_CoinsDeduction) and the
-            // Premier League three-over match keep their own entry and rewards.
+            // GetBatCoins pays the bet back as the result requires and saves the total, GetTotalRuns
+            // adds the match's runs to the player's; CoinsAdded marks the match as credited. Quick
+            // challenges (Quick_Challenge_CoinsDeduction) and the Premier League three-over match
+            // keep their own entry and rewards.
             if (!GameManager.SharedInstance.isPlayingQuickChallenges && IPLEventManager.Instance.CurrentPlayingObjective != IPLEventManager.Objective.ThreeOversMatch)
             {
                 GameManager.SharedInstance.GetBatCoins();
+                GameManager.SharedInstance.GetTotalRuns();
                 PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
             }
+            // A decided match is not offered to be continued.
+            PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
 
             GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
             setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
@@ -1108,8 +1110,9 @@ public partial class InGamecontroller : MonoBehaviour
 
         // A one-innings match is played to a target of 7 runs an over, one more for each
         // difficulty step, plus one: 3 overs on the easiest setting give 22. The first innings of
-        // a two-innings match has none until the innings change, nor has the weekly tournament.
-        TargetRuns = (isBattingBowling || manager.isPlayingWeekly_Tournament) ? NO_TARGET : TotalOversToPlay * (7 + PlayerPrefs.GetInt("DifficultyIndex")) + 1;
+        // a two-innings match has none until the innings change, nor have the weekly tournament
+        // and Hit'n'Score.
+        TargetRuns = (isBattingBowling || manager.isPlayingWeekly_Tournament || manager.isFunMode) ? NO_TARGET : TotalOversToPlay * (7 + PlayerPrefs.GetInt("DifficultyIndex")) + 1;
 
         if (manager.IngameFlag)
             LoadMatchData();
@@ -1124,10 +1127,13 @@ public partial class InGamecontroller : MonoBehaviour
         MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC, transform, true);
         setTeamTextures();
         ActivateBatsMen();
-        // A resumed innings goes on with the batsmen it was left with.
+        // A resumed innings goes on with the batsmen it was left with, and in the middle of an
+        // over with its bowler.
         if (NoOfOversDone > 0 || BallsTypeList.Count > 0)
         {
             BatsmanScript.SharedInstance.setBatsManDetailsObject();
+            if (BallsTypeList.Count > 0)
+                BowlerScript.SharedInstance.SetBowlerDetailsObject();
             setCurrentInGameStateTo(INGAME_STATES.BATSMAN_ENTERING_GROUND);
         }
         else
@@ -1135,12 +1141,20 @@ public partial class InGamecontroller : MonoBehaviour
     }
 
     /// <summary>
-    /// Keeps the innings' score under the mode's DataPrefix, in the "SET" keys and the
-    /// "BallsTypeList.ToString()" entries that GameManager.resetnormalPrefs clears, so a match left
-    /// for the main menu (GameManager.GetData) resumes from it.
+    /// Keeps the innings' score and the side batting under the mode's DataPrefix, in the "SET" keys
+    /// and the "BallsTypeList.ToString()" entries that GameManager.resetnormalPrefs clears, and the
+    /// players through GameManager.SaveInGameData, so a match left for the main menu or quit
+    /// (GameManager.GetData) resumes from it. Hit'n'Score also keeps its runs and legal balls under
+    /// the keys the main menu banks them from (GameManager.GetTotal_Runs_InGame).
     /// </summary>
     void SaveMatchData()
     {
+        PlayerPrefs.SetInt(DataPrefix + "isPlayerBattingSET", isPlayerBatting ? 1 : 0);
+        if (GameManager.SharedInstance.isFunMode)
+        {
+            PlayerPrefs.SetInt("FunModeCurrentMatchRunsSET", CurrentMatchRuns);
+            PlayerPrefs.SetInt("no_FunBallsPlayedSET", NoOfOversDone * 6 + goodBallCnt);
+        }
         PlayerPrefs.SetInt(DataPrefix + "CurrentMatchRunsSET", CurrentMatchRuns);
         PlayerPrefs.SetInt(DataPrefix + "TargetRunsSET", TargetRuns);
         PlayerPrefs.SetInt(DataPrefix + "WicketCountSET", WicketCount);
@@ -1154,6 +1168,7 @@ public partial class InGamecontroller : MonoBehaviour
         PlayerPrefs.SetInt(DataPrefix + "BallsTypeList.Count", BallsTypeList.Count);
         for (int i = 0; i < BallsTypeList.Count; i++)
             PlayerPrefs.SetInt(DataPrefix + "BallsTypeList.ToString()" + i, (int)BallsTypeList[i]);
+        GameManager.SharedInstance.SaveInGameData();
     }
 
     // The saved over goes on from the score it was left at.
@@ -1348,8 +1363,8 @@ public partial class InGamecontroller : MonoBehaviour
     /// achievement counters, and the striker's and bowler's figures; odd runs off the bat cross
     /// the batsmen. setOverDetails then closes the over after its sixth legal ball and checks the
     /// status itself; otherwise the status is checked here (a wicket or the target may end the
-    /// innings). A match that goes on shows the decision for 2 seconds, then the new batsman's
-    /// screen after a wicket, or the bowler walking back.
+    /// innings). The decision shows for 2 seconds, then the new batsman's screen after a wicket,
+    /// the bowler walking back, or the bowler, innings or result screen the ball led to.
     /// </summary>
     void PlayBall()
     {
@@ -1426,6 +1441,18 @@ public partial class InGamecontroller : MonoBehaviour
             THE_WRECKING_BALL_overWicketCount++;
             updateTournamentWicketCount();
             updateTotalWicketCount();
+            // Hit'n'Score has no end: once nobody is left to come in, the dismissed batsmen do.
+            if (manager.isFunMode && !manager.PlayerTeam.Exists(player => player.isAvailable))
+            {
+                foreach (Player_Details player in manager.PlayerTeam)
+                {
+                    if (player != BatsmanScript.SharedInstance.RunnerObject)
+                    {
+                        player.isOut = false;
+                        player.isAvailable = true;
+                    }
+                }
+            }
         }
 
         // A dismissal leaves the run unfinished, so the strike does not turn at the over's end.
@@ -1448,6 +1475,12 @@ public partial class InGamecontroller : MonoBehaviour
         }
 
         SaveMatchData();
+        // The ball closed the over, the innings or the match: its decision shows first.
+        if (currentState == INGAME_STATES.BOWLER_SELECT_SCREEN || currentState == INGAME_STATES.INNING_END || currentState == INGAME_STATES.MATCH_END)
+        {
+            StartCoroutine(ShowDecisionBefore(GameStates.currentState, currentState));
+            return;
+        }
         if (GameStates.currentState != GAME_STATE.INGAME || currentState != INGAME_STATES.UMPIRE_DECISION)
             return;
 
@@ -1455,5 +1488,19 @@ public partial class InGamecontroller : MonoBehaviour
             manager.setGameStateAfter(GAME_STATE.BATSMAN_SELECT_SCREEN, 2f);
         else
             setCurrentInGameStateAfter(INGAME_STATES.BOWLER_RETURN_BACK, 2f);
+    }
+
+    /// <summary>
+    /// Holds the screen and the state the ball led to while its decision shows, for as long as
+    /// any other ball's.
+    /// </summary>
+    IEnumerator ShowDecisionBefore(GAME_STATE screen, INGAME_STATES state)
+    {
+        GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
+        currentState = INGAME_STATES.UMPIRE_DECISION;
+        isStateStarted = true;
+        yield return new WaitForSeconds(2f);
+        GameStates.SetCurrent_State_TO(screen);
+        setCurrentInGameStateTo(state);
     }
 }

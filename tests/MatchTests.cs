@@ -36,8 +36,9 @@ public class MatchTests : Game
 	}
 
 	[Fact]
-	public void BattingOnlyMatchPlaysBallByBallToTheResultAndPaysTheWin()
+	public void BattingOnlyMatchPlaysBallByBallToTheResultPaysTheWinAndAddsItsRunsToTheTotal()
 	{
+		PlayerPrefs.SetInt("Total_Runs", 90);
 		StartQuickMatch(2);
 		Assert.Equal(3950, Manager.Total_Coins);
 		PlayUntil(() => Match.NoOfBallsThrown == 2);
@@ -55,12 +56,87 @@ public class MatchTests : Game
 			Assert.Contains("YOU WON !", Screen);
 			int band = Match.RunRate <= 5 ? 75 : Match.RunRate <= 10 ? 100 : 125;
 			Assert.Equal(band, Manager.CurrentCoinsEarned);
-			Assert.Equal(3950 + band + 100 + Match.CurrentMatchRuns * Manager.BatPowerMultiplier, Manager.Total_Coins);
+			// The coins gained are the breakdown the screen shows: the bet twice and the runs times the bat.
+			int gained = 100 + Match.CurrentMatchRuns * Manager.BatPowerMultiplier;
+			Assert.Contains("label \"" + gained + "\" 269,602", Screen);
+			Assert.Equal(3950 + gained, Manager.Total_Coins);
 			Assert.Contains("label \"" + Manager.Total_Coins + "\"", Screen);
 		}
 		else
 			Assert.Equal(Match.isMatchDraw ? 4000 : 3950, Manager.Total_Coins);
 		Assert.Equal(Manager.Total_Coins, PlayerPrefs.GetInt("Initial_coin"));
+
+		// The runs reach the player's total, which raises the level shown on the menu strip.
+		int total = 90 + Match.CurrentMatchRuns;
+		Assert.Equal(total, PlayerPrefs.GetInt("Total_Runs"));
+		Click("BTN_OK_NORMAL");
+		Player.Wait(1);
+		Click("BTN_QUICK_MATCH_NORMAL");
+		Assert.Contains("label \"" + total + "\" 554,9", Screen);
+		Assert.Contains("label \"2\" 931,9", Screen);
+	}
+
+	/// <summary>The game is quit and started again on the prefs it saved.</summary>
+	void Restart()
+	{
+		PlayerPrefs.Save();
+		Player.Reset();
+		StartAtMainMenu();
+	}
+
+	[Fact]
+	public void AMatchQuitOnItsResultScreenIsNotOfferedAgain()
+	{
+		StartQuickMatch(0);
+		PlayUntil(() => GameStates.currentState == GAME_STATE.GAME_DECISION);
+		int coins = Manager.Total_Coins;
+		Restart();
+		Click("BTN_QUICK_MATCH_NORMAL");
+		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
+		Assert.Equal(coins, Manager.Total_Coins);
+	}
+
+	[Fact]
+	public void ASecondInningsQuitMidOverResumesWithItsSidesTargetAndBowler()
+	{
+		StartQuickMatch(1);
+		PlayUntil(() => GameStates.currentState == GAME_STATE.INNINGS_END);
+		Click("BTN_CONTINUE_NORMAL");
+		PlayUntil(() => Match.BallsTypeList.Count == 1 && Match.currentState == INGAME_STATES.READY_TO_PLAY);
+		int target = Match.TargetRuns, runs = Match.CurrentMatchRuns;
+		string bowler = BowlerScript.SharedInstance.BowlerObject.Name;
+		Restart();
+		Click("BTN_QUICK_MATCH_NORMAL");
+		Click("BTN_YES_NORMAL");
+		Player.Wait(4);
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.True(Match.isPlayerBatting);
+		Assert.Equal(target, Match.TargetRuns);
+		Assert.Equal(runs, Match.CurrentMatchRuns);
+		Assert.Equal(bowler, BowlerScript.SharedInstance.BowlerObject.Name);
+	}
+
+	[Fact]
+	public void HitAndScoreGoesOnPastTenWicketsAndItsRunsAreBankedWhenLeft()
+	{
+		StartAtMainMenu();
+		Click("BTN_FUN_N_EARN_NORMAL");
+		Click("BTN_HITNSCORE_NORMAL");
+		Player.Wait(1);
+		PlayUntil(() => Match.WicketCount == 11 && Match.currentState == INGAME_STATES.READY_TO_PLAY, 40000);
+		Assert.DoesNotContain("TARGET", Screen);
+		int runs = Match.CurrentMatchRuns;
+		Click("BTN_PAUSE_NORMAL");
+		Click("BTN_PAUSE_MAIN_MENU_NORMAL");
+		Click("BTN_YES_NORMAL");
+		Player.Wait(1);
+		Click("BTN_FUN_N_EARN_NORMAL");
+		Click("BTN_HITNSCORE_NORMAL");
+		Click("BTN_NO_NORMAL");
+		Assert.Equal(runs, Manager.Total_Runs);
+		Player.Wait(1);
+		Assert.Equal("FunGame", Application.loadedLevelName);
+		Assert.Equal(0, Match.CurrentMatchRuns);
 	}
 
 	[Fact]
@@ -189,14 +265,14 @@ public class MatchTests : Game
 			Player.Tap(480, 300);
 			// The over's last ball goes straight to the bowler screen.
 			PlayUntil(() => Match.currentState == INGAME_STATES.UMPIRE_DECISION || Match.NoOfBallsThrown == 0 || GameStates.currentState == GAME_STATE.GAME_DECISION);
-			BallScript.BALL_RESULT r = BallScript.SharedInstance.ballResult;
+			string shown = Screen;
 			bool overEnd = Match.goodBallCnt == 0 && Match.NoOfBallsThrown == 0;
-			if ((r == BallScript.BALL_RESULT.ONE || r == BallScript.BALL_RESULT.THREE) && !overEnd)
+			if ((shown.Contains("label \"1 RUN\"") || shown.Contains("label \"3 RUNS\"")) && !overEnd)
 			{
 				sawOdd++;
 				Assert.Same(striker, BatsmanScript.SharedInstance.RunnerObject);
 			}
-			if (r == BallScript.BALL_RESULT.OUT)
+			if (shown.Contains("label \"OUT\""))
 			{
 				sawOut++;
 				Assert.Equal(wickets + 1, Match.WicketCount);
