@@ -875,8 +875,6 @@ public partial class InGamecontroller : MonoBehaviour
                 GameManager.SharedInstance.GetTotalRuns();
                 PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 1);
             }
-            // A decided match is not offered to be continued.
-            PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
 
             GameStates.SetCurrent_State_TO(GAME_STATE.GAME_DECISION);
             setCurrentInGameStateTo(INGAME_STATES.MATCH_END);
@@ -1135,6 +1133,11 @@ public partial class InGamecontroller : MonoBehaviour
             if (BallsTypeList.Count > 0)
                 BowlerScript.SharedInstance.SetBowlerDetailsObject();
             setCurrentInGameStateTo(INGAME_STATES.BATSMAN_ENTERING_GROUND);
+            // A striker out on the last ball played is replaced first.
+            if (BatsmanScript.SharedInstance.BatsmanObject.isOut)
+                GameStates.SetCurrent_State_TO(GAME_STATE.BATSMAN_SELECT_SCREEN);
+            // It stays offered to be continued until it is decided.
+            SaveMatchData();
         }
         else
         setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
@@ -1149,6 +1152,8 @@ public partial class InGamecontroller : MonoBehaviour
     /// </summary>
     void SaveMatchData()
     {
+        // A match under way is offered to be continued, a decided one not.
+        PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", MatchEnd ? 0 : 1);
         PlayerPrefs.SetInt(DataPrefix + "isPlayerBattingSET", isPlayerBatting ? 1 : 0);
         if (GameManager.SharedInstance.isFunMode)
         {
