@@ -1138,6 +1138,8 @@ public partial class InGamecontroller : MonoBehaviour
                 GameStates.SetCurrent_State_TO(GAME_STATE.BATSMAN_SELECT_SCREEN);
             // It stays offered to be continued until it is decided.
             SaveMatchData();
+            // An innings left on its end screen shows it again.
+            CheckGameStatus();
         }
         else
         setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);

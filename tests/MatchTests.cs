@@ -97,10 +97,15 @@ public class MatchTests : Game
 	}
 
 	[Fact]
-	public void ASecondInningsQuitMidOverResumesWithItsSidesTargetAndBowler()
+	public void AMatchQuitOnItsInningsEndOrMidOverInTheSecondResumesWithItsSidesTargetAndBowler()
 	{
 		StartQuickMatch(1);
 		PlayUntil(() => GameStates.currentState == GAME_STATE.INNINGS_END);
+		Restart();
+		Click("BTN_QUICK_MATCH_NORMAL");
+		Click("BTN_YES_NORMAL");
+		Player.Wait(4);
+		Assert.Equal(GAME_STATE.INNINGS_END, GameStates.currentState);
 		Click("BTN_CONTINUE_NORMAL");
 		PlayUntil(() => Match.BallsTypeList.Count == 1 && Match.currentState == INGAME_STATES.READY_TO_PLAY);
 		int target = Match.TargetRuns, runs = Match.CurrentMatchRuns;
