@@ -1,4 +1,5 @@
 using System;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -8,9 +9,10 @@ public class MatchTests : Game
 	static GameManager Manager { get { return GameManager.SharedInstance; } }
 
 	/// <summary>Quick Match with the default team, 3 overs and bet 50; swipes: 0 bowling, 1 both, 2 batting.</summary>
-	void StartQuickMatch(int swipes)
+	void StartQuickMatch(int swipes, Action atMenu = null)
 	{
 		StartAtMainMenu();
+		if (atMenu != null) atMenu();
 		Click("BTN_QUICK_MATCH_NORMAL");
 		Click("BTN_CONTINUE_NORMAL");
 		Click("BTN_CONTINUE_NORMAL");
@@ -74,6 +76,27 @@ public class MatchTests : Game
 		Click("BTN_QUICK_MATCH_NORMAL");
 		Assert.Contains("label \"" + total + "\" 554,9", Screen);
 		Assert.Contains("label \"2\" 931,9", Screen);
+	}
+
+	[Fact]
+	public void TheResultScreenVideoPaysAndHidesEvenAfterAFreeCoinsVideoClosedBeforeItsEnd()
+	{
+		StartQuickMatch(2, () =>
+		{
+			RewardBasedVideoAd.Skipped = true;
+			Click("BTN_STORE_NORMAL");
+			Click("BTN_STORE_BUY_NORMAL#4");
+			RewardBasedVideoAd.Skipped = false;
+			Click("BTN_BACK_NORMAL");
+		});
+		Assert.Equal(3950, Manager.Total_Coins);
+		PlayUntil(() => GameStates.currentState == GAME_STATE.GAME_DECISION);
+		Player.Wait(3);
+		int coins = Manager.Total_Coins;
+		Click("BTN_QUICKCHALLENGE_VIDEO_NORMAL");
+		Player.Frame();
+		Assert.Equal(coins + 100, Manager.Total_Coins);
+		Assert.DoesNotContain("BTN_QUICKCHALLENGE_VIDEO_NORMAL", Screen);
 	}
 
 	/// <summary>The game is quit and started again on the prefs it saved.</summary>

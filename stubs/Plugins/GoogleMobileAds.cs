@@ -100,7 +100,7 @@ namespace GoogleMobileAds.Api
 
     /// <summary>
     /// One shared video ad for every placement. Show consumes the loaded video and raises
-    /// OnAdRewarded and then OnAdClosed; the next Show needs a new LoadAd.
+    /// OnAdRewarded (unless skipped) and then OnAdClosed; the next Show needs a new LoadAd.
     /// </summary>
     public class RewardBasedVideoAd
     {
@@ -110,6 +110,9 @@ namespace GoogleMobileAds.Api
 
         /// <summary>Set by tests to have no video available: LoadAd then raises OnAdFailedToLoad.</summary>
         public static bool NoFill;
+
+        /// <summary>Set by tests to have the user close a video before its end: Show then raises OnAdClosed alone.</summary>
+        public static bool Skipped;
 
         private string adUnitId;
         private bool loaded;
@@ -140,7 +143,7 @@ namespace GoogleMobileAds.Api
             Debug.Log("RewardBasedVideoAd.Show " + adUnitId);
             if (!loaded) return;
             loaded = false;
-            if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "coins", Amount = 100 });
+            if (OnAdRewarded != null && !Skipped) OnAdRewarded(this, new Reward { Type = "coins", Amount = 100 });
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
         }
     }
