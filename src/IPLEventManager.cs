@@ -129,12 +129,11 @@ public class IPLEventManager : MonoBehaviour
 
 		WWW www = new WWW(scheduleURL);
 		yield return www;
-		if (!string.IsNullOrEmpty(www.text))
+		// A body that is not a JSON object (an error page) is handled as a failed request.
+		if (!string.IsNullOrEmpty(www.text) && Json.Deserialize(www.text) is Dictionary<string,object>)
 		{
 			Debug.Log(" schdeuluye "+www.text);
 			string response = www.text;
-			// The flag is set before parsing. A response that is not valid JSON still marks the
-			// schedule as received.
 			scheduledataRecieved = true;
 			Instance.iplEventJson(response);
 		}
@@ -498,9 +497,11 @@ public class IPLEventManager : MonoBehaviour
 		}
 
 		iplMatchList[matchNo].iplPrimaryObjective.saveObjective (matchNo);
-		// The match state at the moment of completion is saved here. Every later bonus decision
-		// reads this snapshot through getAtWinObjectiveState, not the live objectivesStates.
-		iplMatchList[matchNo].iplPrimaryObjective.atCompleteState = iplMatchList[matchNo].objectivesStates;
+		// The match state at the main match's completion is saved here. Its later bonus decisions
+		// read this snapshot through getAtWinObjectiveState, not the live objectivesStates; a
+		// secondary objective is judged on the state it is completed in.
+		if(objType == 0)
+			iplMatchList[matchNo].iplPrimaryObjective.atCompleteState = iplMatchList[matchNo].objectivesStates;
 
 
 		if(objType == 0)
@@ -565,7 +566,7 @@ public class IPLEventManager : MonoBehaviour
 			}
 
 
-			if(Instance.getAtWinObjectiveState(matchNo,objNo,objType) == IPLEventStates.AFTER_OBJECTIVE_VALID_HOURS)
+			if(iplMatchList[matchNo].objectivesStates == IPLEventStates.AFTER_OBJECTIVE_VALID_HOURS)
 			{
 
 				if(iplMatchList[matchNo].listIplSecondaryObjective[objNo].iplbonus != getBonusFactor(matchNo))
@@ -639,10 +640,9 @@ public class IPLEventManager : MonoBehaviour
 					}
 				}
 				Debug.Log ("--------->bet won  BONUSSSS  " + displayStars);
-				// The primary objective's display stars, time stars and bonuses are passed here
-				// even when objType is secondary. A secondary objective settled through this call
-				// therefore gets the primary objective's values.
-				updateStars (matchNo,objNo,objType, iplMatchList[matchNo].iplPrimaryObjective.displayStars, iplMatchList[matchNo].iplPrimaryObjective.timebasedStars, iplMatchList[matchNo].iplPrimaryObjective.iplbonus, iplMatchList[matchNo].iplPrimaryObjective.iplTimebonus);
+				// The settled objective's own display stars, time stars and bonuses are passed, so
+				// an objective never played settles to 0.
+				updateStars (matchNo,objNo,objType, getIPLDisplayStars(matchNo,objType,objNo), getIPLTimeBasedStars(matchNo,objType,objNo), getIPLBonus(matchNo,objType,objNo), getIPLTimeBonus(matchNo,objType,objNo));
 
 				updateTotalStars ();
 
@@ -650,7 +650,7 @@ public class IPLEventManager : MonoBehaviour
 			{
 				Debug.Log ("--------->bet lost  BONUSSSS  " + displayStars);
 
-				updateStars (matchNo,objNo,objType, iplMatchList[matchNo].iplPrimaryObjective.displayStars, iplMatchList[matchNo].iplPrimaryObjective.timebasedStars, iplMatchList[matchNo].iplPrimaryObjective.iplbonus, iplMatchList[matchNo].iplPrimaryObjective.iplTimebonus);
+				updateStars (matchNo,objNo,objType, getIPLDisplayStars(matchNo,objType,objNo), getIPLTimeBasedStars(matchNo,objType,objNo), getIPLBonus(matchNo,objType,objNo), getIPLTimeBonus(matchNo,objType,objNo));
 
 
 				updateTotalStars ();

@@ -285,8 +285,8 @@ public class UIIPL2017Objectives : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds the goal text from the objective type (1 sixes, 2 fours, 3 best over, 4 last over).
-    /// The targets depend on the team, so nothing is written while no team is picked.
+    /// Rebuilds the goal text from the secondary objective's number (0 sixes, 1 fours, 2 best over,
+    /// 3 last over). The targets depend on the team, so nothing is written while no team is picked.
     /// </summary>
     public void updateTarget()
     {
@@ -295,7 +295,7 @@ public class UIIPL2017Objectives : MonoBehaviour
             return;
         }
 
-        switch (mObjectiveSelected.type)
+        switch (mObjectiveSelected.number + 1)
         {
             case 1:
                 int noOfSixes = IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
@@ -579,6 +579,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                         else
                         {
                             Debug.Log("Show Locked");
+                            return;
                         }
                     }
                     if (mObjectiveSelected.number == 1 && mObjectiveSelected.type == 1)
@@ -607,6 +608,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                         else
                         {
                             Debug.Log("Show Locked");
+                            return;
                         }
                     }
                     if (mObjectiveSelected.number == 2 && mObjectiveSelected.type == 1)
@@ -635,6 +637,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                         else
                         {
                             Debug.Log("Show Locked");
+                            return;
                         }
                     }
 
@@ -664,12 +667,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                         else
                         {
                             Debug.Log("Show Locked");
+                            return;
                         }
                     }
                 }
-                // This runs after the branches above even when a goal stayed locked, so the
-                // attempt count is updated using whatever CurrentPlaying values are already set,
-                // and the menu is destroyed.
+                // A goal that stayed locked returned above; a started one counts an attempt and
+                // the menu is destroyed.
                 IPLEventManager.Instance.CurrentlySelectedTeam = mUIIPL2017Targets.TeamSelected;
                 IPLEventManager.Instance.updateAttempts(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveNumber, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber,1);
                 Destroy(mMainMenuParentGo);

@@ -129,7 +129,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 				// The state is read with (0, 1), the same objective/type pair as the stars and
 				// attempts lookups.
 				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 0, 1);
-				if(currentState != IPLEventStates.MATCH_TBD_STATE || currentState != IPLEventStates.OBJECTIVE_LOCKED) {
+				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	0;
 					IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber				=	1;

@@ -118,7 +118,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 				// Whatever is read here must match the objective number set below (1) for attempts
 				// to line up on the result screen.
 				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
-				if(currentState != IPLEventStates.MATCH_TBD_STATE || currentState != IPLEventStates.OBJECTIVE_LOCKED) {
+				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	1;
 					IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber				=	1;

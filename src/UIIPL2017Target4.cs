@@ -111,7 +111,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 		switch(name_) {
 			case "Play":
 				IPLEventStates currentState 				=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 2, 1);
-				if(currentState != IPLEventStates.MATCH_TBD_STATE || currentState != IPLEventStates.OBJECTIVE_LOCKED) {
+				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					// Objective 2, type 1 must match the getters above so the result screen reads
 					// the same attempts slot.

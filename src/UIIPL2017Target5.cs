@@ -115,7 +115,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 		switch(name_) {
 			case "Play":
 				IPLEventStates currentState 				=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 3, 1);
-				if(currentState != IPLEventStates.MATCH_TBD_STATE || currentState != IPLEventStates.OBJECTIVE_LOCKED) {
+				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					// These values, objective 3 and type 1, are what the result screen uses to
 					// fetch attempts.

@@ -16,10 +16,10 @@ public class UIIPL2017Tutorial : MonoBehaviour {
 			mTutorials.Add(transform.GetChild(i).gameObject);
 		}
 
-		// The saved index is range-checked against Count - 1, so a saved value on the last page
+		// The saved index is range-checked against Count, so a saved value past the last page
 		// opens no page at all. A negative saved value would throw.
 		int aT = PlayerPrefs.GetInt("ActiveTutorial", 0);
-		if(aT < mTutorials.Count - 1) {
+		if(aT < mTutorials.Count) {
 			mTutorials[aT].SetActive(true);
 		}
 	}

@@ -91,6 +91,12 @@ public class IPLTests : Game
 		Assert.Equal(GAME_STATE.IPL2017_LOADING, GameStates.currentState);
 		Assert.Contains("You appear to be offline", Screen);
 		Assert.False(M.scheduledataRecieved);
+		// An error page in place of the schedule is no schedule either.
+		File.WriteAllText(Path.Combine(Prod, "matches.json"), "<html>502 Bad Gateway</html>");
+		Click("BTN_YES_NORMAL");
+		Player.Wait(1);
+		Assert.Contains("You appear to be offline", Screen);
+		Assert.False(M.scheduledataRecieved);
 
 		Schedule(Usual);
 		Click("BTN_YES_NORMAL");
@@ -270,9 +276,16 @@ public class IPLTests : Game
 		M.updateRewards(2, 0, 0, 1);
 		Assert.Equal(3 * 1 + 1 * 1, M.getStars(2, 0, 0));
 		Assert.False(M.isSecondaryObjectiveLocked(2));
+		GoTo(2);
+		Click("TeamA");
+		Click("Fours");
+		Assert.Contains("text Locked \"LOCKED\"", Screen);
 
 		Result(2, "Team A");
 		Player.Wait(11);
+		// The lock lifts on the fours tab: its goal is the fours target.
+		Assert.DoesNotContain("LOCKED", Screen);
+		Assert.Contains("text Objective \"HIT 12 4S IN 6 BALLS\"", Screen);
 		Assert.Equal(3 * 2 + 1 * 2, M.getStars(2, 0, 0));
 		Assert.Equal(2, M.getIPLBonus(2, 1, 3));
 		Assert.True(M.isSecondaryObjectiveLocked(2));
