@@ -155,7 +155,7 @@ public class IPLEventManager : MonoBehaviour
 		Debug.Log("updateDataResult" + updateDataResult);
 		WWW www = new WWW(updateDataResult);
 		yield return www;
-		if (!string.IsNullOrEmpty(www.text))
+		if (!string.IsNullOrEmpty(www.text) && Json.Deserialize(www.text) is Dictionary<string,object>)
 		{
 			string response = www.text;
 			Debug.Log(" match update "+response);
