@@ -341,7 +341,6 @@ public partial class GameManager: MonoBehaviour
     {
 		SetGameLevel();
 		saveGroupTable();
-        PlayerPrefs.Save();
 		// Only the first true mode is recorded, in the order weekly, IPL, tournament, fun, with
 		// quick play ("Q") as the fallback. GroupNormal is 0 for weekly and IPL and 1 for the
 		// rest.
@@ -404,6 +403,7 @@ public partial class GameManager: MonoBehaviour
 		PlayerPrefs.SetInt(append+"isBowlingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBowlingOnly"));
 		PlayerPrefs.SetInt(append+"isBattingBowlingSET",PlayerPrefs.GetInt(DataPrefix+"isBattingBowling"));
 		PlayerPrefs.SetInt(append+"isPlayerBattingSET",PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting"));
+        PlayerPrefs.Save();
     }
 
     public void ResetNormalMatchPrefs()

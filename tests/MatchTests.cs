@@ -85,6 +85,15 @@ public class MatchTests : Game
 	}
 
 	[Fact]
+	public void AMatchStartedIsOnDiskWhenTheGameIsKilled()
+	{
+		StartQuickMatch(2);
+		Player.Reset();	// killed: the prefs are read again from the last save
+		Assert.Equal(1, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
+		Assert.Equal(1, PlayerPrefs.GetInt("QisBattingOnlySET"));
+	}
+
+	[Fact]
 	public void AMatchQuitOnItsResultScreenIsNotOfferedAgain()
 	{
 		StartQuickMatch(0);
