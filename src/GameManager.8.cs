@@ -139,7 +139,7 @@ public partial class GameManager : MonoBehaviour
 				// step uses 75% of the fling velocity.
 				float num = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCard) / 0.5f;
 				float num2 = Mathf.Lerp(this.scrollVelocity_PlayerScoreCard, 0f, num);
-				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + num2 * Time.realtimeSinceStartup;
+				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + num2 * Time.unscaledDeltaTime;
 				// Momentum is cut off once num reaches 0.5 (0.25 s after release), while the
 				// lerped step is still half the fling velocity.
 				if (num >= 0.5f)
@@ -165,7 +165,7 @@ public partial class GameManager : MonoBehaviour
 				// A drag inside the card cancels the row picked on Began, so the Ended branch
 				// treats the gesture as a scroll and not a tap.
 				this.selected_PlayerScoreCard = -1;
-				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + touch.deltaPosition.y * Time.realtimeSinceStartup * 0.1f;
+				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + touch.deltaPosition.y;
 			}
 			else if (touch.phase == TouchPhase.Ended && this.selected_PlayerScoreCard <= -1)
 			{
@@ -305,7 +305,7 @@ public partial class GameManager : MonoBehaviour
             {
                 float num = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCardBowling) / 0.5f;
                 float num2 = Mathf.Lerp(this.scrollVelocity_PlayerScoreCardBowling, 0f, num);
-                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + num2 * Time.realtimeSinceStartup;
+                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + num2 * Time.unscaledDeltaTime;
                 if (num >= 0.5f)
                 {
                     this.scrollVelocity_PlayerScoreCardBowling = 0f;
@@ -327,7 +327,7 @@ public partial class GameManager : MonoBehaviour
             else if (touch.phase == TouchPhase.Moved && this.touchZone_PlayerScoreCardBowling.Contains(touch.position))
             {
                 this.selected_PlayerScoreCardBowling = -1;
-                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + touch.deltaPosition.y * Time.realtimeSinceStartup * 0.1f;
+                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + touch.deltaPosition.y;
             }
             else if (touch.phase == TouchPhase.Ended && this.selected_PlayerScoreCardBowling <= -1)
             {

@@ -185,8 +185,14 @@ public class MatchTests : Game
 		Player.Wait(5);
 		Click("BTN_PAUSE_SCOREBOARD_NORMAL");
 		Assert.Contains("label \"" + BatsmanScript.SharedInstance.BatsmanObject.Name + "\"", Screen);
+		// A drag moves either card as far as the finger, however long the game has run.
+		Player.Wait(60);
+		Player.Drag(480, 400, 480, 370);
+		Assert.Contains("texture TEX_PLAYER_LIST 7,59,", Screen);
 		Click("BTN_SCOREBOARD_BOWLING_NORMAL");
 		Assert.Contains(BowlerScript.SharedInstance.BowlerObject.Name, Screen);
+		Player.Drag(480, 400, 480, 370);
+		Assert.Contains("texture TEX_PLAYER_LIST 7,59,", Screen);
 		Click("BTN_BACK_NORMAL");
 		Click("BTN_NORMAL_HITPLAY_CLOSE_SYMBOL");
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, advanced by the player a fixed step (1/30 s) times timeScale per frame.
+// Stand-in for the Unity engine: Time, advanced by the player a fixed step (1/30 s) times timeScale per frame (unscaledDeltaTime: the step itself).
 namespace UnityEngine
 {
     public static class Time
@@ -12,6 +12,7 @@ namespace UnityEngine
         public static float deltaTime { get { return delta; } }
         public static float timeScale { get; set; } = 1f;
         public static float realtimeSinceStartup { get { return (float)real; } }
+        public static float unscaledDeltaTime { get { return frame > 0 ? (float)Step : 0f; } }
 
         internal static void Advance()
         {
