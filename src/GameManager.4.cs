@@ -216,8 +216,8 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Repeats the social-login setup after a 10 second delay but, unlike the button path, starts
-    /// no WaitForLogin timeout.
+    /// Repeats the social-login setup after a 10 second delay, with the same WaitForLogin timeout
+    /// as the button path.
     /// </summary>
     private System.Collections.IEnumerator ReloginWithFb()
     {
@@ -232,6 +232,7 @@ public partial class GameManager : MonoBehaviour
         PlayerPrefs.SetInt("isLoginAsFacebookUser", 1);
 
         isTryToConnectServer = true;
+        StartCoroutine(WaitForLogin());
         if (IGameLoading._loadingmanager != null)
         {
             IGameLoading._loadingmanager.SetLoader(true);
