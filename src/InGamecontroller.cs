@@ -230,7 +230,7 @@ public partial class InGamecontroller : MonoBehaviour
 
                     // A new bowler is picked only when the innings continues. The isBatsManOut
                     // test stops the picker from opening over a pending dismissal.
-                    if (NoOfOversDone < TotalOversToPlay && WicketCount < 10 && CurrentMatchRuns <= TargetRuns && !BatsmanScript.SharedInstance.isBatsManOut)
+                    if (NoOfOversDone < TotalOversToPlay && WicketCount < 10 && CurrentMatchRuns < TargetRuns && !BatsmanScript.SharedInstance.isBatsManOut)
                     {
                         GameManager.SharedInstance.selectBowler = true;
                         GameManager.SharedInstance.stopAllCoroutine = true;

@@ -267,6 +267,12 @@ public class MatchTests : Game
 		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
 		Player.Wait(5);
 		Assert.NotEqual(bowler, BowlerScript.SharedInstance.BowlerObject);
+		// An over that reaches the target ends the match without a bowler screen.
+		Match.TargetRuns = Match.CurrentMatchRuns;
+		Match.BallsTypeList.AddRange(new[] { BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL });
+		Match.setOverDetails();
+		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
+		Assert.NotEqual(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.previousState);
 		// The team lists call their medium pacers "Medium": they bowl too.
 		Assert.Contains(Manager.OpponentTeam, p => p.BowlerBowlingTypeLabel == "Medium" && p.BowlerBowlingType == BOWLER_TYPE.MEDIUM_FAST_BOWLER);
 	}
