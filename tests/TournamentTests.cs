@@ -109,6 +109,27 @@ public class TournamentTests : Game
 	}
 
 	[Fact]
+	public void ABatsmanOutOnTheLastBallOfAnOverIsFollowedStraightIntoPlay()
+	{
+		StartTournament(0);
+		ToMatch();
+		UnityEngine.Random.InitState(14);   // a seed under which the player's batsman falls on an over's last ball
+		InGamecontroller match = InGamecontroller.SharedInstance;
+		bool outOnLastBall = false;
+		for (int i = 0; i < 3000 && !outOnLastBall; i++)
+		{
+			int wickets = match.WicketCount, overs = match.NoOfOversDone;
+			if (GameStates.currentState == GAME_STATE.INGAME && match.currentState == INGAME_STATES.READY_TO_PLAY) Player.Tap(400, 390);
+			else if (!Player.Click("BTN_CONTINUE_NORMAL")) Player.Wait(0.25f);
+			outOnLastBall = match.isPlayerBatting && match.WicketCount > wickets && match.NoOfOversDone > overs;
+		}
+		Assert.True(outOnLastBall, Screen);
+		Player.Wait(10);   // the next batsman, then the next over's bowler, are picked by themselves
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Equal(INGAME_STATES.READY_TO_PLAY, match.currentState);
+	}
+
+	[Fact]
 	public void SavedSemiFinalResumesAndALossThereShowsNotQualifiedAndResets()
 	{
 		UnityEngine.Random.InitState(7);   // a seed under which the semi-final is lost
