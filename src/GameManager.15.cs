@@ -273,7 +273,6 @@ public partial class GameManager : MonoBehaviour
 
     public void IPL_GameDataSave_Popup()
     {
-        gui.isBackKeyPressed = false;
 		if(IGameLoading._loadingmanager!= null) IGameLoading._loadingmanager.SetLoaderForIPL(false);
         if (IGameLoading._loadingmanager != null) IGameLoading._loadingmanager.SetLoader(false);
         GUI.enabled = true;
