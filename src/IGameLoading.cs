@@ -80,9 +80,9 @@ public class IGameLoading : MonoBehaviour
 	{
 		
 		if (PlayAnimation) {
-			// Time steps a fixed 0.01 each frame, not by real elapsed time, so animation speed
-			// follows the frame rate.
-			waitTime += 0.01f;
+			// Time steps by the frame time, so the animation plays at framePerSeconds whatever the
+			// frame rate.
+			waitTime += Time.deltaTime;
 			LoadingSpritePlay ();
 		}
 	}
