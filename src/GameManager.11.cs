@@ -109,7 +109,7 @@ public partial class GameManager : MonoBehaviour {
 					if(InGamecontroller.SharedInstance != null)
 					{
 						setTimeScale(1.0f);								
-						GameStates.SetCurrent_State_TO(GameStates.previousState);
+						GameStates.SetCurrent_State_TO(GameStates.previousState == GAME_STATE.HELP ? GAME_STATE.INGAME : GameStates.previousState);
 						
 						if(InGamecontroller.SharedInstance.showBowlingTutorial)
 						{
@@ -144,7 +144,7 @@ public partial class GameManager : MonoBehaviour {
 					if(InGamecontroller.SharedInstance != null)
 					{
 						setTimeScale(1.0f);								
-						GameStates.SetCurrent_State_TO(GameStates.previousState);
+						GameStates.SetCurrent_State_TO(GameStates.previousState == GAME_STATE.HELP ? GAME_STATE.INGAME : GameStates.previousState);
 						
 						if(InGamecontroller.SharedInstance.showBowlingTutorial)
 						{
