@@ -93,11 +93,9 @@ public partial class GameManager : MonoBehaviour
         {
             gui.BeginGroup(261.5f, 640f - PlateOffset, 530f, 124f, string.Empty);
             gui.DrawTexture(0, 0, 512, 64, IMAGE_TYPE.TEX_QUICKMATCH_POPUP);
-            // The message depends on isPlayingWeekly_Tournament, not on which screen is open, so
-            // this screen can show the 50-coin text if that flag is false.
-            gui.Label(15f, -46f, 500f, 160f, isPlayingWeekly_Tournament ?
-                "You Need To Have Mininum 5000 Coins To Play Weekly Tournament" :
-                "You Need To Have Mininum 50 Coins To Play Cricket Unlimited 2017 ", 22, Color.white,
+            // Only the weekly entry's OK above raises this plate, so it tells the 5000-coin need.
+            gui.Label(15f, -46f, 500f, 160f,
+                "You Need To Have Mininum 5000 Coins To Play Weekly Tournament", 22, Color.white,
                 TextAnchor.MiddleCenter);
             gui.EndGroup();
             moveBanner();
