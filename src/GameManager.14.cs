@@ -14,59 +14,59 @@ public partial class GameManager : MonoBehaviour
         {
             Total_level = 1;
         }
-        else if (Total_Runs > 100 && Total_Runs < 200)
+        else if (Total_Runs >= 100 && Total_Runs < 200)
         {
             Total_level = 2;
         }
-        else if (Total_Runs > 200 && Total_Runs < 300)
+        else if (Total_Runs >= 200 && Total_Runs < 300)
         {
             Total_level = 3;
         }
-        else if (Total_Runs > 300 && Total_Runs < 400)
+        else if (Total_Runs >= 300 && Total_Runs < 400)
         {
             Total_level = 4;
         }
-        else if (Total_Runs > 400 && Total_Runs < 500)
+        else if (Total_Runs >= 400 && Total_Runs < 500)
         {
             Total_level = 5;
         }
-        else if (Total_Runs > 500 && Total_Runs < 700)
+        else if (Total_Runs >= 500 && Total_Runs < 700)
         {
             Total_level = 6;
         }
-        else if (Total_Runs > 700 && Total_Runs < 900)
+        else if (Total_Runs >= 700 && Total_Runs < 900)
         {
             Total_level = 7;
         }
-        else if (Total_Runs > 900 && Total_Runs < 1100)
+        else if (Total_Runs >= 900 && Total_Runs < 1100)
         {
             Total_level = 8;
         }
-        else if (Total_Runs > 1100 && Total_Runs < 1300)
+        else if (Total_Runs >= 1100 && Total_Runs < 1300)
         {
             Total_level = 9;
         }
-        else if (Total_Runs > 1300 && Total_Runs < 1500)
+        else if (Total_Runs >= 1300 && Total_Runs < 1500)
         {
             Total_level = 10;
         }
-        else if (Total_Runs > 1500 && Total_Runs < 1800)
+        else if (Total_Runs >= 1500 && Total_Runs < 1800)
         {
             Total_level = 11;
         }
-        else if (Total_Runs > 1800 && Total_Runs < 2100)
+        else if (Total_Runs >= 1800 && Total_Runs < 2100)
         {
             Total_level = 12;
         }
-        else if (Total_Runs > 2100 && Total_Runs < 2400)
+        else if (Total_Runs >= 2100 && Total_Runs < 2400)
         {
             Total_level = 13;
         }
-        else if (Total_Runs > 2400 && Total_Runs < 2700)
+        else if (Total_Runs >= 2400 && Total_Runs < 2700)
         {
             Total_level = 14;
         }
-        else if (Total_Runs > 2700)
+        else if (Total_Runs >= 2700)
         {
             Total_level = 15;
         }
@@ -84,59 +84,59 @@ public partial class GameManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("Total_level", 1);
         }
-        else if (Total_Runs > 100 && Total_Runs < 200)
+        else if (Total_Runs >= 100 && Total_Runs < 200)
         {
             PlayerPrefs.SetInt("Total_level", 2);
         }
-        else if (Total_Runs > 200 && Total_Runs < 300)
+        else if (Total_Runs >= 200 && Total_Runs < 300)
         {
             PlayerPrefs.SetInt("Total_level", 3);
         }
-        else if (Total_Runs > 300 && Total_Runs < 400)
+        else if (Total_Runs >= 300 && Total_Runs < 400)
         {
             PlayerPrefs.SetInt("Total_level", 4);
         }
-        else if (Total_Runs > 400 && Total_Runs < 500)
+        else if (Total_Runs >= 400 && Total_Runs < 500)
         {
             PlayerPrefs.SetInt("Total_level", 5);
         }
-        else if (Total_Runs > 500 && Total_Runs < 700)
+        else if (Total_Runs >= 500 && Total_Runs < 700)
         {
             PlayerPrefs.SetInt("Total_level", 6);
         }
-        else if (Total_Runs > 700 && Total_Runs < 900)
+        else if (Total_Runs >= 700 && Total_Runs < 900)
         {
             PlayerPrefs.SetInt("Total_level", 7);
         }
-        else if (Total_Runs > 900 && Total_Runs < 1100)
+        else if (Total_Runs >= 900 && Total_Runs < 1100)
         {
             PlayerPrefs.SetInt("Total_level", 8);
         }
-        else if (Total_Runs > 1100 && Total_Runs < 1300)
+        else if (Total_Runs >= 1100 && Total_Runs < 1300)
         {
             PlayerPrefs.SetInt("Total_level", 9);
         }
-        else if (Total_Runs > 1300 && Total_Runs < 1500)
+        else if (Total_Runs >= 1300 && Total_Runs < 1500)
         {
             PlayerPrefs.SetInt("Total_level", 10);
         }
-        else if (Total_Runs > 1500 && Total_Runs < 1800)
+        else if (Total_Runs >= 1500 && Total_Runs < 1800)
         {
             PlayerPrefs.SetInt("Total_level", 11);
         }
-        else if (Total_Runs > 1800 && Total_Runs < 2100)
+        else if (Total_Runs >= 1800 && Total_Runs < 2100)
         {
             PlayerPrefs.SetInt("Total_level", 12);
         }
-        else if (Total_Runs > 2100 && Total_Runs < 2400)
+        else if (Total_Runs >= 2100 && Total_Runs < 2400)
         {
             PlayerPrefs.SetInt("Total_level", 13);
         }
-        else if (Total_Runs > 2400 && Total_Runs < 2700)
+        else if (Total_Runs >= 2400 && Total_Runs < 2700)
         {
             PlayerPrefs.SetInt("Total_level", 14);
         }
-        else if (Total_Runs > 2700)
+        else if (Total_Runs >= 2700)
         {
             PlayerPrefs.SetInt("Total_level", 15);
         }
