@@ -247,10 +247,10 @@ public partial class GameManager : MonoBehaviour
             {
                 gui.Label(390f, (float)(i * 82 + 370 - 256), 175f, 75f, string.Empty + this.OpponentTeam[i].outStatus, 14, this.myGrayColor);
             }
-            else
+            else if (!this.OpponentTeam[i].isAvailable)
             {
-                // Here every player who is not out gets "Not out", coloured like the rest of the
-                // row.
+                // A player who has batted and is not out gets "Not out", coloured like the rest
+                // of the row.
                 gui.Label(403f, (float)(i * 82 + 370 - 256), 175f, 75f, "Not out", 14, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             }
         }
