@@ -108,6 +108,15 @@ public class MatchTests : Game
 	}
 
 	[Fact]
+	public void AMatchStartedIsOnDiskWhenTheGameIsKilled()
+	{
+		StartQuickMatch(2);
+		Player.Reset();	// killed: the prefs are read again from the last save
+		Assert.Equal(1, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
+		Assert.Equal(1, PlayerPrefs.GetInt("QisBattingOnlySET"));
+	}
+
+	[Fact]
 	public void AMatchQuitOnItsResultScreenIsNotOfferedAgain()
 	{
 		StartQuickMatch(0);
@@ -199,8 +208,14 @@ public class MatchTests : Game
 		Player.Wait(5);
 		Click("BTN_PAUSE_SCOREBOARD_NORMAL");
 		Assert.Contains("label \"" + BatsmanScript.SharedInstance.BatsmanObject.Name + "\"", Screen);
+		// A drag moves either card as far as the finger, however long the game has run.
+		Player.Wait(60);
+		Player.Drag(480, 400, 480, 370);
+		Assert.Contains("texture TEX_PLAYER_LIST 7,59,", Screen);
 		Click("BTN_SCOREBOARD_BOWLING_NORMAL");
 		Assert.Contains(BowlerScript.SharedInstance.BowlerObject.Name, Screen);
+		Player.Drag(480, 400, 480, 370);
+		Assert.Contains("texture TEX_PLAYER_LIST 7,59,", Screen);
 		Click("BTN_BACK_NORMAL");
 		Click("BTN_NORMAL_HITPLAY_CLOSE_SYMBOL");
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
@@ -275,6 +290,12 @@ public class MatchTests : Game
 		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
 		Player.Wait(5);
 		Assert.NotEqual(bowler, BowlerScript.SharedInstance.BowlerObject);
+		// An over that reaches the target ends the match without a bowler screen.
+		Match.TargetRuns = Match.CurrentMatchRuns;
+		Match.BallsTypeList.AddRange(new[] { BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL });
+		Match.setOverDetails();
+		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
+		Assert.NotEqual(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.previousState);
 		// The team lists call their medium pacers "Medium": they bowl too.
 		Assert.Contains(Manager.OpponentTeam, p => p.BowlerBowlingTypeLabel == "Medium" && p.BowlerBowlingType == BOWLER_TYPE.MEDIUM_FAST_BOWLER);
 	}
