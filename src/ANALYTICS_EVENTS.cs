@@ -17,7 +17,8 @@ public enum ANALYTICS_EVENTS
 	SWIPE_TO_HIT,
 	TAP_TO_HIT,
 	JOYSTICK_CONTROL,
-	// Values 16 to 21, consecutive: GameManager.3/5/6 log (ANALYTICS_EVENTS)(16 + OverIndex), one per
+	// Values 16 to 21, consecutive: GameManager's StateRegistry, FunModesAndLeaderboards and
+	// TeamSelection parts log (ANALYTICS_EVENTS)(16 + OverIndex), one per
 	// entry of GameManager.overs (3, 5, 10, 20, 50, 3000).
 	QUICK_MATCH_OVERS_3,
 	QUICK_MATCH_OVERS_5,
@@ -27,7 +28,7 @@ public enum ANALYTICS_EVENTS
 	QUICK_MATCH_OVERS_3000,
 	QUICK_MATCH_BET_1,
 	QUICK_MATCH_BET_2,
-	// Consecutive: GameManager.7 logs TOURNAMENT_OVERS_ROUND_3_Bet_14 + OverIndex (0 to 4, 3 to 50 overs).
+	// Consecutive: GameManager.TournamentTableAndPause logs TOURNAMENT_OVERS_ROUND_3_Bet_14 + OverIndex (0 to 4, 3 to 50 overs).
 	TOURNAMENT_OVERS_ROUND_3_Bet_14,
 	TOURNAMENT_OVERS_ROUND_5,
 	TOURNAMENT_OVERS_ROUND_10,
