@@ -79,8 +79,8 @@ public class AdmobAdapter : MonoBehaviour
     public void RequestBanner()
     {
         bannerView = new BannerView(adUnitIdBanner, AdSize.Banner, AdPosition.Top);
-        AdRequest request1 = new AdRequest.Builder().Build();
-        bannerView.LoadAd(request1);
+        AdRequest request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
     }
     private void Start()
     {
@@ -400,7 +400,7 @@ public class AdmobAdapter : MonoBehaviour
         if (isFreeCoinsAdSHown)
         {
             isFreeCoinsAdSHown = false;
-            print("User rewarded with: " + "Free Coins ");
+            print("User rewarded with: Free Coins ");
             misUpadteCoins = true;
         }
         else if (isDoubleAdSHown)
@@ -408,7 +408,7 @@ public class AdmobAdapter : MonoBehaviour
             // The doubler grants the same 100 coins and also tells GameManager the result-screen
             // video was watched.
             isDoubleAdSHown = false;
-            print("User rewarded with: " + "Double Reward ");
+            print("User rewarded with: Double Reward ");
             misUpadteCoins = true;
             GameManager.SharedInstance.isResultScreenVideoShown = true;
         }
