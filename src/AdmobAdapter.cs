@@ -391,7 +391,7 @@ public class AdmobAdapter : MonoBehaviour
     public bool isFreeCoinsAdSHown;
     public bool isDoubleAdSHown;
     /// <summary>
-    /// This only raises misUpadteCoins, and Update adds the coins on Unity's main thread. Free
+    /// This only raises misUpdateCoins, and Update adds the coins on Unity's main thread. Free
     /// coins are checked first, so if both flags are set, one event clears only the free-coins
     /// flag.
     /// </summary>
@@ -401,7 +401,7 @@ public class AdmobAdapter : MonoBehaviour
         {
             isFreeCoinsAdSHown = false;
             print("User rewarded with: Free Coins ");
-            misUpadteCoins = true;
+            misUpdateCoins = true;
         }
         else if (isDoubleAdSHown)
         {
@@ -409,7 +409,7 @@ public class AdmobAdapter : MonoBehaviour
             // video was watched.
             isDoubleAdSHown = false;
             print("User rewarded with: Double Reward ");
-            misUpadteCoins = true;
+            misUpdateCoins = true;
             GameManager.SharedInstance.isResultScreenVideoShown = true;
         }
     }
@@ -420,7 +420,7 @@ public class AdmobAdapter : MonoBehaviour
     }
     void HandleRewardDoublerVideoRewarded(object sender, Reward args)
     {
-        misUpadteCoins = true;
+        misUpdateCoins = true;
         GameManager.SharedInstance.isResultScreenVideoShown = true;
     }
     void HandleRewardDoublerVideoClosed(object sender, EventArgs args)
@@ -428,7 +428,7 @@ public class AdmobAdapter : MonoBehaviour
         print("User rewarded with: ");
         requestRewardingAdsDouble();
     }
-    bool misUpadteCoins = false, misDoubleCoins = false;
+    bool misUpdateCoins = false, misDoubleCoins = false;
 
     /// <summary>
     /// Clearing the flag before adding makes each rewarded event grant exactly once. Example: 250
@@ -436,9 +436,9 @@ public class AdmobAdapter : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (misUpadteCoins)
+        if (misUpdateCoins)
         {
-            misUpadteCoins = false;
+            misUpdateCoins = false;
             GameManager.SharedInstance.Total_Coins += 100;
             PlayerPrefs.SetInt("Initial_coin", GameManager.SharedInstance.Total_Coins);
         }
