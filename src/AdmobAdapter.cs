@@ -17,7 +17,7 @@ public class AdmobAdapter : MonoBehaviour
     private const string adUnitIdSettings = "YOUR_SETTINGS_AD_UNIT_ID", adUnitIdStore = "YOUR_STORE_AD_UNIT_ID", adUnitIdQuickChallenge = "YOUR_QUICK_CHALLENGE_AD_UNIT_ID", adUnitIdHitAndScore = "YOUR_HIT_AND_SCORE_AD_UNIT_ID", adUnitIdHitAndScoreRestart = "YOUR_HIT_AND_SCORE_RESTART_AD_UNIT_ID", adUnitIdPlayAndEarnExit = "YOUR_PLAY_AND_EARN_EXIT_AD_UNIT_ID", adUnitIdLearn = "YOUR_LEARN_AD_UNIT_ID", adUnitIdGameExit = "YOUR_GAME_EXIT_AD_UNIT_ID", adUnitIdHitAndScoreSubMenu = "YOUR_HIT_AND_SCORE_SUB_MENU_AD_UNIT_ID", adUnitIdSpinToWin = "YOUR_SPIN_TO_WIN_AD_UNIT_ID", adUnitIdFreeCoins = "YOUR_FREE_COINS_AD_UNIT_ID";
     public const string adUnitIdPauseMenu = "YOUR_PAUSE_MENU_AD_UNIT_ID", adUnitIdBatsmenExit2Wickets = "YOUR_BATSMEN_EXIT_2_WICKETS_AD_UNIT_ID", adUnitIdGameDecision = "YOUR_GAME_DECISION_AD_UNIT_ID", adUnitIdRewardDoubler = "YOUR_REWARD_DOUBLER_AD_UNIT_ID";
     private InterstitialAd interstitialSettings, interstitialStore, interstitialQuickChallenge, interstitialHitAndScore, interstitialHitAndScoreRestart, interstitialPlayAndEarnExit, interstitialPauseMenu, interstitialLearn, interstitialBatsmenExit2Wickets, interstitialGameDecision, interstitialGameExit, interstitialHitAndScoreSubMenu, interstitialSpinToWin;
-    private RewardBasedVideoAd rewardBasedVideo, rewardRewardDouble;
+    private RewardBasedVideoAd rewardBasedVideo, rewardDoublerVideo;
     private BannerView bannerView, bannerViewIngame;
     public bool isIngameBannerActive;
     public bool isAdDisplayed;
@@ -108,7 +108,7 @@ public class AdmobAdapter : MonoBehaviour
         // which one played.
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
-        rewardRewardDouble.OnAdClosed += HandleRewardDoublerVideoClosed;
+        rewardDoublerVideo.OnAdClosed += HandleRewardDoublerVideoClosed;
         // GetInt returns 0 when the key has never been saved, so a fresh install starts with 0
         // coins.
         GameManager.SharedInstance.Total_Coins = PlayerPrefs.GetInt("Initial_coin");
@@ -209,9 +209,9 @@ public class AdmobAdapter : MonoBehaviour
     }
     private void requestRewardingAdsDouble()
     {
-        rewardRewardDouble = RewardBasedVideoAd.Instance;
+        rewardDoublerVideo = RewardBasedVideoAd.Instance;
         AdRequest request = new AdRequest.Builder().Build();
-        rewardRewardDouble.LoadAd(request, adUnitIdRewardDoubler);
+        rewardDoublerVideo.LoadAd(request, adUnitIdRewardDoubler);
     }
     public void ShowInterstitialAtSettings()
     {
@@ -305,10 +305,10 @@ public class AdmobAdapter : MonoBehaviour
     public void ShowRewardedAtRewardDoubler()
     {
         // Same pattern as free coins, with its own flag for the reward doubler.
-        if (rewardRewardDouble.IsLoaded())
+        if (rewardDoublerVideo.IsLoaded())
         {
             isDoubleAdSHown = true;
-            rewardRewardDouble.Show();
+            rewardDoublerVideo.Show();
         }
         else
             GameManager.SharedInstance.noAdsPopup();
