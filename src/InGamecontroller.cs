@@ -660,9 +660,9 @@ public partial class InGamecontroller : MonoBehaviour
 
     public void CheckGameStatus()
     {
-        // A value of 0 means no league side objective is being played. Any objective other than
+        // None means no league side objective is being played. Any objective other than
         // the three-over match goes to the objective check instead of normal result logic.
-        if(IPLEventManager.Instance.CurrentPlayingObjective == 0  || IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
+        if(IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.None  || IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch)
         {
             if (GameManager.SharedInstance.isFunMode)
             {
