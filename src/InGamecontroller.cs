@@ -430,11 +430,11 @@ public partial class InGamecontroller : MonoBehaviour
 
             // This counts legal deliveries only. For example, 1 over plus 4 balls gives 10, which
             // still qualifies for RAISE_TO_BAT.
-            int tempBallThrown = NoOfOversDone * 6 + goodBallCnt;
+            int ballsBowled = NoOfOversDone * 6 + goodBallCnt;
 
             if (Check_RAISE_TO_BAT)
             {
-                if (tempBallThrown <= 10 && CurrentMatchRuns >= 50)
+                if (ballsBowled <= 10 && CurrentMatchRuns >= 50)
                 {
                     Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RAISE_TO_BAT);
                     Check_RAISE_TO_BAT = false;
@@ -443,7 +443,7 @@ public partial class InGamecontroller : MonoBehaviour
 
             if (Check_QUICK_HITTER)
             {
-                if (tempBallThrown <= 20 && CurrentMatchRuns >= 50)
+                if (ballsBowled <= 20 && CurrentMatchRuns >= 50)
                 {
                     Achievement.SharedInstance.UnLock(ACHIEVEMENTS.QUICK_HITTER);
                     Check_QUICK_HITTER = false;
@@ -452,7 +452,7 @@ public partial class InGamecontroller : MonoBehaviour
 
             if (Check_RUN_MACHINE)
             {
-                if (tempBallThrown <= 40 && CurrentMatchRuns >= 100)
+                if (ballsBowled <= 40 && CurrentMatchRuns >= 100)
                 {
                     Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RUN_MACHINE);
                     Check_RUN_MACHINE = false;
@@ -463,7 +463,7 @@ public partial class InGamecontroller : MonoBehaviour
             {
                 if (Check_MASTER_BLASTER)
                 {
-                    if (tempBallThrown <= 25 && CurrentMatchRuns >= 100)
+                    if (ballsBowled <= 25 && CurrentMatchRuns >= 100)
                     {
                         Achievement.SharedInstance.UnLock(ACHIEVEMENTS.MASTER_BLASTER);
                         Check_MASTER_BLASTER = false;
