@@ -577,9 +577,9 @@ public partial class InGamecontroller : MonoBehaviour
 
         // The batting side flips from the stored value, which holds 0 while the player bowls and 1
         // while the player bats. Writing it back keeps the next innings change consistent.
-        isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? true : false;
+        isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0;
 
-        PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting == false ? 0 : 1);
+        PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting ? 1 : 0);
 
         BowlerScript.SharedInstance.BowlerObject = null;
         BatsmanScript.SharedInstance.BatsmanObject = null;
@@ -650,10 +650,10 @@ public partial class InGamecontroller : MonoBehaviour
         isStartPlayingFunMode = false;
 
         GameManager.SharedInstance.selectBatsman = true;
-        GameManager.SharedInstance.isBackview = (isPlayerBatting && GameManager.SharedInstance.cameraCount != 0) ? true : false;
-        showBowlingTutorial = PlayerPrefs.GetInt("showBowlingTutorial") == 0 ? true : false;
-        showBattingtutorial = PlayerPrefs.GetInt("showBattingtutorial") == 0 ? true : false;
-        showFunModeTutorial = PlayerPrefs.GetInt("showFunModeTutorial") == 0 ? true : false;
+        GameManager.SharedInstance.isBackview = isPlayerBatting && GameManager.SharedInstance.cameraCount != 0;
+        showBowlingTutorial = PlayerPrefs.GetInt("showBowlingTutorial") == 0;
+        showBattingtutorial = PlayerPrefs.GetInt("showBattingtutorial") == 0;
+        showFunModeTutorial = PlayerPrefs.GetInt("showFunModeTutorial") == 0;
 
         setCurrentInGameStateTo(INGAME_STATES.START_BATSMAN_SELECT_SCREEN);
     }
@@ -1050,7 +1050,7 @@ public partial class InGamecontroller : MonoBehaviour
 
         // The second operand implies the first, so the state is applied exactly when stopCoroutine
         // is still false after the delay.
-        if (stopCoroutine == false || (GameManager.SharedInstance.isFunMode && state != currentState && stopCoroutine == false))
+        if (!stopCoroutine || (GameManager.SharedInstance.isFunMode && state != currentState && !stopCoroutine))
         {
             setCurrentInGameStateTo(state);
         }
