@@ -273,9 +273,9 @@ public partial class InGamecontroller : MonoBehaviour
     void checkForHatrick()
     {
         int seqCnt = 0;
-        foreach (int i in WicketSequenceList)
+        foreach (int wicket in WicketSequenceList)
         {
-            if (i == 1)
+            if (wicket == 1)
                 seqCnt++;
             else
                 seqCnt = 0;
@@ -288,9 +288,9 @@ public partial class InGamecontroller : MonoBehaviour
     public void checkForFoursHatrick()
     {
         int seqCnt = 0;
-        foreach (int i in FourSequenceList)
+        foreach (int four in FourSequenceList)
         {
-            if (i == 1)
+            if (four == 1)
             {
                 seqCnt++;
                 if (seqCnt % 3 == 0)
@@ -320,9 +320,9 @@ public partial class InGamecontroller : MonoBehaviour
     public void checkForSixHatrick()
     {
         int seqCnt = 0;
-        foreach (int i in SixSequenceList)
+        foreach (int six in SixSequenceList)
         {
-            if (i == 1)
+            if (six == 1)
             {
                 seqCnt++;
                 if (seqCnt % 3 == 0)
