@@ -293,7 +293,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getIPLMatchResult(int matchNo)
 	{
-		return iplMatchList [matchNo].iplPrimaryObjective.resultTimeWon;
+		return iplMatchList [matchNo].iplPrimaryObjective.resultTeamWon;
 	}
 
 	public int getIPLMatchSixesTarget(int matchNo, int teamNo)
@@ -361,7 +361,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getWinningTeam(int matchNo)
 	{
-		return iplMatchList [matchNo].iplPrimaryObjective.resultTimeWon;
+		return iplMatchList [matchNo].iplPrimaryObjective.resultTeamWon;
 	}
 
 	public bool isMatchTeamDecided(int matchNo)
@@ -377,7 +377,7 @@ public class IPLEventManager : MonoBehaviour
 	{
 		// A "Tie" counts as undecided, so tied matches never settle stars or earn a prediction
 		// bonus.
-		if( iplMatchList[matchNo].iplPrimaryObjective.resultTimeWon.Equals ("TBD") || iplMatchList[matchNo].iplPrimaryObjective.resultTimeWon.Equals ("Tie")  )
+		if( iplMatchList[matchNo].iplPrimaryObjective.resultTeamWon.Equals ("TBD") || iplMatchList[matchNo].iplPrimaryObjective.resultTeamWon.Equals ("Tie")  )
 		{
 			return false;
 		}

@@ -157,7 +157,7 @@ public class IPLMatch : MonoBehaviour {
 		iplPrimaryObjective.startTime = (string)singleObjectiveData[IPLPrimaryObjective.teamStartTimeIdentifier];
 		iplPrimaryObjective.endDate = (string)singleObjectiveData[IPLPrimaryObjective.teamEndDateIdentifier];
 		iplPrimaryObjective.endTime = (string)singleObjectiveData[IPLPrimaryObjective.teamEndTimeIdentifier];
-		iplPrimaryObjective.resultTimeWon = (string)singleObjectiveData[IPLPrimaryObjective.teamResultTeamWonIdentifier];
+		iplPrimaryObjective.resultTeamWon = (string)singleObjectiveData[IPLPrimaryObjective.teamResultTeamWonIdentifier];
 		IPLEventManager.Instance.getIPLEventIndex (iplPrimaryObjective.startDate,matchNo);
 		
 		// Runs after the schedule fields are set and overwrites only progress fields.
@@ -174,7 +174,7 @@ public class IPLMatch : MonoBehaviour {
 
 		Dictionary<string, object> singleObjectiveData_updated = dataRecieved[objectiveIdentifier +"0"] as Dictionary<string, object>;
 	
-		iplPrimaryObjective.resultTimeWon = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamResultTeamWonIdentifier];
+		iplPrimaryObjective.resultTeamWon = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamResultTeamWonIdentifier];
 		
 		iplPrimaryObjective.teamA = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamAIdentifier];
 		iplPrimaryObjective.teamB = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamBIdentifier];

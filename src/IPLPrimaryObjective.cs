@@ -28,7 +28,7 @@ public class IPLPrimaryObjective : MonoBehaviour
     public string endDate;
     public string endTime;
 
-    public string resultTimeWon;
+    public string resultTeamWon;
     public int startTimeInTimestamp;
     public IPLEventStates objectiveState;
     public int objectiveOfwhichMatch;
