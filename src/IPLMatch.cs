@@ -133,7 +133,7 @@ public class IPLMatch : MonoBehaviour {
 		Dictionary<string, object> allMatchesData = IPLEventManager.Instance.getIPLScheduleRef();
 		// The key is "Match" plus the number, e.g. "Match12". A missing key throws, and a value
 		// that is not a dictionary becomes null.
-		objectivesData = allMatchesData[matchIdentifier+string.Empty + matchNo] as Dictionary<string, object>;
+		objectivesData = allMatchesData[matchIdentifier + matchNo] as Dictionary<string, object>;
 		
 		
 		
@@ -203,7 +203,7 @@ public class IPLMatch : MonoBehaviour {
 		
 		for (int index = 0 ; index < 4; index++) {
 			
-			singleObjectiveData = objectivesData[objectiveIdentifier +string.Empty+ (index+1)] as Dictionary<string, object>;
+			singleObjectiveData = objectivesData[objectiveIdentifier + (index+1)] as Dictionary<string, object>;
 			
 			iplSecondaryObjective = gameObject.AddComponent<IPLSecondaryObjective>();	
 			iplSecondaryObjective.objectiveOfwhichMatch = matchNo;
@@ -226,7 +226,7 @@ public class IPLMatch : MonoBehaviour {
 	public void UpdateSecondaryObjective(Dictionary<string, object> dataRecieved ){
 		for (int index = 0 ; index < 4; index++) {
 			
-			Dictionary<string, object> singleObjectiveData_update = dataRecieved[objectiveIdentifier +string.Empty+ (index+1)] as Dictionary<string, object>;
+			Dictionary<string, object> singleObjectiveData_update = dataRecieved[objectiveIdentifier + (index+1)] as Dictionary<string, object>;
 			
 			listIplSecondaryObjective[index].targetTeamA = int.Parse (singleObjectiveData_update[IPLSecondaryObjective.targetTeamAIdentifier].ToString());
 			listIplSecondaryObjective[index].targetTeamB = int.Parse (singleObjectiveData_update[IPLSecondaryObjective.targetTeamBIdentifier].ToString());

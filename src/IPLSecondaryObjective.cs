@@ -47,7 +47,7 @@ public class IPLSecondaryObjective : MonoBehaviour
     public void loadSavedObjective(int matchNo, int objNo)
     {
         // Match 12, index 3 gives "S123". Keys stay distinct only while objNo is a single digit.
-        objdata = (secondaryObjData)PlayerPrefsPlus.GetObject("S" + matchNo+""+ objNo);
+        objdata = (secondaryObjData)PlayerPrefsPlus.GetObject("S" + matchNo + objNo);
 
 
         if (objdata != null)
@@ -79,7 +79,7 @@ public class IPLSecondaryObjective : MonoBehaviour
         objdata.iplTimebonus = iplTimebonus;
         objdata.timebasedStars = timebasedStars;
 
-        PlayerPrefsPlus.StoreData("S" + matchNo + "" + objNo, objdata);
+        PlayerPrefsPlus.StoreData("S" + matchNo + objNo, objdata);
     }
 
     void Update()
