@@ -300,9 +300,7 @@ public class IPLMatch : MonoBehaviour {
 	/// </summary>
 	public int setObjectiveDownTimeValue(int matchNo){
 		  
-		int timertargetValue  =iplPrimaryObjective.startTimeInTimestamp - TimeSynchronizer.Instance.RealTimeStamp ;
-
-        return timertargetValue;
+		return iplPrimaryObjective.startTimeInTimestamp - TimeSynchronizer.Instance.RealTimeStamp ;
     }
 
 
@@ -321,13 +319,13 @@ public class IPLMatch : MonoBehaviour {
 		
 		
 		if(downTimeStart <= 0){
-			int curretnTime = TimeSynchronizer.Instance.RealTimeStamp;
-			if( curretnTime >= iplPrimaryObjective.startTimeInTimestamp &&  curretnTime < endTimeStamp){
+			int currentTime = TimeSynchronizer.Instance.RealTimeStamp;
+			if( currentTime >= iplPrimaryObjective.startTimeInTimestamp &&  currentTime < endTimeStamp){
 					secondaryObjectiveLocked = true;
                     objectivesStates = IPLEventStates.MATCH_START;
 					Debug.Log("  MAGTCH start " + iplMatchNo);
 			}
-            else if ( ( curretnTime >= endTimeStamp ) && ( curretnTime < (endTimeStamp + IPLEventManager.Instance.getSecondaryValidTime() )) )
+            else if ( ( currentTime >= endTimeStamp ) && ( currentTime < (endTimeStamp + IPLEventManager.Instance.getSecondaryValidTime() )) )
             {
                 // byPass 1 forces at least one request even when a result is already decided, so
                 // this session gets the result data.
