@@ -218,7 +218,7 @@ public class IPLEventManager : MonoBehaviour
 			// The primary start time must be set before the match timers are added. All four
 			// secondary objectives start when the primary objective ends.
 			setMatchStartTimestamps (iplMatchObj.iplMatchNo);
-			setSondaryStartTimestamps (iplMatchObj.iplMatchNo);
+			setSecondaryStartTimestamps (iplMatchObj.iplMatchNo);
 			iplMatchObj.addMatchTimers (iplMatchObj.iplMatchNo);
 			
 		}
@@ -235,11 +235,11 @@ public class IPLEventManager : MonoBehaviour
 		iplMatchList[match].iplPrimaryObjective.startTimeInTimestamp = Instance.getIPLPrimaryObjectivestartTimeStamp(match);
 	}
 
-	public void setSondaryStartTimestamps(int match)
+	public void setSecondaryStartTimestamps(int match)
 	{
-		for (int secondaryMatchno=0; secondaryMatchno<4; secondaryMatchno++) 
+		for (int secondaryNo=0; secondaryNo<4; secondaryNo++) 
 		{
-			iplMatchList[match].listIplSecondaryObjective[secondaryMatchno].startTimeInTimestamp = Instance.getIPLPrimaryObjectiveEndTimeStamp(match);
+			iplMatchList[match].listIplSecondaryObjective[secondaryNo].startTimeInTimestamp = Instance.getIPLPrimaryObjectiveEndTimeStamp(match);
 		}
 	}
 		
