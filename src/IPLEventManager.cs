@@ -185,9 +185,9 @@ public class IPLEventManager : MonoBehaviour
 		perMatchDataSingleObj = perMatchDataObjs["objective0"] as Dictionary<string,object>;
 		// The match number is read from objective0. The value is used as an index into
 		// iplMatchList, so it has to be the same 0-based number that loadIPLMatch assigned.
-		int x = int.Parse((perMatchDataSingleObj[IPLPrimaryObjective.matchNoIdentifier].ToString()));
+		int matchNo = int.Parse(perMatchDataSingleObj[IPLPrimaryObjective.matchNoIdentifier].ToString());
 
-		updateMatchRecieved(x,perMatchDataObjs);
+		updateMatchRecieved(matchNo,perMatchDataObjs);
 
 	}
 
@@ -390,8 +390,8 @@ public class IPLEventManager : MonoBehaviour
 		string stringDate = iplMatchList[matchNo].iplPrimaryObjective.startDate;
 		string stringTime = iplMatchList[matchNo].iplPrimaryObjective.startTime;
 		Debug.Log (" date "+ stringDate + "  "+stringTime);
-		Timer timerobjs = new Timer ();
-		return timerobjs.getTimeStampFromStringInput (stringDate, stringTime);
+		Timer timer = new Timer ();
+		return timer.getTimeStampFromStringInput (stringDate, stringTime);
 	}
 
 	public int getSecondaryValidTime()
@@ -424,8 +424,8 @@ public class IPLEventManager : MonoBehaviour
 		string stringDate = iplMatchList[matchNo].iplPrimaryObjective.endDate;
 		string stringTime = iplMatchList[matchNo].iplPrimaryObjective.endTime;
 		Debug.Log (" date "+ stringDate + "  "+stringTime);
-		Timer timerobjs = new Timer ();
-		return timerobjs.getTimeStampFromStringInput (stringDate, stringTime);
+		Timer timer = new Timer ();
+		return timer.getTimeStampFromStringInput (stringDate, stringTime);
 	}
 
 	public int getStars(int matchNo,int objNo,int objType)
@@ -933,12 +933,12 @@ public class IPLEventManager : MonoBehaviour
 
 	public void getIPLEventIndex(string startDate, int matchNo)
 	{
-		Timer timerobjs = new Timer ();
+		Timer timer = new Timer ();
 		Debug.Log(" "+startDate+"  "+matchNo);
 		// The current time has to be after 00:00:01 and no later than 23:59:00 on that date. A
 		// call that matches sets eventIndex, and a later call for a matching date overwrites it.
-		int startTimeStamp = timerobjs.getTimeStampFromStringInput(startDate,"00*00*01");
-		int endTimeStamp = timerobjs.getTimeStampFromStringInput(startDate,"23*59*00");
+		int startTimeStamp = timer.getTimeStampFromStringInput(startDate,"00*00*01");
+		int endTimeStamp = timer.getTimeStampFromStringInput(startDate,"23*59*00");
 		int currentTimeStamp = TimeSynchronizer.Instance.RealTimeStamp;
 		if(currentTimeStamp > startTimeStamp && currentTimeStamp <= endTimeStamp)
 		{
