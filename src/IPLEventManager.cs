@@ -151,9 +151,9 @@ public class IPLEventManager : MonoBehaviour
 	public IEnumerator callUpdatedData(int matchNo)
 	{
 
-		string updateDataResult = "https://downloads.example/match_info/prod/"+"match"+matchNo+".json";
-		Debug.Log("updateDataResult" + updateDataResult);
-		WWW www = new WWW(updateDataResult);
+		string updateDataURL = "https://downloads.example/match_info/prod/match"+matchNo+".json";
+		Debug.Log("updateDataResult" + updateDataURL);
+		WWW www = new WWW(updateDataURL);
 		yield return www;
 		if (!string.IsNullOrEmpty(www.text) && Json.Deserialize(www.text) is Dictionary<string,object>)
 		{
@@ -209,7 +209,7 @@ public class IPLEventManager : MonoBehaviour
 		// setters index iplMatchList[match].
 		for (int i=0; i<getNoOfIPLMatches(); i++) {
 
-			iplMatchObj = gameObject.AddComponent(typeof(IPLMatch)) as IPLMatch;
+			iplMatchObj = gameObject.AddComponent<IPLMatch>();
 
 			iplMatchObj.iplMatchNo = i;
 			iplMatchObj.initIPLMatch (iplMatchObj.iplMatchNo);
@@ -276,9 +276,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getIPLMatchDisplayStartDate(int matchNo)
 	{
-		string s =iplMatchList [matchNo].iplPrimaryObjective.startDate;
-		string s1 = s.Replace("##","-");
-		return s1;
+		return iplMatchList [matchNo].iplPrimaryObjective.startDate.Replace("##","-");
 	}
 
 	public string getIPLMatchEndTime(int matchNo)
@@ -415,7 +413,7 @@ public class IPLEventManager : MonoBehaviour
 	{
 		// This returns true only when the secondary objectives are not flagged locked and the
 		// match has a winner, despite the name.
-		return iplMatchList[matchNo].secondaryObjectiveLocked == false && isMatchResultDecided(matchNo);
+		return !iplMatchList[matchNo].secondaryObjectiveLocked && isMatchResultDecided(matchNo);
 	}
 		
 	public int getIPLPrimaryObjectiveEndTimeStamp(int matchNo)
@@ -687,7 +685,7 @@ public class IPLEventManager : MonoBehaviour
 		IPLEventsTotalStars =  tempStars;
 		PlayerPrefsPlus.StoreData ("totalStars", IPLEventsTotalStars);
 		Debug.Log("Submitting Score to GPGS"+ tempStars);
-		JetFuel.GooglePlayGameServices.GameSocialAdapter.Instance.SubmitLeaderboardScore("LEADERBOARD_ID_PLACEHOLDER", tempStars);
+		GameSocialAdapter.Instance.SubmitLeaderboardScore("LEADERBOARD_ID_PLACEHOLDER", tempStars);
 		Debug.Log("Submitting Score to GPG S yessss"+ tempStars);
 	}
  
