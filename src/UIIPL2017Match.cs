@@ -15,7 +15,7 @@ public class UIIPL2017Match : MonoBehaviour {
 		
 		// Matches are stored from 0 and shown from 1.
 		_MatchNumber.text = "MATCH #" + (Match + 1);
-		_Date.text = ipl.getIPLMatchDisplayStartDate(Match).ToString();
+		_Date.text = ipl.getIPLMatchDisplayStartDate(Match);
 		// Selects the second tab by default.
 		OnClick(_ButtonsImages[1]);
 		_UIIPL2017Objectives.SetObjectiveData(1);
@@ -99,7 +99,7 @@ public class UIIPL2017Match : MonoBehaviour {
 			this._LeftButton.SetActive(true);
 		
 		this._MatchNumber.text = "MATCH #" + (Match + 1);
-		this._Date.text = ipl.getIPLMatchDisplayStartDate(Match).ToString();
+		this._Date.text = ipl.getIPLMatchDisplayStartDate(Match);
 		OnClick(_ButtonsImages[1]);
 		_UIIPL2017Objectives.SetObjectiveData(1);
 		_UIIPL2017Objectives.SetTabs();

@@ -61,15 +61,15 @@ public class UISecondaryObjectiveResultScreen : MonoBehaviour {
 			}
 
 			if(achieved) {
-				_Result1.text					= ("Well played").ToUpper();
-				_Result2.text					= ("You have collected").ToUpper();
+				_Result1.text					= "Well played".ToUpper();
+				_Result2.text					= "You have collected".ToUpper();
 				
 				for(int i = 0; i < tempStar; i++) {
 					_Stars[i].SetActive(true);
 				}
 			} else {
-				_Result1.text					= ("Well tried").ToUpper();
-				_Result2.text					= ("You can still \nwin the match").ToUpper();
+				_Result1.text					= "Well tried".ToUpper();
+				_Result2.text					= "You can still \nwin the match".ToUpper();
 			}
 			GameStates.SetCurrent_State_TO(GAME_STATE.IPL2017_OBJECTIVE_RESULTSCREEN);
 		}
