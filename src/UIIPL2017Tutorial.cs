@@ -18,9 +18,9 @@ public class UIIPL2017Tutorial : MonoBehaviour {
 
 		// The saved index is range-checked against Count, so a saved value past the last page
 		// opens no page at all. A negative saved value would throw.
-		int aT = PlayerPrefs.GetInt("ActiveTutorial", 0);
-		if(aT < mTutorials.Count) {
-			mTutorials[aT].SetActive(true);
+		int activeTutorial = PlayerPrefs.GetInt("ActiveTutorial", 0);
+		if(activeTutorial < mTutorials.Count) {
+			mTutorials[activeTutorial].SetActive(true);
 		}
 	}
 	
