@@ -79,9 +79,9 @@ public class UIIPL2017Target1 : MonoBehaviour {
 		
 		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 0);
 		if(ST == 0) {
-			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
-			_AchievementStatus.text						=	("Achieved").ToUpper();
+			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
 		
 		if(uIIPL2017Match.Match == 2) {

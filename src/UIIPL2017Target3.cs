@@ -61,9 +61,9 @@ public class UIIPL2017Target3 : MonoBehaviour {
 		
 		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
 		if(ST == 0) {
-			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
-			_AchievementStatus.text						=	("Achieved").ToUpper();
+			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
 		
 		// The star list must have at least 3 entries, with stars between 0 and 3.

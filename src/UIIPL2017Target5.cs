@@ -71,9 +71,9 @@ public class UIIPL2017Target5 : MonoBehaviour {
 		
 		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 3, 1);
 		if(ST == 0) {
-			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
-			_AchievementStatus.text						=	("Achieved").ToUpper();
+			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
 		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 3, 1).ToString();
 	}
