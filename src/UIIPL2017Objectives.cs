@@ -77,7 +77,7 @@ public class UIIPL2017Objectives : MonoBehaviour
     /// Found with GetComponentInParent, which also checks this GameObject, so this can be this same
     /// panel; team selection is read and written through it.
     /// </summary>
-    private UIIPL2017Objectives mUIIPL2017Targets;
+    private UIIPL2017Objectives mUIIPL2017Objectives;
 
     private Objective mObjectiveSelected;
     /// <summary>
@@ -141,7 +141,7 @@ public class UIIPL2017Objectives : MonoBehaviour
         uIIPL2017Match = GetComponentInParent<UIIPL2017Match>();
 		// Looked up before Start so SetObjectiveData, which the tab strip calls from its own
 		// Start, finds it already set.
-		mUIIPL2017Targets = GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives = GetComponentInParent<UIIPL2017Objectives>();
 		// Destroyed when a match starts, which tears down the whole menu hierarchy that contains
 		// this panel.
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
@@ -290,7 +290,7 @@ public class UIIPL2017Objectives : MonoBehaviour
     /// </summary>
     public void updateTarget()
     {
-        if (mUIIPL2017Targets.TeamSelected == -1)
+        if (mUIIPL2017Objectives.TeamSelected == -1)
         {
             return;
         }
@@ -298,25 +298,25 @@ public class UIIPL2017Objectives : MonoBehaviour
         switch (mObjectiveSelected.number + 1)
         {
             case 1:
-                int noOfSixes = IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int noOfSixes = IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE NUMBER OF 6s\n HIT BY YOUR TEAM IN AN OVER";
                 _Objective.text = "HIT " + noOfSixes + " 6S IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
                 break;
             case 2:
-                int noOfFours = IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int noOfFours = IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE NUMBER OF 4s\n HIT BY YOUR TEAM IN AN OVER";
                 _Objective.text = "HIT " + noOfFours + " 4S IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
                 break;
             case 3:
-                int maxRunsInOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int maxRunsInOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE HIGHEST NUMBER OF RUNS\n SCORED BY YOUR TEAM IN AN OVER";
                 _Objective.text = "SCORE " + maxRunsInOver + " RUNS IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
                 break;
             case 4:
-                int maxRunsInLastOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int maxRunsInLastOver = IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE RUNS SCORED\n BY YOUR TEAM IN THE LAST OVER";
                 _Objective.text = "SCORE " + maxRunsInLastOver + " RUNS IN LAST OVER";
                 _Objective.color = _ObjectiveColor;
@@ -350,21 +350,21 @@ public class UIIPL2017Objectives : MonoBehaviour
                 _TeamB.SetActive(true);
                 // The pick is saved per match under "TeamSelected" plus the match id; -1 is the
                 // default when nothing has been saved yet.
-                mUIIPL2017Targets.TeamSelected = PlayerPrefs.GetInt("TeamSelected" + uIIPL2017Match.Match,-1);
-                Debug.Log("mUIIPL2017Targets.TeamSelected " + mUIIPL2017Targets.TeamSelected);
+                mUIIPL2017Objectives.TeamSelected = PlayerPrefs.GetInt("TeamSelected" + uIIPL2017Match.Match,-1);
+                Debug.Log("mUIIPL2017Targets.TeamSelected " + mUIIPL2017Objectives.TeamSelected);
                 // The first child of each team object acts as its selected marker; exactly one
                 // marker is on, or none while unpicked.
-                if (mUIIPL2017Targets.TeamSelected == 0)
+                if (mUIIPL2017Objectives.TeamSelected == 0)
                 {
                     _TeamA.transform.GetChild(0).gameObject.SetActive(true);
                     _TeamB.transform.GetChild(0).gameObject.SetActive(false);
                 }
-                else if (mUIIPL2017Targets.TeamSelected == 1)
+                else if (mUIIPL2017Objectives.TeamSelected == 1)
                 {
                     _TeamA.transform.GetChild(0).gameObject.SetActive(false);
                     _TeamB.transform.GetChild(0).gameObject.SetActive(true);
                 }
-                else if (mUIIPL2017Targets.TeamSelected == -1)
+                else if (mUIIPL2017Objectives.TeamSelected == -1)
                 {
                     _TeamA.transform.GetChild(0).gameObject.SetActive(false);
                     _TeamB.transform.GetChild(0).gameObject.SetActive(false);
@@ -391,7 +391,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                 _TeamA.SetActive(false);
                 _TeamB.SetActive(false);
                 // With no team picked, -1 is passed on as the team.
-                int sixObjectiveTarget = IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int sixObjectiveTarget = IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE NUMBER OF 6s\n HIT BY YOUR TEAM IN AN OVER";
                 _Objective.text = "HIT " + sixObjectiveTarget + " 6S IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
@@ -399,7 +399,7 @@ public class UIIPL2017Objectives : MonoBehaviour
             case 3: // 4s
                 _TeamA.SetActive(false);
                 _TeamB.SetActive(false);
-                int fourObjectiveTarget = IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int fourObjectiveTarget = IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE NUMBER OF 4s\n HIT BY YOUR TEAM IN AN OVER";
                 _Objective.text = "HIT " + fourObjectiveTarget + " 4S IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
@@ -407,7 +407,7 @@ public class UIIPL2017Objectives : MonoBehaviour
             case 4: // Max Runs in Over
                 _TeamA.SetActive(false);
                 _TeamB.SetActive(false);
-                int maxRunsInOverTarget = IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int maxRunsInOverTarget = IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE HIGHEST NUMBER OF RUNS\n SCORED BY YOUR TEAM IN AN OVER";
                 _Objective.text = "SCORE " + maxRunsInOverTarget + " RUN IN 6 BALLS";
                 _Objective.color = _ObjectiveColor;
@@ -415,7 +415,7 @@ public class UIIPL2017Objectives : MonoBehaviour
             case 5: // Max Runs in Last Over
                 _TeamA.SetActive(false);
                 _TeamB.SetActive(false);
-                int maxRunsInLastOverTarget = IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+                int maxRunsInLastOverTarget = IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
                 _Discription.text = "EQUAL THE RUNS SCORED\n BY YOUR TEAM IN THE LAST OVER";
                 _Objective.text = "SCORE " + maxRunsInLastOverTarget + " RUNS IN LAST OVER";
                 _Objective.color = _ObjectiveColor;
@@ -520,7 +520,7 @@ public class UIIPL2017Objectives : MonoBehaviour
         {
             case "Play":
                 // Match
-                if (mUIIPL2017Targets.TeamSelected == -1)
+                if (mUIIPL2017Objectives.TeamSelected == -1)
                 {
                     _Discription.gameObject.GetComponent<Animator>().SetTrigger("Play");
                     return;
@@ -535,12 +535,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                         string teamBname = mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
                         // The player and opponent indices come from looking up the team names in
                         // the TEAMS list, so the names must appear there exactly.
-                        if (mUIIPL2017Targets.TeamSelected == 0)
+                        if (mUIIPL2017Objectives.TeamSelected == 0)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                         }
-                        else if (mUIIPL2017Targets.TeamSelected == 1)
+                        else if (mUIIPL2017Objectives.TeamSelected == 1)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
@@ -555,12 +555,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                     {
                         string teamAname = mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
                         string teamBname = mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
-                        if (mUIIPL2017Targets.TeamSelected == 0)
+                        if (mUIIPL2017Objectives.TeamSelected == 0)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                         }
-                        else if (mUIIPL2017Targets.TeamSelected == 1)
+                        else if (mUIIPL2017Objectives.TeamSelected == 1)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
@@ -586,12 +586,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                     {
                         string teamAname = mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
                         string teamBname = mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
-                        if (mUIIPL2017Targets.TeamSelected == 0)
+                        if (mUIIPL2017Objectives.TeamSelected == 0)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                         }
-                        else if (mUIIPL2017Targets.TeamSelected == 1)
+                        else if (mUIIPL2017Objectives.TeamSelected == 1)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
@@ -615,12 +615,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                     {
                         string teamAname = mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
                         string teamBname = mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
-                        if (mUIIPL2017Targets.TeamSelected == 0)
+                        if (mUIIPL2017Objectives.TeamSelected == 0)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                         }
-                        else if (mUIIPL2017Targets.TeamSelected == 1)
+                        else if (mUIIPL2017Objectives.TeamSelected == 1)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
@@ -645,12 +645,12 @@ public class UIIPL2017Objectives : MonoBehaviour
                     {
                         string teamAname = mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
                         string teamBname = mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
-                        if (mUIIPL2017Targets.TeamSelected == 0)
+                        if (mUIIPL2017Objectives.TeamSelected == 0)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                         }
-                        else if (mUIIPL2017Targets.TeamSelected == 1)
+                        else if (mUIIPL2017Objectives.TeamSelected == 1)
                         {
                             GameManager.SharedInstance.playerTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamBname);
                             GameManager.SharedInstance.opponentTeamIndex = GameManager.SharedInstance.TEAMS.IndexOf(teamAname);
@@ -673,7 +673,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                 }
                 // A goal that stayed locked returned above; a started one counts an attempt and
                 // the menu is destroyed.
-                IPLEventManager.Instance.CurrentlySelectedTeam = mUIIPL2017Targets.TeamSelected;
+                IPLEventManager.Instance.CurrentlySelectedTeam = mUIIPL2017Objectives.TeamSelected;
                 IPLEventManager.Instance.updateAttempts(IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveNumber, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber,1);
                 Destroy(mMainMenuParentGo);
                 break;
@@ -683,10 +683,10 @@ public class UIIPL2017Objectives : MonoBehaviour
                 {
                     // The first pick is always allowed. Changing a pick is allowed only while the
                     // objective is ACTIVE or past its valid hours.
-                    if (mUIIPL2017Targets.TeamSelected == -1 || mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.ACTIVE ||
+                    if (mUIIPL2017Objectives.TeamSelected == -1 || mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.ACTIVE ||
                         mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.AFTER_OBJECTIVE_VALID_HOURS)
                     {
-                        mUIIPL2017Targets.TeamSelected = 0;
+                        mUIIPL2017Objectives.TeamSelected = 0;
                         _TeamA.transform.GetChild(0).gameObject.SetActive(true);
                         _TeamB.transform.GetChild(0).gameObject.SetActive(false);
                         // Saved right away so the pick survives a restart and is read back by
@@ -699,10 +699,10 @@ public class UIIPL2017Objectives : MonoBehaviour
             case "TeamB":
                 if (!mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match).Equals("TBD"))
                 {
-                    if (mUIIPL2017Targets.TeamSelected == -1 || mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.ACTIVE ||
+                    if (mUIIPL2017Objectives.TeamSelected == -1 || mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.ACTIVE ||
                         mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, mObjectiveSelected.number, mObjectiveSelected.type) == IPLEventStates.AFTER_OBJECTIVE_VALID_HOURS)
                     {
-                        mUIIPL2017Targets.TeamSelected = 1;
+                        mUIIPL2017Objectives.TeamSelected = 1;
                         _TeamA.transform.GetChild(0).gameObject.SetActive(false);
                         _TeamB.transform.GetChild(0).gameObject.SetActive(true);
                         PlayerPrefs.SetInt("TeamSelected" + uIIPL2017Match.Match, 1);

@@ -20,7 +20,7 @@ public class UIIPL2017Target1 : MonoBehaviour {
 	private GameObject _TeamB;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -42,7 +42,7 @@ public class UIIPL2017Target1 : MonoBehaviour {
 		// All three lookups assume the card sits under a match, an objectives panel and a Canvas.
 		// A missing parent leaves a null that later calls dereference.
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 
 	}
@@ -50,7 +50,7 @@ public class UIIPL2017Target1 : MonoBehaviour {
 	void Start () {
 		// Start runs once, so team A is the default only on first show. Later re-enables keep
 		// whatever side was picked before.
-		mUIIPL2017Targets.TeamSelected = 0;
+		mUIIPL2017Objectives.TeamSelected = 0;
 		_TeamA.SetActive(true);
 		_TeamB.SetActive(false);
 	}
@@ -119,7 +119,7 @@ public class UIIPL2017Target1 : MonoBehaviour {
 				string teamAName	= 	miPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
 				string teamBName	= 	miPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
 				
-				if(mUIIPL2017Targets.TeamSelected == 0) { //TeamA
+				if(mUIIPL2017Objectives.TeamSelected == 0) { //TeamA
 					// IndexOf returns -1 when the event's team name is not in TEAMS, and that -1
 					// is stored as the team index.
 					GameManager.SharedInstance.playerTeamIndex		= 	GameManager.SharedInstance.TEAMS.IndexOf(teamAName);
@@ -140,13 +140,13 @@ public class UIIPL2017Target1 : MonoBehaviour {
 				Destroy(mMainMenuParentGo);
 			break;
 			case "TeamA":
-				mUIIPL2017Targets.TeamSelected = 0;
+				mUIIPL2017Objectives.TeamSelected = 0;
 				_TeamA.SetActive(true);
 				_TeamB.SetActive(false);
 			break;
 			
 			case "TeamB":
-				mUIIPL2017Targets.TeamSelected = 1;
+				mUIIPL2017Objectives.TeamSelected = 1;
 				_TeamA.SetActive(false);
 				_TeamB.SetActive(true);
 			break;

@@ -13,7 +13,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -39,7 +39,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -51,7 +51,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 		miPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target depends on the chosen side, so it can differ between team A and team B.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 		
 		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
@@ -119,7 +119,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 	}
 	

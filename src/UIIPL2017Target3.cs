@@ -12,7 +12,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -38,7 +38,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -50,7 +50,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 		miPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The local is named for sixes but holds the fours target.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
 		
 		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
@@ -108,7 +108,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
 	}
 	

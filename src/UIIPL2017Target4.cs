@@ -12,7 +12,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -38,7 +38,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -51,7 +51,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 		
 		// The target comes from the selected side, so switching teams changes what is shown after
 		// a refresh.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in 6 balls";
 		
 		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 2, 1);
@@ -103,7 +103,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in 6 balls";
 	}
 	

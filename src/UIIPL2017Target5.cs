@@ -11,7 +11,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -37,7 +37,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -49,7 +49,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 		miPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target is read per selected side, the same way as on the other challenge cards.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in last over";
 		
 		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 3, 1);
@@ -107,7 +107,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in last over";
 	}
 	
