@@ -34,7 +34,7 @@ public class UIIPL2017Target1 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
@@ -60,10 +60,10 @@ public class UIIPL2017Target1 : MonoBehaviour {
 	void OnEnable (){
 		// The manager is fetched here, not in Awake, so Update depends on OnEnable having run
 		// first.
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 	
-		string teamAName								= 	miPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
-		string teamBName								= 	miPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
+		string teamAName								= 	mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
+		string teamBName								= 	mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
 
 		_TeamAName.text									= 	teamAName;
 		_TeamBName.text									= 	teamBName;
@@ -72,12 +72,12 @@ public class UIIPL2017Target1 : MonoBehaviour {
 		// would show the old count.
 		updateStars();	
 		
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0);
+		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0);
 		// This text is overwritten by updateStars on the very next Update, so it only shows for
 		// one frame.
 		_Attemps.text									=	stars + " PLAYED x"+ PA.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 0);
+		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 0);
 		if(ST == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
@@ -92,16 +92,16 @@ public class UIIPL2017Target1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 0, 0);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 0, 0);
 		
 		updateStars();	
 	}
 	
 	public void updateStars() {
-		stars												=	miPLEventManager.getStars(uIIPL2017Match.Match, 0, 0);
+		stars												=	mIPLEventManager.getStars(uIIPL2017Match.Match, 0, 0);
 		// Rebuilt every frame with the event-wide star total. For example, total 7, stars 2,
 		// attempts 3 gives "T7 2 PLAYED x3".
-		_Attemps.text									=	"T" + miPLEventManager.IPLEventsTotalStars + " " + stars + " PLAYED x" + miPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0).ToString();
+		_Attemps.text									=	"T" + mIPLEventManager.IPLEventsTotalStars + " " + stars + " PLAYED x" + mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0).ToString();
 	}
 	
 	public void checkIfMatchEnd() {
@@ -116,8 +116,8 @@ public class UIIPL2017Target1 : MonoBehaviour {
 		switch(name_) {
 			case "Play":
 				
-				string teamAName	= 	miPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
-				string teamBName	= 	miPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
+				string teamAName	= 	mIPLEventManager.getIPLTeamAName(uIIPL2017Match.Match);
+				string teamBName	= 	mIPLEventManager.getIPLTeamBName(uIIPL2017Match.Match);
 				
 				if(mUIIPL2017Objectives.TeamSelected == 0) { //TeamA
 					// IndexOf returns -1 when the event's team name is not in TEAMS, and that -1

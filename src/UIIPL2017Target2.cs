@@ -33,7 +33,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
@@ -48,13 +48,13 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target depends on the chosen side, so it can differ between team A and team B.
 		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
+		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
 		
 		Debug.Log("stars " + SA);
 		
@@ -69,16 +69,16 @@ public class UIIPL2017Target2 : MonoBehaviour {
 				_Stars[i].SetActive(true);
 		}
 		
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
+		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
 		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
+		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
 		if(ST == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 0, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 0, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -89,7 +89,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	void Update () {
 		// The timer is read with (1, 1) while the other lookups use (0, 1). Each card passes its
 		// own timer index.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 1, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 1, 1);
 
 		CheckLockUnlock();
 	}
@@ -101,8 +101,8 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	/// </summary>
 	private void CheckLockUnlock() {
 		// This calls the lock query a second time and logs every frame.
-		Debug.Log(uIIPL2017Match.Match+" miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		Debug.Log(uIIPL2017Match.Match+" miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				Debug.Log("  bbbbbbbbbbbbbbbb  ");
 				// The target is refreshed here so it picks up a side change made while the overlay
@@ -128,7 +128,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 			case "Play":
 				// The state is read with (0, 1), the same objective/type pair as the stars and
 				// attempts lookups.
-				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 0, 1);
+				IPLEventStates currentState 												=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 0, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	0;

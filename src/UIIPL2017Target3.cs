@@ -32,7 +32,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
@@ -47,19 +47,19 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The local is named for sixes but holds the fours target.
 		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
+		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
 		Debug.Log("stars " + SA);
 		
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
+		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
 		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
+		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
 		if(ST == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
@@ -75,7 +75,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 1, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 1, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -85,7 +85,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Timer index 2, while the data lookups here use objective 1.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 2, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 2, 1);
 
 		CheckLockUnlock();
 	}
@@ -95,7 +95,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	/// target is refreshed as the overlay is hidden.
 	/// </summary>
 	private void CheckLockUnlock() {
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				updateTarget();
 				_LockedScreen.SetActive(false);
@@ -117,7 +117,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 			case "Play":
 				// Whatever is read here must match the objective number set below (1) for attempts
 				// to line up on the result screen.
-				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
+				IPLEventStates currentState 												=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	1;

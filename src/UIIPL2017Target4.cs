@@ -32,7 +32,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
@@ -47,14 +47,14 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target comes from the selected side, so switching teams changes what is shown after
 		// a refresh.
 		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in 6 balls";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 2, 1);
+		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 2, 1);
 		Debug.Log("stars " + SA);
 		
 		// The star list needs at least 3 entries, and the manager's stars must stay in 0 to 3.
@@ -66,11 +66,11 @@ public class UIIPL2017Target4 : MonoBehaviour {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 2, 1);
+		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 2, 1);
 		// There is no space before PLAYED, so 2 stars and 4 attempts render as "2PLAYED x4".
 		_Attemps.text									=	SA + "PLAYED x"+ PA.ToString();
 		
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 2, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 2, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -80,7 +80,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Timer index 3, one above the objective number 2.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 3, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 3, 1);
 
 		CheckLockUnlock();
 	}
@@ -90,7 +90,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	/// moment the overlay is hidden.
 	/// </summary>
 	private void CheckLockUnlock() {
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				updateTarget();
 				_LockedScreen.SetActive(false);
@@ -110,7 +110,7 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	public void OnClick(string name_) {
 		switch(name_) {
 			case "Play":
-				IPLEventStates currentState 				=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 2, 1);
+				IPLEventStates currentState 				=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 2, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					// Objective 2, type 1 must match the getters above so the result screen reads

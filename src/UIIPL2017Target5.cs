@@ -31,7 +31,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
@@ -46,13 +46,13 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target is read per selected side, the same way as on the other challenge cards.
 		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Score " + sixTarget + " runs in last over";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 3, 1);
+		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 3, 1);
 		Debug.Log("stars " + SA);
 
 		// Hiding all three stars first keeps stars from an earlier show from staying lit. The list
@@ -65,17 +65,17 @@ public class UIIPL2017Target5 : MonoBehaviour {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 3, 1);
+		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 3, 1);
 		// There is no space before PLAYED here either.
 		_Attemps.text									=	SA + "PLAYED x"+ PA.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 3, 1);
+		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 3, 1);
 		if(ST == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 3, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 3, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -85,7 +85,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Timer index 4, while the data uses objective 3.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 4, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 4, 1);
 
 		CheckLockUnlock();
 	}
@@ -94,7 +94,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	/// The overlay follows the lock query. Hiding it also refreshes the target text.
 	/// </summary>
 	private void CheckLockUnlock() {
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				updateTarget();
 				_LockedScreen.SetActive(false);
@@ -114,7 +114,7 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	public void OnClick(string name_) {
 		switch(name_) {
 			case "Play":
-				IPLEventStates currentState 				=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 3, 1);
+				IPLEventStates currentState 				=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 3, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					// These values, objective 3 and type 1, are what the result screen uses to
