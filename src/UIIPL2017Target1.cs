@@ -72,13 +72,13 @@ public class UIIPL2017Target1 : MonoBehaviour {
 		// would show the old count.
 		updateStars();	
 		
-		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0);
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 0);
 		// This text is overwritten by updateStars on the very next Update, so it only shows for
 		// one frame.
-		_Attemps.text									=	stars + " PLAYED x"+ PA.ToString();
+		_Attemps.text									=	stars + " PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 0);
-		if(ST == 0) {
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 0);
+		if(achievedStatus == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();

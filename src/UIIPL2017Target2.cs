@@ -54,9 +54,9 @@ public class UIIPL2017Target2 : MonoBehaviour {
 		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 		
-		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
 		
-		Debug.Log("stars " + SA);
+		Debug.Log("stars " + stars);
 		
 		// The star list must hold at least 3 entries, and stars from the manager must not exceed
 		// 3, or indexing throws.
@@ -64,16 +64,16 @@ public class UIIPL2017Target2 : MonoBehaviour {
 			_Stars[i].SetActive(false);
 		}
 		
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
 		
-		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
-		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
+		_Attemps.text									=	stars + " PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
-		if(ST == 0) {
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
+		if(achievedStatus == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();

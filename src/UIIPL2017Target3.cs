@@ -49,18 +49,17 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	void OnEnable (){
 		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
-		// The local is named for sixes but holds the fours target.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+		int fourTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Hit " + fourTarget + " 4s in 6 balls";
 		
-		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
-		Debug.Log("stars " + SA);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
+		Debug.Log("stars " + stars);
 		
-		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
-		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
+		_Attemps.text									=	stars + " PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
-		if(ST == 0) {
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
+		if(achievedStatus == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();
@@ -71,7 +70,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 			_Stars[i].SetActive(false);
 		}
 		
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
@@ -108,8 +107,8 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+		int fourTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Hit " + fourTarget + " 4s in 6 balls";
 	}
 	
 	public void OnClick(string name_) {

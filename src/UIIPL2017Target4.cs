@@ -51,24 +51,24 @@ public class UIIPL2017Target4 : MonoBehaviour {
 		
 		// The target comes from the selected side, so switching teams changes what is shown after
 		// a refresh.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Score " + sixTarget + " runs in 6 balls";
+		int runsTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Score " + runsTarget + " runs in 6 balls";
 		
-		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 2, 1);
-		Debug.Log("stars " + SA);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 2, 1);
+		Debug.Log("stars " + stars);
 		
 		// The star list needs at least 3 entries, and the manager's stars must stay in 0 to 3.
 		for(int i = 0; i < 3; i++) {
 			_Stars[i].SetActive(false);
 		}
 
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 2, 1);
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 2, 1);
 		// There is no space before PLAYED, so 2 stars and 4 attempts render as "2PLAYED x4".
-		_Attemps.text									=	SA + "PLAYED x"+ PA.ToString();
+		_Attemps.text									=	stars + "PLAYED x"+ attempts.ToString();
 		
 		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 2, 1).ToString();
 	}
@@ -103,8 +103,8 @@ public class UIIPL2017Target4 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Score " + sixTarget + " runs in 6 balls";
+		int runsTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Score " + runsTarget + " runs in 6 balls";
 	}
 	
 	public void OnClick(string name_) {

@@ -49,11 +49,11 @@ public class UIIPL2017Target5 : MonoBehaviour {
 		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target is read per selected side, the same way as on the other challenge cards.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Score " + sixTarget + " runs in last over";
+		int lastOverTarget								=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Score " + lastOverTarget + " runs in last over";
 		
-		int SA											= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 3, 1);
-		Debug.Log("stars " + SA);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 3, 1);
+		Debug.Log("stars " + stars);
 
 		// Hiding all three stars first keeps stars from an earlier show from staying lit. The list
 		// needs at least 3 entries.
@@ -61,16 +61,16 @@ public class UIIPL2017Target5 : MonoBehaviour {
 			_Stars[i].SetActive(false);
 		}
 
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		int PA											= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 3, 1);
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 3, 1);
 		// There is no space before PLAYED here either.
-		_Attemps.text									=	SA + "PLAYED x"+ PA.ToString();
+		_Attemps.text									=	stars + "PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 3, 1);
-		if(ST == 0) {
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 3, 1);
+		if(achievedStatus == 0) {
 			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
 			_AchievementStatus.text						=	"Achieved".ToUpper();
@@ -107,8 +107,8 @@ public class UIIPL2017Target5 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
-		_Target.text									=	"Score " + sixTarget + " runs in last over";
+		int lastOverTarget								=	IPLEventManager.Instance.getIPLMatchesMaxRunsInLastOverTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Score " + lastOverTarget + " runs in last over";
 	}
 	
 	public void OnClick(string name_) {
