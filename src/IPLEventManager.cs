@@ -232,7 +232,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public void setMatchStartTimestamps(int match)
 	{
-		iplMatchList[match].iplPrimaryObjective.startTimeInTimestamp = Instance.getIPLPrimaryObjectivestartTimeStamp(match);
+		iplMatchList[match].iplPrimaryObjective.startTimeInTimestamp = Instance.getIPLPrimaryObjectiveStartTimeStamp(match);
 	}
 
 	public void setSecondaryStartTimestamps(int match)
@@ -382,7 +382,7 @@ public class IPLEventManager : MonoBehaviour
 		return true;
 	}
 
-	public int getIPLPrimaryObjectivestartTimeStamp(int matchNo)
+	public int getIPLPrimaryObjectiveStartTimeStamp(int matchNo)
 	{
 		Debug.Log(" matchNo "+matchNo);
 		string stringDate = iplMatchList[matchNo].iplPrimaryObjective.startDate;
@@ -397,7 +397,7 @@ public class IPLEventManager : MonoBehaviour
 		return secondaryObjectiveValidSecs;
 	}
 
-	public int getmatchNo(int matchNo)
+	public int getMatchNo(int matchNo)
 	{
 		return iplMatchList[matchNo].iplPrimaryObjective.dataMatchNo;
 	}
