@@ -151,9 +151,9 @@ public class IPLEventManager : MonoBehaviour
 	public IEnumerator callUpdatedData(int matchNo)
 	{
 
-		string updateDataResult = "https://downloads.example/match_info/prod/"+"match"+matchNo+".json";
-		Debug.Log("updateDataResult" + updateDataResult);
-		WWW www = new WWW(updateDataResult);
+		string updateDataURL = "https://downloads.example/match_info/prod/match"+matchNo+".json";
+		Debug.Log("updateDataResult" + updateDataURL);
+		WWW www = new WWW(updateDataURL);
 		yield return www;
 		if (!string.IsNullOrEmpty(www.text) && Json.Deserialize(www.text) is Dictionary<string,object>)
 		{
@@ -185,9 +185,9 @@ public class IPLEventManager : MonoBehaviour
 		perMatchDataSingleObj = perMatchDataObjs["objective0"] as Dictionary<string,object>;
 		// The match number is read from objective0. The value is used as an index into
 		// iplMatchList, so it has to be the same 0-based number that loadIPLMatch assigned.
-		int x = int.Parse((perMatchDataSingleObj[IPLPrimaryObjective.matchNoIdentifier].ToString()));
+		int matchNo = int.Parse(perMatchDataSingleObj[IPLPrimaryObjective.matchNoIdentifier].ToString());
 
-		updateMatchRecieved(x,perMatchDataObjs);
+		updateMatchRecieved(matchNo,perMatchDataObjs);
 
 	}
 
@@ -209,7 +209,7 @@ public class IPLEventManager : MonoBehaviour
 		// setters index iplMatchList[match].
 		for (int i=0; i<getNoOfIPLMatches(); i++) {
 
-			iplMatchObj = gameObject.AddComponent(typeof(IPLMatch)) as IPLMatch;
+			iplMatchObj = gameObject.AddComponent<IPLMatch>();
 
 			iplMatchObj.iplMatchNo = i;
 			iplMatchObj.initIPLMatch (iplMatchObj.iplMatchNo);
@@ -218,7 +218,7 @@ public class IPLEventManager : MonoBehaviour
 			// The primary start time must be set before the match timers are added. All four
 			// secondary objectives start when the primary objective ends.
 			setMatchStartTimestamps (iplMatchObj.iplMatchNo);
-			setSondaryStartTimestamps (iplMatchObj.iplMatchNo);
+			setSecondaryStartTimestamps (iplMatchObj.iplMatchNo);
 			iplMatchObj.addMatchTimers (iplMatchObj.iplMatchNo);
 			
 		}
@@ -232,14 +232,14 @@ public class IPLEventManager : MonoBehaviour
 
 	public void setMatchStartTimestamps(int match)
 	{
-		iplMatchList[match].iplPrimaryObjective.startTimeInTimestamp = Instance.getIPLPrimaryObjectivestartTimeStamp(match);
+		iplMatchList[match].iplPrimaryObjective.startTimeInTimestamp = Instance.getIPLPrimaryObjectiveStartTimeStamp(match);
 	}
 
-	public void setSondaryStartTimestamps(int match)
+	public void setSecondaryStartTimestamps(int match)
 	{
-		for (int secondaryMatchno=0; secondaryMatchno<4; secondaryMatchno++) 
+		for (int secondaryNo=0; secondaryNo<4; secondaryNo++) 
 		{
-			iplMatchList[match].listIplSecondaryObjective[secondaryMatchno].startTimeInTimestamp = Instance.getIPLPrimaryObjectiveEndTimeStamp(match);
+			iplMatchList[match].listIplSecondaryObjective[secondaryNo].startTimeInTimestamp = Instance.getIPLPrimaryObjectiveEndTimeStamp(match);
 		}
 	}
 		
@@ -276,9 +276,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getIPLMatchDisplayStartDate(int matchNo)
 	{
-		string s =iplMatchList [matchNo].iplPrimaryObjective.startDate;
-		string s1 = s.Replace("##","-");
-		return s1;
+		return iplMatchList [matchNo].iplPrimaryObjective.startDate.Replace("##","-");
 	}
 
 	public string getIPLMatchEndTime(int matchNo)
@@ -293,7 +291,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getIPLMatchResult(int matchNo)
 	{
-		return iplMatchList [matchNo].iplPrimaryObjective.resultTimeWon;
+		return iplMatchList [matchNo].iplPrimaryObjective.resultTeamWon;
 	}
 
 	public int getIPLMatchSixesTarget(int matchNo, int teamNo)
@@ -361,7 +359,7 @@ public class IPLEventManager : MonoBehaviour
 
 	public string getWinningTeam(int matchNo)
 	{
-		return iplMatchList [matchNo].iplPrimaryObjective.resultTimeWon;
+		return iplMatchList [matchNo].iplPrimaryObjective.resultTeamWon;
 	}
 
 	public bool isMatchTeamDecided(int matchNo)
@@ -377,21 +375,21 @@ public class IPLEventManager : MonoBehaviour
 	{
 		// A "Tie" counts as undecided, so tied matches never settle stars or earn a prediction
 		// bonus.
-		if( iplMatchList[matchNo].iplPrimaryObjective.resultTimeWon.Equals ("TBD") || iplMatchList[matchNo].iplPrimaryObjective.resultTimeWon.Equals ("Tie")  )
+		if( iplMatchList[matchNo].iplPrimaryObjective.resultTeamWon.Equals ("TBD") || iplMatchList[matchNo].iplPrimaryObjective.resultTeamWon.Equals ("Tie")  )
 		{
 			return false;
 		}
 		return true;
 	}
 
-	public int getIPLPrimaryObjectivestartTimeStamp(int matchNo)
+	public int getIPLPrimaryObjectiveStartTimeStamp(int matchNo)
 	{
 		Debug.Log(" matchNo "+matchNo);
 		string stringDate = iplMatchList[matchNo].iplPrimaryObjective.startDate;
 		string stringTime = iplMatchList[matchNo].iplPrimaryObjective.startTime;
 		Debug.Log (" date "+ stringDate + "  "+stringTime);
-		Timer timerobjs = new Timer ();
-		return timerobjs.getTimeStampFromStringInput (stringDate, stringTime);
+		Timer timer = new Timer ();
+		return timer.getTimeStampFromStringInput (stringDate, stringTime);
 	}
 
 	public int getSecondaryValidTime()
@@ -399,7 +397,7 @@ public class IPLEventManager : MonoBehaviour
 		return secondaryObjectiveValidSecs;
 	}
 
-	public int getmatchNo(int matchNo)
+	public int getMatchNo(int matchNo)
 	{
 		return iplMatchList[matchNo].iplPrimaryObjective.dataMatchNo;
 	}
@@ -415,7 +413,7 @@ public class IPLEventManager : MonoBehaviour
 	{
 		// This returns true only when the secondary objectives are not flagged locked and the
 		// match has a winner, despite the name.
-		return iplMatchList[matchNo].secondaryObjectiveLocked == false && isMatchResultDecided(matchNo);
+		return !iplMatchList[matchNo].secondaryObjectiveLocked && isMatchResultDecided(matchNo);
 	}
 		
 	public int getIPLPrimaryObjectiveEndTimeStamp(int matchNo)
@@ -424,8 +422,8 @@ public class IPLEventManager : MonoBehaviour
 		string stringDate = iplMatchList[matchNo].iplPrimaryObjective.endDate;
 		string stringTime = iplMatchList[matchNo].iplPrimaryObjective.endTime;
 		Debug.Log (" date "+ stringDate + "  "+stringTime);
-		Timer timerobjs = new Timer ();
-		return timerobjs.getTimeStampFromStringInput (stringDate, stringTime);
+		Timer timer = new Timer ();
+		return timer.getTimeStampFromStringInput (stringDate, stringTime);
 	}
 
 	public int getStars(int matchNo,int objNo,int objType)
@@ -687,7 +685,7 @@ public class IPLEventManager : MonoBehaviour
 		IPLEventsTotalStars =  tempStars;
 		PlayerPrefsPlus.StoreData ("totalStars", IPLEventsTotalStars);
 		Debug.Log("Submitting Score to GPGS"+ tempStars);
-		JetFuel.GooglePlayGameServices.GameSocialAdapter.Instance.SubmitLeaderboardScore("LEADERBOARD_ID_PLACEHOLDER", tempStars);
+		GameSocialAdapter.Instance.SubmitLeaderboardScore("LEADERBOARD_ID_PLACEHOLDER", tempStars);
 		Debug.Log("Submitting Score to GPG S yessss"+ tempStars);
 	}
  
@@ -933,12 +931,12 @@ public class IPLEventManager : MonoBehaviour
 
 	public void getIPLEventIndex(string startDate, int matchNo)
 	{
-		Timer timerobjs = new Timer ();
+		Timer timer = new Timer ();
 		Debug.Log(" "+startDate+"  "+matchNo);
 		// The current time has to be after 00:00:01 and no later than 23:59:00 on that date. A
 		// call that matches sets eventIndex, and a later call for a matching date overwrites it.
-		int startTimeStamp = timerobjs.getTimeStampFromStringInput(startDate,"00*00*01");
-		int endTimeStamp = timerobjs.getTimeStampFromStringInput(startDate,"23*59*00");
+		int startTimeStamp = timer.getTimeStampFromStringInput(startDate,"00*00*01");
+		int endTimeStamp = timer.getTimeStampFromStringInput(startDate,"23*59*00");
 		int currentTimeStamp = TimeSynchronizer.Instance.RealTimeStamp;
 		if(currentTimeStamp > startTimeStamp && currentTimeStamp <= endTimeStamp)
 		{

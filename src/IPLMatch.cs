@@ -133,7 +133,7 @@ public class IPLMatch : MonoBehaviour {
 		Dictionary<string, object> allMatchesData = IPLEventManager.Instance.getIPLScheduleRef();
 		// The key is "Match" plus the number, e.g. "Match12". A missing key throws, and a value
 		// that is not a dictionary becomes null.
-		objectivesData = allMatchesData[matchIdentifier+string.Empty + matchNo] as Dictionary<string, object>;
+		objectivesData = allMatchesData[matchIdentifier + matchNo] as Dictionary<string, object>;
 		
 		
 		
@@ -157,7 +157,7 @@ public class IPLMatch : MonoBehaviour {
 		iplPrimaryObjective.startTime = (string)singleObjectiveData[IPLPrimaryObjective.teamStartTimeIdentifier];
 		iplPrimaryObjective.endDate = (string)singleObjectiveData[IPLPrimaryObjective.teamEndDateIdentifier];
 		iplPrimaryObjective.endTime = (string)singleObjectiveData[IPLPrimaryObjective.teamEndTimeIdentifier];
-		iplPrimaryObjective.resultTimeWon = (string)singleObjectiveData[IPLPrimaryObjective.teamResultTeamWonIdentifier];
+		iplPrimaryObjective.resultTeamWon = (string)singleObjectiveData[IPLPrimaryObjective.teamResultTeamWonIdentifier];
 		IPLEventManager.Instance.getIPLEventIndex (iplPrimaryObjective.startDate,matchNo);
 		
 		// Runs after the schedule fields are set and overwrites only progress fields.
@@ -174,7 +174,7 @@ public class IPLMatch : MonoBehaviour {
 
 		Dictionary<string, object> singleObjectiveData_updated = dataRecieved[objectiveIdentifier +"0"] as Dictionary<string, object>;
 	
-		iplPrimaryObjective.resultTimeWon = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamResultTeamWonIdentifier];
+		iplPrimaryObjective.resultTeamWon = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamResultTeamWonIdentifier];
 		
 		iplPrimaryObjective.teamA = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamAIdentifier];
 		iplPrimaryObjective.teamB = (string)singleObjectiveData_updated[IPLPrimaryObjective.teamBIdentifier];
@@ -203,7 +203,7 @@ public class IPLMatch : MonoBehaviour {
 		
 		for (int index = 0 ; index < 4; index++) {
 			
-			singleObjectiveData = objectivesData[objectiveIdentifier +string.Empty+ (index+1)] as Dictionary<string, object>;
+			singleObjectiveData = objectivesData[objectiveIdentifier + (index+1)] as Dictionary<string, object>;
 			
 			iplSecondaryObjective = gameObject.AddComponent<IPLSecondaryObjective>();	
 			iplSecondaryObjective.objectiveOfwhichMatch = matchNo;
@@ -226,7 +226,7 @@ public class IPLMatch : MonoBehaviour {
 	public void UpdateSecondaryObjective(Dictionary<string, object> dataRecieved ){
 		for (int index = 0 ; index < 4; index++) {
 			
-			Dictionary<string, object> singleObjectiveData_update = dataRecieved[objectiveIdentifier +string.Empty+ (index+1)] as Dictionary<string, object>;
+			Dictionary<string, object> singleObjectiveData_update = dataRecieved[objectiveIdentifier + (index+1)] as Dictionary<string, object>;
 			
 			listIplSecondaryObjective[index].targetTeamA = int.Parse (singleObjectiveData_update[IPLSecondaryObjective.targetTeamAIdentifier].ToString());
 			listIplSecondaryObjective[index].targetTeamB = int.Parse (singleObjectiveData_update[IPLSecondaryObjective.targetTeamBIdentifier].ToString());
@@ -300,9 +300,7 @@ public class IPLMatch : MonoBehaviour {
 	/// </summary>
 	public int setObjectiveDownTimeValue(int matchNo){
 		  
-		int timertargetValue  =iplPrimaryObjective.startTimeInTimestamp - TimeSynchronizer.Instance.RealTimeStamp ;
-
-        return timertargetValue;
+		return iplPrimaryObjective.startTimeInTimestamp - TimeSynchronizer.Instance.RealTimeStamp ;
     }
 
 
@@ -321,13 +319,13 @@ public class IPLMatch : MonoBehaviour {
 		
 		
 		if(downTimeStart <= 0){
-			int curretnTime = TimeSynchronizer.Instance.RealTimeStamp;
-			if( curretnTime >= iplPrimaryObjective.startTimeInTimestamp &&  curretnTime < endTimeStamp){
+			int currentTime = TimeSynchronizer.Instance.RealTimeStamp;
+			if( currentTime >= iplPrimaryObjective.startTimeInTimestamp &&  currentTime < endTimeStamp){
 					secondaryObjectiveLocked = true;
                     objectivesStates = IPLEventStates.MATCH_START;
 					Debug.Log("  MAGTCH start " + iplMatchNo);
 			}
-            else if ( ( curretnTime >= endTimeStamp ) && ( curretnTime < (endTimeStamp + IPLEventManager.Instance.getSecondaryValidTime() )) )
+            else if ( ( currentTime >= endTimeStamp ) && ( currentTime < (endTimeStamp + IPLEventManager.Instance.getSecondaryValidTime() )) )
             {
                 // byPass 1 forces at least one request even when a result is already decided, so
                 // this session gets the result data.

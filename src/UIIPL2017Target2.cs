@@ -13,7 +13,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -33,13 +33,13 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -48,15 +48,15 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
 		// The target depends on the chosen side, so it can differ between team A and team B.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 0, 1);
 		
-		Debug.Log("stars " + SA);
+		Debug.Log("stars " + stars);
 		
 		// The star list must hold at least 3 entries, and stars from the manager must not exceed
 		// 3, or indexing throws.
@@ -64,21 +64,21 @@ public class UIIPL2017Target2 : MonoBehaviour {
 			_Stars[i].SetActive(false);
 		}
 		
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
 		
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
-		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 0, 1);
+		_Attemps.text									=	stars + " PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
-		if(ST == 0) {
-			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 0, 1);
+		if(achievedStatus == 0) {
+			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
-			_AchievementStatus.text						=	("Achieved").ToUpper();
+			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 0, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 0, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -89,7 +89,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	void Update () {
 		// The timer is read with (1, 1) while the other lookups use (0, 1). Each card passes its
 		// own timer index.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 1, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 1, 1);
 
 		CheckLockUnlock();
 	}
@@ -101,8 +101,8 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	/// </summary>
 	private void CheckLockUnlock() {
 		// This calls the lock query a second time and logs every frame.
-		Debug.Log(uIIPL2017Match.Match+" miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		Debug.Log(uIIPL2017Match.Match+" miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				Debug.Log("  bbbbbbbbbbbbbbbb  ");
 				// The target is refreshed here so it picks up a side change made while the overlay
@@ -119,7 +119,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
+		int sixTarget									=	IPLEventManager.Instance.getIPLMatchSixesTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
 		_Target.text									=	"Hit " + sixTarget + " 6s in 6 balls";
 	}
 	
@@ -128,7 +128,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 			case "Play":
 				// The state is read with (0, 1), the same objective/type pair as the stars and
 				// attempts lookups.
-				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 0, 1);
+				IPLEventStates currentState 												=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 0, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	0;

@@ -12,7 +12,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	private Text _Target;
 	
 	private UIIPL2017Match uIIPL2017Match;
-	private UIIPL2017Objectives mUIIPL2017Targets;
+	private UIIPL2017Objectives mUIIPL2017Objectives;
 	
 	[SerializeField]
 	private Text _Time;
@@ -32,13 +32,13 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	[SerializeField]
 	private List<GameObject> _Stars;
 
-	private IPLEventManager miPLEventManager;
+	private IPLEventManager mIPLEventManager;
 	private GameObject mMainMenuParentGo;
 	
 	// Use this for initialization
 	void Awake () {
 		uIIPL2017Match	=	GetComponentInParent<UIIPL2017Match>();
-		mUIIPL2017Targets	= GetComponentInParent<UIIPL2017Objectives>();
+		mUIIPL2017Objectives	= GetComponentInParent<UIIPL2017Objectives>();
 		mMainMenuParentGo = GetComponentInParent<Canvas>().gameObject;
 	}
 	
@@ -47,23 +47,22 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		miPLEventManager 								= 	IPLEventManager.Instance;
+		mIPLEventManager 								= 	IPLEventManager.Instance;
 		
-		// The local is named for sixes but holds the fours target.
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
-		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+		int fourTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Hit " + fourTarget + " 4s in 6 balls";
 		
-		int SA											= 	miPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
-		Debug.Log("stars " + SA);
+		int stars										= 	mIPLEventManager.getStars(uIIPL2017Match.Match, 1, 1);
+		Debug.Log("stars " + stars);
 		
-		int PA											= 	 miPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
-		_Attemps.text									=	SA + " PLAYED x"+ PA.ToString();
+		int attempts									= 	 mIPLEventManager.getAttempts(uIIPL2017Match.Match, 1, 1);
+		_Attemps.text									=	stars + " PLAYED x"+ attempts.ToString();
 		
-		int ST											= 	miPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
-		if(ST == 0) {
-			_AchievementStatus.text						=	("Not Achieved").ToUpper();
+		int achievedStatus								= 	mIPLEventManager.getAchievedStatus(uIIPL2017Match.Match, 1, 1);
+		if(achievedStatus == 0) {
+			_AchievementStatus.text						=	"Not Achieved".ToUpper();
 		} else {
-			_AchievementStatus.text						=	("Achieved").ToUpper();
+			_AchievementStatus.text						=	"Achieved".ToUpper();
 		}
 		
 		// The star list must have at least 3 entries, with stars between 0 and 3.
@@ -71,11 +70,11 @@ public class UIIPL2017Target3 : MonoBehaviour {
 			_Stars[i].SetActive(false);
 		}
 		
-		for(int i = 0; i < SA; i++) {
+		for(int i = 0; i < stars; i++) {
 			if(!_Stars[i].activeInHierarchy)
 				_Stars[i].SetActive(true);
 		}
-		_Points.text									=	miPLEventManager.getPoints(uIIPL2017Match.Match, 1, 1).ToString();
+		_Points.text									=	mIPLEventManager.getPoints(uIIPL2017Match.Match, 1, 1).ToString();
 	}
 	
 	void OnDisable() {
@@ -85,7 +84,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Timer index 2, while the data lookups here use objective 1.
-		_Time.text	=	miPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 2, 1);
+		_Time.text	=	mIPLEventManager.showObjectiveTimer(uIIPL2017Match.Match, 2, 1);
 
 		CheckLockUnlock();
 	}
@@ -95,7 +94,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	/// target is refreshed as the overlay is hidden.
 	/// </summary>
 	private void CheckLockUnlock() {
-		if(miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
+		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				updateTarget();
 				_LockedScreen.SetActive(false);
@@ -108,8 +107,8 @@ public class UIIPL2017Target3 : MonoBehaviour {
 	}
 	
 	public void updateTarget() {
-		int sixTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Targets.TeamSelected);
-		_Target.text									=	"Hit " + sixTarget + " 4s in 6 balls";
+		int fourTarget									=	IPLEventManager.Instance.getIPLMatchesFoursTarget(uIIPL2017Match.Match, mUIIPL2017Objectives.TeamSelected);
+		_Target.text									=	"Hit " + fourTarget + " 4s in 6 balls";
 	}
 	
 	public void OnClick(string name_) {
@@ -117,7 +116,7 @@ public class UIIPL2017Target3 : MonoBehaviour {
 			case "Play":
 				// Whatever is read here must match the objective number set below (1) for attempts
 				// to line up on the result screen.
-				IPLEventStates currentState 												=	miPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
+				IPLEventStates currentState 												=	mIPLEventManager.getObjectiveState(uIIPL2017Match.Match, 1, 1);
 				if(currentState != IPLEventStates.MATCH_TBD_STATE && currentState != IPLEventStates.OBJECTIVE_LOCKED) {
 					IPLEventManager.Instance.CurrentPlayingMatch							=	uIIPL2017Match.Match;
 					IPLEventManager.Instance.CurrentPlayingObjectiveNumber					=	1;
