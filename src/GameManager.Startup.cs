@@ -44,11 +44,11 @@ public partial class GameManager : MonoBehaviour
 			setGameStateAfter(GAME_STATE.CELEBRATION_SCREEN, 0);
 			PlayerPrefs.SetInt ("FirstTimeSplash", 1);
 		} else {
-			count1 = PlayerPrefs.GetInt("PopUpCount");
-			if(count1<5){
+			popUpCount = PlayerPrefs.GetInt("PopUpCount");
+			if(popUpCount<5){
 				GameStates.SetCurrent_State_TO (GAME_STATE.CELEBRATION_SCREEN);
-				count1++;
-				PlayerPrefs.SetInt ("PopUpCount",count1);
+				popUpCount++;
+				PlayerPrefs.SetInt ("PopUpCount",popUpCount);
 				PlayerPrefs.Save ();
 				setGameStateAfter(GAME_STATE.MAIN_MENU, 5f);
 			}else{
@@ -93,7 +93,7 @@ public partial class GameManager : MonoBehaviour
 				selectBowler = true;
 				if(!Application.isLoadingLevel  && InGamecontroller.SharedInstance != null)
 				{
-					InGamecontroller.SharedInstance.setCurrentInGameStateTo((InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart == true) ? INGAME_STATES.BALL_SELECT_SCREEN : INGAME_STATES.BOWLER_SELECT_SCREEN);
+					InGamecontroller.SharedInstance.setCurrentInGameStateTo(InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart ? INGAME_STATES.BALL_SELECT_SCREEN : INGAME_STATES.BOWLER_SELECT_SCREEN);
 				}
 			}
 		}
@@ -118,7 +118,7 @@ public partial class GameManager : MonoBehaviour
 		bool ret = false;
 		if(internetcheck == null)
 		{
-			internetcheck = (InternetReachabilityVerifier)FindObjectOfType(typeof(InternetReachabilityVerifier));
+			internetcheck = FindObjectOfType<InternetReachabilityVerifier>();
 		}
 		// Sign-in is attempted only when reachability is NetVerified; Offline, PendingVerification
 		// and every other status raise the connectivity popup and return false.
@@ -147,7 +147,7 @@ public partial class GameManager : MonoBehaviour
 		try {
 			// Weekly tournament and IPL runs save through W_SaveData; every other mode uses
 			// SaveData. Both paths mark the save-data popup to show.
-			if ((isPlayingWeekly_Tournament == true) || (isPlayingIPL == true)) {
+			if (isPlayingWeekly_Tournament || isPlayingIPL) {
 				PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 1);
 				W_SaveData ();
 			} else {

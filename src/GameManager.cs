@@ -61,7 +61,7 @@ public partial class GameManager : MonoBehaviour
     public bool isendweeklytournament = false;
     public float ChallengeDisplayTime = 0f;
     JetFuel.InApp.UnibillAdapter unibillAdapter;
-    int count1;
+    int popUpCount;
     #endregion
 
     #region VERSION_
