@@ -120,8 +120,7 @@ public partial class GameManager : MonoBehaviour
 	}
 	void Ipl2017ObjectiveResultScreen()
 	{
-        var close_but = gui.Button(370, 530, 256, 96, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE, false, null, string.Empty);
-		if(close_but)
+		if(gui.Button(370, 530, 256, 96, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE, false, null, string.Empty))
 		{
             if (TapControl.SharedInstance.checkTap)
             {
@@ -202,9 +201,9 @@ public partial class GameManager : MonoBehaviour
 
             PlayerPrefs.SetInt(DataPrefix + "playerTeamIndex", playerTeamIndex);
             PlayerPrefs.SetInt(DataPrefix + "opponentTeamIndex", opponentTeamIndex);
-            // The event is picked by offsetting from enum value 16, so the overs events must stay
+            // The event is picked by offsetting from QUICK_MATCH_OVERS_3, so the overs events must stay
             // consecutive in ANALYTICS_EVENTS in the same order as OverIndex.
-            FlurryIntegration.SharedInstance.LogEventsFlurry("" + (ANALYTICS_EVENTS)(16 + this.OverIndex));
+            FlurryIntegration.SharedInstance.LogEventsFlurry("" + (ANALYTICS_EVENTS.QUICK_MATCH_OVERS_3 + this.OverIndex));
             GroundIndex = 0;
             PlayerTeam = GetTeamInfo(playerTeamIndex);
             OpponentTeam = GetTeamInfo(opponentTeamIndex);
@@ -229,8 +228,8 @@ public partial class GameManager : MonoBehaviour
 
             // Throws if no object named BatBowlSelection exists or it has no children, which would
             // stop the rest of the continue steps from running.
-            GameObject baBoBlock = GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject;
-            baBoBlock.SetActive(false);
+            GameObject batBowlBlock = GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject;
+            batBowlBlock.SetActive(false);
             isShowPowerTip = true;
             PlayerPrefs.SetInt(DataPrefix + "GroundIndex", GroundIndex);
             // The over count is saved under the mode prefix so the match scene reads the overs
