@@ -281,7 +281,7 @@ public partial class GameManager : MonoBehaviour
         GameObject SplashSound = null;
         if (!isactivated)
         {
-            SplashSound = Instantiate(Resources.Load("Prefabs/SplashSound") as GameObject) as GameObject;
+            SplashSound = Instantiate(Resources.Load("Prefabs/SplashSound") as GameObject);
             isactivated = true;
         }
         Destroy(SplashSound, 5f);
@@ -566,7 +566,7 @@ public partial class GameManager : MonoBehaviour
                 // the status read below fails on null.
                 if (internetcheck == null)
                 {
-                    internetcheck = FindObjectOfType(typeof(InternetReachabilityVerifier)) as InternetReachabilityVerifier;
+                    internetcheck = FindObjectOfType<InternetReachabilityVerifier>();
                 }
                 // Only a verified connection opens the store; every other status, including
                 // pending verification, shows the connectivity pop-up.
@@ -574,8 +574,8 @@ public partial class GameManager : MonoBehaviour
                 {
                     GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
                 }
-                else if ((internetcheck.status == InternetReachabilityVerifier.Status.NetNotAvailable) ||
-                    (internetcheck.status == InternetReachabilityVerifier.Status.PendingVerification))
+                else if (internetcheck.status == InternetReachabilityVerifier.Status.NetNotAvailable ||
+                    internetcheck.status == InternetReachabilityVerifier.Status.PendingVerification)
                 {
                     // Internet is not available or pending verification - show the connectivity pop-up
                     isGPGSActive = true;
@@ -774,13 +774,13 @@ public partial class GameManager : MonoBehaviour
     {
         GameStates.SetCurrent_State_TO(GAME_STATE.IPL2017_MATCH_SELECTION);
 
-        GameObject go1 = Resources.Load<GameObject>("Prefabs/IPL2017/IPL2017UICamera");
-        go1 = (Instantiate(go1, go1.transform.position, Quaternion.identity) as GameObject);
-        Camera cam = go1.GetComponent<Camera>();
+        GameObject cameraObject = Resources.Load<GameObject>("Prefabs/IPL2017/IPL2017UICamera");
+        cameraObject = Instantiate(cameraObject, cameraObject.transform.position, Quaternion.identity) as GameObject;
+        Camera cam = cameraObject.GetComponent<Camera>();
 
-        GameObject go2 = Resources.Load<GameObject>("Prefabs/IPL2017/IPL2017TeamSelection (2)");
-        go2 = (Instantiate(go2, go2.transform.position, Quaternion.identity) as GameObject);
-        Canvas canvas = go2.GetComponent<Canvas>();
+        GameObject teamSelectionObject = Resources.Load<GameObject>("Prefabs/IPL2017/IPL2017TeamSelection (2)");
+        teamSelectionObject = Instantiate(teamSelectionObject, teamSelectionObject.transform.position, Quaternion.identity) as GameObject;
+        Canvas canvas = teamSelectionObject.GetComponent<Canvas>();
         canvas.worldCamera = cam;
     }
 }
