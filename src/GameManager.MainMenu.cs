@@ -532,15 +532,15 @@ public partial class GameManager : MonoBehaviour
         {
             if (!GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
             {
-                OnLearnButtonClicked += 1;
+                learnButtonPresses += 1;
                 AdmobAdapter.Instance.ShowInterstitialAtLearn();
                 GameStates.SetCurrent_State_TO(GAME_STATE.HELP);
                 helpCount = 0;
                 // The click counters wrap back to zero after reaching 3, so they only ever hold 0,
                 // 1 or 2.
-                if (OnLearnButtonClicked >= 3)
+                if (learnButtonPresses >= 3)
                 {
-                    OnLearnButtonClicked = 0;
+                    learnButtonPresses = 0;
                 }
             }
         }
@@ -548,10 +548,10 @@ public partial class GameManager : MonoBehaviour
         {
             if (!GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
             {
-                OnSettingsButtonClicked += 1;
-                if (OnSettingsButtonClicked >= 3)
+                settingsButtonPresses += 1;
+                if (settingsButtonPresses >= 3)
                 {
-                    OnSettingsButtonClicked = 0;
+                    settingsButtonPresses = 0;
                 }
                 AdmobAdapter.Instance.ShowInterstitialAtSettings();
                 GameStates.SetCurrent_State_TO(GAME_STATE.SETTINGS);
@@ -673,10 +673,10 @@ public partial class GameManager : MonoBehaviour
             {
                 if (!GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
                 {
-                    OnTournamentButtonClicked += 1;
-                    if (OnTournamentButtonClicked >= 3)
+                    tournamentButtonPresses += 1;
+                    if (tournamentButtonPresses >= 3)
                     {
-                        OnTournamentButtonClicked = 0;
+                        tournamentButtonPresses = 0;
                     }
                     DataPrefix = "T"; //Tournament match
 

@@ -15,7 +15,7 @@ public partial class GameManager : MonoBehaviour
     public Transform myTransform;
 
     public string faceBookPostMsg = string.Empty;
-    public bool isBannerSHowing;
+    public bool isBannerShowing;
     public bool stopAllCoroutine;
     public string DataPrefix = string.Empty;
     public bool firstShowText = true;
@@ -506,9 +506,9 @@ public partial class GameManager : MonoBehaviour
 
     # region Variable_declaration
 
-    int OnLearnButtonClicked = 0; // variable , for learn button presses.
-    int OnSettingsButtonClicked = 0; // variable , for Settings - 2 button presses
-    int OnTournamentButtonClicked = 0; // variable , for Tournament - 3 button presses
+    int learnButtonPresses = 0; // variable , for learn button presses.
+    int settingsButtonPresses = 0; // variable , for Settings - 2 button presses
+    int tournamentButtonPresses = 0; // variable , for Tournament - 3 button presses
 
     #endregion
 
@@ -955,7 +955,7 @@ public partial class GameManager : MonoBehaviour
 
         // PlayerPrefs.GetInt returns 0 for a missing key, so a first launch reads as not logged in
         // through Facebook. Any nonzero stored value reads as true.
-        isLoginAsFacebookUser = PlayerPrefs.GetInt("isLoginAsFacebookUser") == 0 ? false : true;
+        isLoginAsFacebookUser = PlayerPrefs.GetInt("isLoginAsFacebookUser") != 0;
         #endregion
 
         #region Touch_Management
@@ -1063,7 +1063,7 @@ public partial class GameManager : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = (GameManager)FindObjectOfType(typeof(GameManager));
+                _instance = FindObjectOfType<GameManager>();
             }
             return _instance;
         }
