@@ -89,7 +89,7 @@ public class IGameLoading : MonoBehaviour
 	void LoadingSpritePlay()
 	{
 		// At 10 fps with 4 cells, waitTime 0.25 gives frame 2.
-		index = (int)(waitTime * framePerSeconds) % ((rowCount)*(colCount));
+		index = (int)(waitTime * framePerSeconds) % (rowCount*colCount);
 		
 		index = index % totalcell;
 		// Negative offsets shift the whole sheet left and up so only the current cell shows
@@ -102,7 +102,7 @@ public class IGameLoading : MonoBehaviour
 	{
 		GUI.depth = -100;
 		// Scales the 1024x768 layout to the actual screen size.
-		GUI.matrix = (Matrix4x4.TRS(new Vector3(0.0f,0.0f,0.0f),Quaternion.identity, new Vector3(Screen.width/1024f, Screen.height/768f, 1.0f))); 
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0.0f,0.0f,0.0f),Quaternion.identity, new Vector3(Screen.width/1024f, Screen.height/768f, 1.0f)); 
 		GUI.BeginGroup (DisplayCordSprite);
 		GUI.DrawTexture(new Rect(offset.x,offset.y,width,height),LoadingIGame);
 		GUI.EndGroup();

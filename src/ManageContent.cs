@@ -32,14 +32,12 @@ public class ManageContent : MonoBehaviour {
 		// out of range.
 		int activeIndex = (int)Mathf.Abs(myRectTransform.anchoredPosition.x / mWidth);
 
-		GameObject activeGo = null;
+		GameObject activeGo = gos [activeIndex];
 		GameObject rightGo = null;
 		GameObject rightGo2 = null;
 		GameObject leftGo = null;
 		GameObject leftGo2 = null;
 
-
-		activeGo = gos [activeIndex];
 
 		if (activeIndex + 1 <= gos.Count - 1) {
 			rightGo = gos [activeIndex + 1];
