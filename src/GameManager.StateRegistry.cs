@@ -183,7 +183,7 @@ public partial class GameManager : MonoBehaviour
         gui.EndGroup();
 
         gui.BeginGroup(670, 168, 163, 20, string.Empty);
-        gui.DrawTexture(0, -20 * (opponentTeamIndex), 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERRIGHT);
+        gui.DrawTexture(0, -20 * opponentTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERRIGHT);
         gui.EndGroup();
         gui.BeginGroup(416, 339, 123, 25, string.Empty);
         // Same strip technique with 25-pixel rows for the overs label; OverIndex 2 shifts the
