@@ -34,7 +34,7 @@ public partial class GameManager : MonoBehaviour
 
 		gui.BeginGroup(198f, 266f, 186f, 21.75f, "");
 		// The 174 px strip holds 8 names of 21.75 px each.
-		gui.DrawTexture(0, -21.75f*(playerTeamIndex), 186, 174, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
+		gui.DrawTexture(0, -21.75f*playerTeamIndex, 186, 174, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
 		gui.EndGroup();
 		
 		//Arrows to change team
@@ -199,9 +199,9 @@ public partial class GameManager : MonoBehaviour
 			PlayerPrefs.SetInt(DataPrefix+"playerTeamIndex", playerTeamIndex); //Save player selected team
 			PlayerPrefs.SetInt(DataPrefix+"opponentTeamIndex", opponentTeamIndex); //Save player selected opponent team
 
-			// The enum is cast from 16 + OverIndex, so the over events must sit at consecutive
-			// enum values from 16. Reordering ANALYTICS_EVENTS changes which event is logged.
-			FlurryIntegration.SharedInstance.LogEventsFlurry("" + (ANALYTICS_EVENTS)(16 + OverIndex));
+			// The event is QUICK_MATCH_OVERS_3 + OverIndex, so the over events must sit at
+			// consecutive enum values. Reordering ANALYTICS_EVENTS changes which event is logged.
+			FlurryIntegration.SharedInstance.LogEventsFlurry("" + (ANALYTICS_EVENTS.QUICK_MATCH_OVERS_3 + OverIndex));
 
 			GroundIndex = 0;
 			PlayerTeam = GetTeamInfo(playerTeamIndex);
@@ -228,8 +228,8 @@ public partial class GameManager : MonoBehaviour
 		
 		//Ground
 		
-		gui.DrawTexture(138.0f, 200.0f, 689.0f, 215.0f, (IMAGE_TYPE)(438 + GroundIndex));//Ground Image
-		gui.DrawTexture(333f,  440f, 284f, 30f, (IMAGE_TYPE)(441 + GroundIndex));	//Ground image Name
+		gui.DrawTexture(138.0f, 200.0f, 689.0f, 215.0f, IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND + GroundIndex);//Ground Image
+		gui.DrawTexture(333f,  440f, 284f, 30f, IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND_TEXT + GroundIndex);	//Ground image Name
 
 
 		if (gui.Button(45.0f, 285.0f, 90.0f, 90.0f, IMAGE_TYPE.BTN_BLACK_LEFTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_LEFTARROW_ACTIVE))
@@ -310,21 +310,21 @@ public partial class GameManager : MonoBehaviour
 		// greyed. DotPos keeps its last value if the option is outside 0..2.
 		if (SwipeScrollableObjects.currentSelectedOption == 0) {
 			DotPos = 460;
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(1).transform.GetComponent<Renderer>().material.color = Color.white;
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(1).GetComponent<Renderer>().material.color = Color.white;
 		} else {
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(1).transform.GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(1).GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
 		}
 		if (SwipeScrollableObjects.currentSelectedOption == 1) {
 			DotPos = 475;
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(0).transform.GetComponent<Renderer>().material.color = Color.white;
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(0).GetComponent<Renderer>().material.color = Color.white;
 		} else {
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(0).transform.GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(0).GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
 		}
 		if (SwipeScrollableObjects.currentSelectedOption == 2) {
 			DotPos = 490;
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetComponent<Renderer>().material.color = Color.white;
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(2).GetComponent<Renderer>().material.color = Color.white;
 		} else {
-			GameObject.Find("BatBowlSelection").transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
+			GameObject.Find("BatBowlSelection").transform.GetChild(0).GetChild(2).GetComponent<Renderer>().material.color = new Color(0.4784f, 0.4352f, 0.4352f, 1.0f);
 		}
 		gui.DrawTexture(DotPos, 590.0f, 10.0f, 10.0f, IMAGE_TYPE.TEX_HELP_DOTS);
 
@@ -409,9 +409,9 @@ public partial class GameManager : MonoBehaviour
 		
 		// Pausing is offered only while the HUD shows, and never during the batsman slow-motion
 		// animation or an umpire decision.
-		if (InGamecontroller.SharedInstance != null && !Batsman_Slow_Animation.is_BatsmanSlow_Animation_Playing && InGamecontroller.SharedInstance.currentState != INGAME_STATES.UMPIRE_DECISION && InGamecontroller.SharedInstance.isDisplayHud == true) {
+		if (InGamecontroller.SharedInstance != null && !Batsman_Slow_Animation.is_BatsmanSlow_Animation_Playing && InGamecontroller.SharedInstance.currentState != INGAME_STATES.UMPIRE_DECISION && InGamecontroller.SharedInstance.isDisplayHud) {
 		
-			if (gui.Button(100, 5, 100, 85, "", GUIStyle.none) || gui.Button(122f, 27f, 26, 31, IMAGE_TYPE.BTN_PAUSE_NORMAL, IMAGE_TYPE.BTN_PAUSE_ACTIVE) || (gui.isBackKeyPressed && (showstartfunmodeinfo == false))) {
+			if (gui.Button(100, 5, 100, 85, "", GUIStyle.none) || gui.Button(122f, 27f, 26, 31, IMAGE_TYPE.BTN_PAUSE_NORMAL, IMAGE_TYPE.BTN_PAUSE_ACTIVE) || (gui.isBackKeyPressed && !showstartfunmodeinfo)) {
 				AdmobAdapter.Instance.ShowInterstitialAtPauseMenu();
 				// Cycles between 0 and 1, so it flips on each pause.
 				isPauseButtonClicked++;
@@ -487,7 +487,7 @@ public partial class GameManager : MonoBehaviour
 		}
 
 		gui.BeginGroup(574, 364, 186, 21.75f, "");
-		gui.DrawTexture(0, -21.75f * (TournamentplayerTeamIndex), 186, 174, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
+		gui.DrawTexture(0, -21.75f * TournamentplayerTeamIndex, 186, 174, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
 		gui.EndGroup();
 
 
@@ -551,7 +551,7 @@ public partial class GameManager : MonoBehaviour
 			for (int j = 0; j < 4; j++)
 			{
 				// Example: cell [2,3] is stored as "GroupTable23". These keys carry no DataPrefix.
-				string key = "GroupTable" + i + "" + j + "";
+				string key = "GroupTable" + i + j;
 				PlayerPrefs.SetInt(key, GroupTable[i,j]);
 			}
 		}
@@ -563,7 +563,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			for (int j = 0; j < 4; j++)
 			{
-				string key = "GroupTable" + i + "" + j + "";
+				string key = "GroupTable" + i + j;
 				// PlayerPrefs.GetInt gives 0 for a key never saved, so a missing table loads as
 				// all zeros, the same as ResetGroupsPointTable.
 				GroupTable[i, j] = PlayerPrefs.GetInt(key);
