@@ -100,9 +100,9 @@ public partial class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt (DataPrefix + "playerTeamIndex", playerTeamIndex);
 		PlayerPrefs.SetInt (DataPrefix + "opponentTeamIndex", opponentTeamIndex);
 		
-		// The analytics event is picked by its enum value, 16 plus OverIndex, so the enum order
-		// must match the over options.
-		FlurryIntegration.SharedInstance.LogEventsFlurry(""+(ANALYTICS_EVENTS)(16+OverIndex));
+		// The analytics event is picked by its enum value, QUICK_MATCH_OVERS_3 plus OverIndex, so
+		// the enum order must match the over options.
+		FlurryIntegration.SharedInstance.LogEventsFlurry(""+(ANALYTICS_EVENTS.QUICK_MATCH_OVERS_3+OverIndex));
 		
 		GroundIndex = 0;
 		
@@ -219,7 +219,7 @@ public partial class GameManager : MonoBehaviour
 		isgatchGame = true;
 		
 		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-		gui.DrawTexture (108, 108, (int)(760*1.0f), (int)(434*1.0f), IMAGE_TYPE.TEX_SPINTOWIN_BG);
+		gui.DrawTexture (108, 108, 760, 434, IMAGE_TYPE.TEX_SPINTOWIN_BG);
 
 		for (int i=0; i<buttonList.Length; i++) {
 			toggleBtn = buttonList [i];		
@@ -246,7 +246,7 @@ public partial class GameManager : MonoBehaviour
 		
 		// Only indices 0 to 5 are checked here, so buttonList must hold at least six entries or
 		// this throws; any entries past the sixth never enable Continue.
-		if ((buttonList [0].isSelected || buttonList [1].isSelected || buttonList [2].isSelected || buttonList [3].isSelected || buttonList [4].isSelected || buttonList [5].isSelected)) {
+		if (buttonList [0].isSelected || buttonList [1].isSelected || buttonList [2].isSelected || buttonList [3].isSelected || buttonList [4].isSelected || buttonList [5].isSelected) {
 			isAllowContinue = true;
 		}
 		
@@ -261,7 +261,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		
 		// Continue is drawn greyed out and unclickable until one pack is ticked.
-		GUI.enabled = (isAllowContinue);
+		GUI.enabled = isAllowContinue;
 		
 		if (gui.Button (670,542,211,83, IMAGE_TYPE.BTN_CONTINUE_NORMAL, 
 		                IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false))
@@ -292,7 +292,7 @@ public partial class GameManager : MonoBehaviour
 		
 		// GUI.enabled must be restored before the popup draws, or its buttons would stay disabled
 		// whenever no pack is ticked.
-		GUI.enabled = (true);
+		GUI.enabled = true;
 		if (showppopupflag) {
 			PopUp_Insufficient_Coins_Quick_Challenges();	
 		}
@@ -315,7 +315,7 @@ public partial class GameManager : MonoBehaviour
 	public void InsufficientBal_PopUp ()
 	{
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture(75,170,(int)(807*1.0f),(int)(352*1.0f),IMAGE_TYPE.TEX_POP_UP_BG);
+		gui.DrawTexture(75,170,807,352,IMAGE_TYPE.TEX_POP_UP_BG);
 		// The tournament message takes priority, then the weekly one, then the default minimum.
 		if (isInsufficientBal1) {
 			gui.Label (200, 278, 520, 60, "You Need To Have Mininum 500 Coins To Play Tournament ", 28, Color.white,TextAnchor.MiddleCenter);
@@ -502,7 +502,7 @@ public partial class GameManager : MonoBehaviour
 		gui.DrawTexture (0, 42, 960, 516, IMAGE_TYPE.TEX_T20_COMPETITION_DETAILS_BG);
 		
 		// OK is disabled until the terms box is ticked.
-		GUI.enabled = (isAcceptedTerms_T20);
+		GUI.enabled = isAcceptedTerms_T20;
 		if (IGameLoading._loadingmanager != null)
 			IGameLoading._loadingmanager.SetLoader (false);
 
@@ -528,7 +528,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		
 		if (GameStates.previousState == GAME_STATE.MAIN_MENU) {
-			GUI.enabled = (true);
+			GUI.enabled = true;
 		
 			// Terms and condition button
 			if ( gui.Button (120,500,313,23, IMAGE_TYPE.BTN_TERMS_NORMAL, 
@@ -549,7 +549,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			
 		}	
-		GUI.enabled = (true);
+		GUI.enabled = true;
 		if (gui.Button (93,542,162,83, IMAGE_TYPE.BTN_BACK_NORMAL, 
 		                IMAGE_TYPE.BTN_BACK_ACTIVE, false))
 		{
@@ -692,7 +692,7 @@ public partial class GameManager : MonoBehaviour
 		
 		// The drag zone is 262 wide, narrower than the 312-wide group drawn above, so drags near
 		// the right edge do not scroll.
-		touchZone_T20_Season_Winner = new Rect(73, 390, (int)(262*1.0f), (int)(170*1.0f));
+		touchZone_T20_Season_Winner = new Rect(73, 390, 262, 170);
 
 		if (Input.touchCount != 1)
 			return;
