@@ -376,8 +376,8 @@ public partial class GameManager : MonoBehaviour {
 
         // The ground image and its caption are chosen by adding TourGroundIndex to an enum member,
         // so each ground's entries have to be consecutive in IMAGE_TYPE.
-        gui.DrawTexture(138, 200, 689, 215, (IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND + TourGroundIndex));
-        gui.DrawTexture(333, 440, 284, 30, (IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND_TEXT + TourGroundIndex));
+        gui.DrawTexture(138, 200, 689, 215, IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND + TourGroundIndex);
+        gui.DrawTexture(333, 440, 284, 30, IMAGE_TYPE.TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND_TEXT + TourGroundIndex);
         // HIT STRIP
         gui.DrawTexture(498, 0, 681, 42, IMAGE_TYPE.TEX_STRIP_POWERUP);
 
@@ -520,11 +520,8 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     void PauseMenu()
     {
-        bool gotbutton = false;
-        int btnRow2X = 0, btnRow2Y = 0;
-        btnRow2X = 505;
-        btnRow2Y = 446;
-        gotbutton = true;
+        bool gotbutton = true;
+        int btnRow2X = 505, btnRow2Y = 446;
 
         setTimeScale(0);
 
@@ -666,7 +663,7 @@ public partial class GameManager : MonoBehaviour {
                 // The component is looked up once and cached, which avoids searching the scene on
                 // every tap.
                 if (skeletonIRVExample == null)
-                    skeletonIRVExample = (SkeletonIRVExample)FindObjectOfType(typeof(SkeletonIRVExample));
+                    skeletonIRVExample = FindObjectOfType<SkeletonIRVExample>();
                 // The store opens only when the network check passes; otherwise the connectivity
                 // popup is shown.
                 if (skeletonIRVExample != null && skeletonIRVExample.isNetVerified())
