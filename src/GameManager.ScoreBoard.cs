@@ -114,7 +114,7 @@ public partial class GameManager : MonoBehaviour
 			// The group is one 55.75 px band tall and clips the 446 px strip of country names,
 			// which holds 8 bands. Index 2 offsets the strip by -111.5 and shows the third band.
 			gui.BeginGroup(43f, 25f, 215f, 55.75f, string.Empty);
-            gui.DrawTexture(0f, -55.75f * (float)this.opponentTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+            gui.DrawTexture(0f, -55.75f * this.opponentTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
 			gui.EndGroup();
 		}
 		else
@@ -124,7 +124,7 @@ public partial class GameManager : MonoBehaviour
             this.PlayerListWindowScoreCard(0);
 			gui.EndGroup();
 			gui.BeginGroup(43f, 25f, 215f, 55.75f, string.Empty);
-            gui.DrawTexture(0f, -55.75f * (float)this.playerTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+            gui.DrawTexture(0f, -55.75f * this.playerTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
 			gui.EndGroup();
 		}
 		this.touchZone_PlayerScoreCard = new Rect(0f, 0f, 920f, 529f);
@@ -134,15 +134,15 @@ public partial class GameManager : MonoBehaviour
 			this.selected_PlayerScoreCard = -1;
 			if (this.scrollVelocity_PlayerScoreCard != 0f)
 			{
-				// Momentum decays over half a second: num is elapsed time since release divided by
-				// 0.5, and Lerp clamps it to 0..1. At 0.125 s after release num is 0.25 and the
-				// step uses 75% of the fling velocity.
-				float num = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCard) / 0.5f;
-				float num2 = Mathf.Lerp(this.scrollVelocity_PlayerScoreCard, 0f, num);
-				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + num2 * Time.unscaledDeltaTime;
-				// Momentum is cut off once num reaches 0.5 (0.25 s after release), while the
-				// lerped step is still half the fling velocity.
-				if (num >= 0.5f)
+				// Momentum decays over half a second: decayFraction is elapsed time since release
+				// divided by 0.5, and Lerp clamps it to 0..1. At 0.125 s after release
+				// decayFraction is 0.25 and the step uses 75% of the fling velocity.
+				float decayFraction = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCard) / 0.5f;
+				float scrollStep = Mathf.Lerp(this.scrollVelocity_PlayerScoreCard, 0f, decayFraction);
+				this.scrollPosition_PlayerScoreCard.y = this.scrollPosition_PlayerScoreCard.y + scrollStep * Time.unscaledDeltaTime;
+				// Momentum is cut off once decayFraction reaches 0.5 (0.25 s after release), while
+				// the lerped step is still half the fling velocity.
+				if (decayFraction >= 0.5f)
 				{
 					this.scrollVelocity_PlayerScoreCard = 0f;
 				}
@@ -175,7 +175,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					// Fling speed is the last frame's vertical movement in pixels per second,
 					// truncated to a whole number. For example, 20 px over 0.016 s gives 1250.
-					this.scrollVelocity_PlayerScoreCard = (float)(int)(touch.deltaPosition.y / touch.deltaTime);
+					this.scrollVelocity_PlayerScoreCard = (int)(touch.deltaPosition.y / touch.deltaTime);
 				}
 				this.timeTouchPhaseEnded_PlayerScoreCard = Time.realtimeSinceStartup;
 			}
@@ -190,14 +190,14 @@ public partial class GameManager : MonoBehaviour
 	{
 		// Touch positions have their origin at the bottom-left, so the y value is flipped against
 		// the 640-high layout before scroll and margins are applied.
-		float num = 640f - touchPos.y;
-		num += this.scrollPosition_PlayerScoreCard.y;
-		num -= this.windowMargin_PlayerScoreCard.y;
-		num -= this.listMargin_PlayerScoreCard.y;
-		int num2 = (int)(num / this.rowSize_PlayerScoreCard.y);
+		float adjustedTouchPos = 640f - touchPos.y;
+		adjustedTouchPos += this.scrollPosition_PlayerScoreCard.y;
+		adjustedTouchPos -= this.windowMargin_PlayerScoreCard.y;
+		adjustedTouchPos -= this.listMargin_PlayerScoreCard.y;
+		int tappedRowIndex = (int)(adjustedTouchPos / this.rowSize_PlayerScoreCard.y);
 		// Only the upper end is capped, at numRows. A touch above the list gives a negative index,
 		// and -1 already means no selection.
-		return Mathf.Min(num2, this.numRows_PlayerScoreCard);
+		return Mathf.Min(tappedRowIndex, this.numRows_PlayerScoreCard);
 	}
 
     private void PlayerListWindowScoreCard(int windowID)
@@ -213,17 +213,17 @@ public partial class GameManager : MonoBehaviour
         {
             // Rows are 82 px apart and start at 114 (370 - 256). Row 3 sits at 360. The striker
             // and the runner are drawn in orange.
-            gui.Label(69f, (float)(i * 82 + 370 - 256), 250f, 75f, this.PlayerTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.PlayerTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(715f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.PlayerTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(815f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.PlayerTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(69f, i * 82 + 370 - 256, 250f, 75f, this.PlayerTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(612f, i * 82 + 370 - 256, 200f, 75f, (this.PlayerTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(715f, i * 82 + 370 - 256, 200f, 75f, string.Empty + this.PlayerTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(815f, i * 82 + 370 - 256, 200f, 75f, string.Empty + this.PlayerTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             if (this.PlayerTeam[i].isOut)
             {
-                gui.Label(390f, (float)(i * 82 + 370 - 256), 175f, 75f, string.Empty + this.PlayerTeam[i].outStatus, 14, this.myGrayColor);
+                gui.Label(390f, i * 82 + 370 - 256, 175f, 75f, string.Empty + this.PlayerTeam[i].outStatus, 14, this.myGrayColor);
             }
             else if (!this.PlayerTeam[i].isAvailable)
             {
-                gui.Label(403f, (float)(i * 82 + 370 - 256), 175f, 75f, "Not out", 14, this.myGrayColor);
+                gui.Label(403f, i * 82 + 370 - 256, 175f, 75f, "Not out", 14, this.myGrayColor);
             }
         }
         GUI.EndScrollView();
@@ -239,19 +239,19 @@ public partial class GameManager : MonoBehaviour
         // hold at least 11 players.
         for (int i = 0; i < 11; i++)
         {
-            gui.Label(69f, (float)(i * 82 + 370 - 256), 250f, 75f, this.OpponentTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(612f, (float)(i * 82 + 370 - 256), 200f, 75f, (this.OpponentTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(715f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.OpponentTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
-            gui.Label(815f, (float)(i * 82 + 370 - 256), 200f, 75f, string.Empty + this.OpponentTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(69f, i * 82 + 370 - 256, 250f, 75f, this.OpponentTeam[i].Name, 22, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(612f, i * 82 + 370 - 256, 200f, 75f, (this.OpponentTeam[i].batsManType != BATSMAN_TYPE.RH) ? "Left" : "Right", 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(715f, i * 82 + 370 - 256, 200f, 75f, string.Empty + this.OpponentTeam[i].BatsmanRuns, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+            gui.Label(815f, i * 82 + 370 - 256, 200f, 75f, string.Empty + this.OpponentTeam[i].BallsPlayed, 18, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             if (this.OpponentTeam[i].isOut)
             {
-                gui.Label(390f, (float)(i * 82 + 370 - 256), 175f, 75f, string.Empty + this.OpponentTeam[i].outStatus, 14, this.myGrayColor);
+                gui.Label(390f, i * 82 + 370 - 256, 175f, 75f, string.Empty + this.OpponentTeam[i].outStatus, 14, this.myGrayColor);
             }
             else if (!this.OpponentTeam[i].isAvailable)
             {
                 // A player who has batted and is not out gets "Not out", coloured like the rest
                 // of the row.
-                gui.Label(403f, (float)(i * 82 + 370 - 256), 175f, 75f, "Not out", 14, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+                gui.Label(403f, i * 82 + 370 - 256, 175f, 75f, "Not out", 14, (this.BatsManIndex != i && this.RunnerIndex != i) ? this.myGrayColor : this.myOrangeColor);
             }
         }
         GUI.EndScrollView();
@@ -285,14 +285,14 @@ public partial class GameManager : MonoBehaviour
             // frame.
             gui.Window(0, 19f, 26f, 920f, 539f, new GUI.WindowFunction(this.PlayerBowlingScoreBoard), string.Empty, GUIStyle.none);
             gui.BeginGroup(43f, 25f, 215f, 55.75f, string.Empty);
-            gui.DrawTexture(0f, -55.75f * (float)this.playerTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+            gui.DrawTexture(0f, -55.75f * this.playerTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
             gui.EndGroup();
         }
         else
         {
             gui.Window(0, 19f, 26f, 920f, 539f, new GUI.WindowFunction(this.OpponentBowlingScoreBoard), string.Empty, GUIStyle.none);
             gui.BeginGroup(43f, 25f, 215f, 55.75f, string.Empty);
-            gui.DrawTexture(0f, -55.75f * (float)this.opponentTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
+            gui.DrawTexture(0f, -55.75f * this.opponentTeamIndex, 215f, 446f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_171x112);
             gui.EndGroup();
         }
         // The touch zone is rebuilt every frame and only checked for Moved. Began, Canceled and
@@ -303,10 +303,10 @@ public partial class GameManager : MonoBehaviour
             this.selected_PlayerScoreCardBowling = -1;
             if (this.scrollVelocity_PlayerScoreCardBowling != 0f)
             {
-                float num = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCardBowling) / 0.5f;
-                float num2 = Mathf.Lerp(this.scrollVelocity_PlayerScoreCardBowling, 0f, num);
-                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + num2 * Time.unscaledDeltaTime;
-                if (num >= 0.5f)
+                float decayFraction = (Time.realtimeSinceStartup - this.timeTouchPhaseEnded_PlayerScoreCardBowling) / 0.5f;
+                float scrollStep = Mathf.Lerp(this.scrollVelocity_PlayerScoreCardBowling, 0f, decayFraction);
+                this.scrollPosition_PlayerScoreCardBowling.y = this.scrollPosition_PlayerScoreCardBowling.y + scrollStep * Time.unscaledDeltaTime;
+                if (decayFraction >= 0.5f)
                 {
                     this.scrollVelocity_PlayerScoreCardBowling = 0f;
                 }
@@ -333,7 +333,7 @@ public partial class GameManager : MonoBehaviour
             {
                 if (Mathf.Abs(touch.deltaPosition.y) >= 10f)
                 {
-                    this.scrollVelocity_PlayerScoreCardBowling = (float)(int)(touch.deltaPosition.y / touch.deltaTime);
+                    this.scrollVelocity_PlayerScoreCardBowling = (int)(touch.deltaPosition.y / touch.deltaTime);
                 }
                 this.timeTouchPhaseEnded_PlayerScoreCardBowling = Time.realtimeSinceStartup;
             }
@@ -341,12 +341,12 @@ public partial class GameManager : MonoBehaviour
     }
     private int TouchToRowIndex_PlayerScoreCardBowling(Vector2 touchPos)
     {
-        float num = 640f - touchPos.y;
-        num += this.scrollPosition_PlayerScoreCardBowling.y;
-        num -= this.windowMargin_PlayerScoreCardBowling.y;
-        num -= this.listMargin_PlayerScoreCardBowling.y;
-        int num2 = (int)(num / this.rowSize_PlayerScoreCardBowling.y);
-        return Mathf.Min(num2, this.numRows_PlayerScoreCardBowling);
+        float adjustedTouchPos = 640f - touchPos.y;
+        adjustedTouchPos += this.scrollPosition_PlayerScoreCardBowling.y;
+        adjustedTouchPos -= this.windowMargin_PlayerScoreCardBowling.y;
+        adjustedTouchPos -= this.listMargin_PlayerScoreCardBowling.y;
+        int tappedRowIndex = (int)(adjustedTouchPos / this.rowSize_PlayerScoreCardBowling.y);
+        return Mathf.Min(tappedRowIndex, this.numRows_PlayerScoreCardBowling);
     }
     private void PlayerBowlingScoreBoard(int windowID)
     {
@@ -355,34 +355,34 @@ public partial class GameManager : MonoBehaviour
         this.scrollPosition_PlayerScoreCardBowling = GUI.BeginScrollView(position, this.scrollPosition_PlayerScoreCardBowling, viewRect, false, false);
         gui.DrawTexture(19f, 0f, 920f, 971f, IMAGE_TYPE.TEX_PLAYER_LIST);
         gui.DrawTexture(350f, 19f, 213f, 39f, IMAGE_TYPE.TEX_BALL_SPRITE);
-        // num counts only players who have a bowling type, so bowler rows stack with no gaps for
-        // non-bowlers.
-        int num = 0;
+        // bowlerRow counts only players who have a bowling type, so bowler rows stack with no
+        // gaps for non-bowlers.
+        int bowlerRow = 0;
         for (int i = 0; i < this.PlayerTeam.Count; i++)
         {
             if (this.PlayerTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
             {
                 // Rows are 80 px apart and shifted by this.y. The name sits 25 px lower than the
                 // stat labels in the same row (228 against 203).
-                gui.Label(69f, (float)(this.y + num * 80 + 228 - 255), 250f, 75f, this.PlayerTeam[i].Name, 22, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+                gui.Label(69f, this.y + bowlerRow * 80 + 228 - 255, 250f, 75f, this.PlayerTeam[i].Name, 22, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor);
                 // A bowling type outside these three cases leaves the type column empty.
                 switch (this.PlayerTeam[i].BowlerBowlingType)
                 {
                     case BOWLER_TYPE.FAST_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, "Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, "Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                     case BOWLER_TYPE.MEDIUM_FAST_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, "Medium Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, "Medium Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                     case BOWLER_TYPE.SPIN_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, "Spin", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, "Spin", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                 }
-                gui.Label(392f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, this.PlayerTeam[i].BowlerRuns + " Runs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(505f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, this.PlayerTeam[i].Wickets + " Wickets", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(628f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, this.PlayerTeam[i].Maidens + " Maidens", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(740f, (float)(this.y + num * 80 + 203 - 255), 200f, 75f, this.PlayerTeam[i].OverCount + " Overs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                num++;
+                gui.Label(392f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, this.PlayerTeam[i].BowlerRuns + " Runs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(505f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, this.PlayerTeam[i].Wickets + " Wickets", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(628f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, this.PlayerTeam[i].Maidens + " Maidens", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(740f, this.y + bowlerRow * 80 + 203 - 255, 200f, 75f, this.PlayerTeam[i].OverCount + " Overs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                bowlerRow++;
             }
         }
         GUI.EndScrollView();
@@ -394,31 +394,31 @@ public partial class GameManager : MonoBehaviour
         this.scrollPosition_PlayerScoreCardBowling = GUI.BeginScrollView(position, this.scrollPosition_PlayerScoreCardBowling, viewRect, false, false);
         gui.DrawTexture(20f, 0f, 920f, 971f, IMAGE_TYPE.TEX_PLAYER_LIST);
         gui.DrawTexture(365f, 15f, 252f, 39f, IMAGE_TYPE.TEX_BALL_SPRITE);
-        int num = 0;
+        int bowlerRow = 0;
         for (int i = 0; i < this.OpponentTeam.Count; i++)
         {
             if (this.OpponentTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
             {
                 // The opponent card uses a 264 offset instead of 255, so its rows sit 9 px higher
                 // than the player's bowling rows.
-                gui.Label(69f, (float)(this.y + num * 80 + 228 - 264), 250f, 75f, this.OpponentTeam[i].Name, 22, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor);
+                gui.Label(69f, this.y + bowlerRow * 80 + 228 - 264, 250f, 75f, this.OpponentTeam[i].Name, 22, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor);
                 switch (this.OpponentTeam[i].BowlerBowlingType)
                 {
                     case BOWLER_TYPE.FAST_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, "Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, "Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                     case BOWLER_TYPE.MEDIUM_FAST_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, "Medium Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, "Medium Fast", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                     case BOWLER_TYPE.SPIN_BOWLER:
-                        gui.Label(275f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, "Spin", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                        gui.Label(275f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, "Spin", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
                         break;
                 }
-                gui.Label(392f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, this.OpponentTeam[i].BowlerRuns + " Runs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(505f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, this.OpponentTeam[i].Wickets + " Wickets", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(628f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, this.OpponentTeam[i].Maidens + " Maidens", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                gui.Label(740f, (float)(this.y + num * 80 + 203 - 264), 200f, 75f, this.OpponentTeam[i].OverCount + " Overs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
-                num++;
+                gui.Label(392f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, this.OpponentTeam[i].BowlerRuns + " Runs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(505f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, this.OpponentTeam[i].Wickets + " Wickets", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(628f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, this.OpponentTeam[i].Maidens + " Maidens", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                gui.Label(740f, this.y + bowlerRow * 80 + 203 - 264, 200f, 75f, this.OpponentTeam[i].OverCount + " Overs", 18, (this.BowlerIndex != i) ? this.myGrayColor : this.myOrangeColor, TextAnchor.MiddleCenter);
+                bowlerRow++;
             }
         }
         GUI.EndScrollView();
