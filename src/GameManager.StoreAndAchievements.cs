@@ -33,32 +33,32 @@ public partial class GameManager : MonoBehaviour
 		if(SwipeScrollableObjects.currentSelectedOption == 0)
 		{
 			DotPos = 460;
-		GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(0).transform.GetComponent<Renderer>().material.color= Color.white;
+		GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(0).GetComponent<Renderer>().material.color= Color.white;
 		
 		}
 		else
 		{
-				GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(0).transform.GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
+				GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(0).GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
 		}
 		if(SwipeScrollableObjects.currentSelectedOption == 1)
 		{
 			DotPos = 475;
-		GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(1).transform.GetComponent<Renderer>().material.color= Color.white;
+		GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(1).GetComponent<Renderer>().material.color= Color.white;
 		
 		}
 		else
 		{
-				GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(1).transform.GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
+				GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(1).GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
 		}
 		if(SwipeScrollableObjects.currentSelectedOption == 2)
 		{
 			DotPos = 490;
-		GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetComponent<Renderer>().material.color= Color.white;
+		GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(2).GetComponent<Renderer>().material.color= Color.white;
 		
 		}
 		else
 		{
-				GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
+				GameObject.Find("InAppSelection").transform.GetChild(0).GetChild(2).GetComponent<Renderer>().material.color= new Color(0.4784F,0.4352f,0.4352f,1);
 		}
 		
 		// Indices 0 to 2 of _Currency are read below, so the buttons and prices appear only once
@@ -455,46 +455,47 @@ public partial class GameManager : MonoBehaviour
 		
 		if(gameObject1 == null)
 		{
-			gameObject1 = GameObject.Find("AchievementBatting").transform.GetChild(0).transform.GetChild(0).gameObject;
+			gameObject1 = GameObject.Find("AchievementBatting").transform.GetChild(0).GetChild(0).gameObject;
 		}
 		int z = 0,totalAchieve=0;
 		// The list object needs 13 row children, each holding the icon at child 0, the title at
 		// child 1 and the detail at child 2.
 		for(int i = 0;i < 13; i++)
 		{
-		TextMesh text =(TextMesh) gameObject1.transform.GetChild(i).transform.GetChild(1).GetComponent(typeof(TextMesh));
-		text.text = AchievementIcons1[i];
+		TextMesh titleText = gameObject1.transform.GetChild(i).GetChild(1).GetComponent<TextMesh>();
+		titleText.text = AchievementIcons1[i];
 
-		TextMesh text1 =(TextMesh) gameObject1.transform.GetChild(i).transform.GetChild(2).GetComponent(typeof(TextMesh));
-		text1.text = AchievementIconsDetail1[i];
+		TextMesh detailText = gameObject1.transform.GetChild(i).GetChild(2).GetComponent<TextMesh>();
+		detailText.text = AchievementIconsDetail1[i];
 			// A missing key reads as 0, so an achievement shows locked until its key is set to a
 			// non-zero value.
 			if(PlayerPrefs.GetInt(AchievementIcons[i])== 0)
-		gameObject1.transform.GetChild(i).transform.GetChild(0).transform.GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
+		gameObject1.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
 			else
-		gameObject1.transform.GetChild(i).transform.GetChild(0).transform.GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
+		gameObject1.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
 		z++;
 		totalAchieve++;
 		}
 		}
 		if( ! Achievement_Batting_Tab )
 		{
-			int c = 13,totalAchieve=0;
+			int achievementIndex = 13,totalAchieve=0;
 		for(int i = 0;i <13; i++)
 		{
-			// c runs from 13 to 25, so j maps it onto rows 0 to 12; for example c = 13 gives j = 0
-			// and c = 25 gives j = 12. The name arrays need at least 26 entries.
-			int j  = Mathf.Abs(13-c);
-		TextMesh text =(TextMesh) gameObject1.transform.GetChild(j).transform.GetChild(1).GetComponent(typeof(TextMesh));
-		text.text = AchievementIcons1[c];
+			// achievementIndex runs from 13 to 25, so row maps it onto rows 0 to 12; for example
+			// achievementIndex = 13 gives row = 0 and achievementIndex = 25 gives row = 12. The name
+			// arrays need at least 26 entries.
+			int row  = Mathf.Abs(13-achievementIndex);
+		TextMesh titleText = gameObject1.transform.GetChild(row).GetChild(1).GetComponent<TextMesh>();
+		titleText.text = AchievementIcons1[achievementIndex];
 
-		TextMesh text1 =(TextMesh) gameObject1.transform.GetChild(j).transform.GetChild(2).GetComponent(typeof(TextMesh));
-		text1.text = AchievementIconsDetail1[c];
-				if(PlayerPrefs.GetInt(AchievementIcons[c])== 0)
-		gameObject1.transform.GetChild(j).transform.GetChild(0).transform.GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
+		TextMesh detailText = gameObject1.transform.GetChild(row).GetChild(2).GetComponent<TextMesh>();
+		detailText.text = AchievementIconsDetail1[achievementIndex];
+				if(PlayerPrefs.GetInt(AchievementIcons[achievementIndex])== 0)
+		gameObject1.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
 			else
-		gameObject1.transform.GetChild(j).transform.GetChild(0).transform.GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
-		c++;
+		gameObject1.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
+		achievementIndex++;
 		totalAchieve++;
 		}
 		
