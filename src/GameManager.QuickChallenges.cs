@@ -14,12 +14,12 @@ public partial class GameManager : MonoBehaviour {
 		{
 			// Each league shows stars earned out of 45: 15 challenges at up to 3 stars each.
 			// Example: 2+3+1 with the rest 0 shows " = 6 / 45".
-			if( (gameObject2.transform.GetChild(0)).transform.Find("trophyStarValue")!=null)
+			if(gameObject2.transform.GetChild(0).Find("trophyStarValue")!=null)
 			{
-				((TextMesh)((((gameObject2.transform.GetChild(0)).transform.Find("trophyStarValue")).GetComponent(typeof(TextMesh)))))
+				gameObject2.transform.GetChild(0).Find("trophyStarValue").GetComponent<TextMesh>()
 					.text= " = "+(PlayerPrefs.GetInt("SC_First_StarCount1")+PlayerPrefs.GetInt("SC_First_StarCount2")+PlayerPrefs.GetInt("SC_First_StarCount3")+PlayerPrefs.GetInt("SC_First_StarCount4")+PlayerPrefs.GetInt("SC_First_StarCount5")
 						+PlayerPrefs.GetInt("SC_First_StarCount6")+PlayerPrefs.GetInt("SC_First_StarCount7")+PlayerPrefs.GetInt("SC_First_StarCount8")+PlayerPrefs.GetInt("SC_First_StarCount9")+PlayerPrefs.GetInt("SC_First_StarCount10")
-						+PlayerPrefs.GetInt("SC_First_StarCount11")+PlayerPrefs.GetInt("SC_First_StarCount12")+PlayerPrefs.GetInt("SC_First_StarCount13")+PlayerPrefs.GetInt("SC_First_StarCount14")+PlayerPrefs.GetInt("SC_First_StarCount15"))+" / "+"45";
+						+PlayerPrefs.GetInt("SC_First_StarCount11")+PlayerPrefs.GetInt("SC_First_StarCount12")+PlayerPrefs.GetInt("SC_First_StarCount13")+PlayerPrefs.GetInt("SC_First_StarCount14")+PlayerPrefs.GetInt("SC_First_StarCount15"))+" / 45";
 			}
 		}
 		// The league 1 total is kept even when the label is absent.
@@ -31,11 +31,11 @@ public partial class GameManager : MonoBehaviour {
 		// QC_Total_Star_Second keeps its previous value.
 		if (PlayerPrefs.GetInt(QuickChallengeIconsDetail_Prefs[1]) == 1) {
 					if (gameObject2.transform.GetChild (1) != null) {
-						if ((gameObject2.transform.GetChild (1)).transform.Find ("trophyStarValue") != null) {
-							((TextMesh)((((gameObject2.transform.GetChild (1)).transform.Find ("trophyStarValue")).GetComponent (typeof(TextMesh)))))
+						if (gameObject2.transform.GetChild (1).Find ("trophyStarValue") != null) {
+							gameObject2.transform.GetChild (1).Find ("trophyStarValue").GetComponent<TextMesh> ()
 						.text = " = " + (PlayerPrefs.GetInt ("SC_Second_StarCount1") + PlayerPrefs.GetInt ("SC_Second_StarCount2") + PlayerPrefs.GetInt ("SC_Second_StarCount3") + PlayerPrefs.GetInt ("SC_Second_StarCount4") + PlayerPrefs.GetInt ("SC_Second_StarCount5")
 							+ PlayerPrefs.GetInt ("SC_Second_StarCount6") + PlayerPrefs.GetInt ("SC_Second_StarCount7") + PlayerPrefs.GetInt ("SC_Second_StarCount8") + PlayerPrefs.GetInt ("SC_Second_StarCount9") + PlayerPrefs.GetInt ("SC_Second_StarCount10")
-							+ PlayerPrefs.GetInt ("SC_Second_StarCount11") + PlayerPrefs.GetInt ("SC_Second_StarCount12") + PlayerPrefs.GetInt ("SC_Second_StarCount13") + PlayerPrefs.GetInt ("SC_Second_StarCount14") + PlayerPrefs.GetInt ("SC_Second_StarCount15")) + " / " + "45";
+							+ PlayerPrefs.GetInt ("SC_Second_StarCount11") + PlayerPrefs.GetInt ("SC_Second_StarCount12") + PlayerPrefs.GetInt ("SC_Second_StarCount13") + PlayerPrefs.GetInt ("SC_Second_StarCount14") + PlayerPrefs.GetInt ("SC_Second_StarCount15")) + " / 45";
 						}
 					} 
 					QC_Total_Star_Second = PlayerPrefs.GetInt ("SC_Second_StarCount1") + PlayerPrefs.GetInt ("SC_Second_StarCount2") + PlayerPrefs.GetInt ("SC_Second_StarCount3") + PlayerPrefs.GetInt ("SC_Second_StarCount4") + PlayerPrefs.GetInt ("SC_Second_StarCount5")
@@ -46,14 +46,14 @@ public partial class GameManager : MonoBehaviour {
 		// children.
 		for (int i=0;i<=4;i++)
 		{
-			TextMesh textMesh=((TextMesh)((((gameObject2.transform.GetChild(i)).transform.Find("title")).GetComponent(typeof(TextMesh)) )));
+			TextMesh textMesh=gameObject2.transform.GetChild(i).Find("title").GetComponent<TextMesh>();
 			textMesh.text=QuickChallengeIconsDetail[i];
 			
 			// Pref 0 means the league is locked.
 			if(PlayerPrefs.GetInt(QuickChallengeIconsDetail_Prefs[i])==0){
-				((Renderer)((((gameObject2.transform.GetChild(i)).transform.Find("Lock")).transform)).GetComponent<Renderer>()).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_LOCK");
+				gameObject2.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_LOCK");
 			}else{
-				((Renderer)((((gameObject2.transform.GetChild(i)).transform.Find("Lock")).transform)).GetComponent<Renderer>()).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_UNLOCK");
+				gameObject2.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_UNLOCK");
 			}
 		}
 	}
@@ -242,29 +242,29 @@ public partial class GameManager : MonoBehaviour {
 							{
 								for (int j=1; j<=3; j++) 
 								{
-									(((((subChallange1Object.transform.GetChild(i)).transform.Find("Lock")).transform).Find("titleStar"+j)).gameObject).SetActive(false);
+									subChallange1Object.transform.GetChild(i).Find("Lock").Find("titleStar"+j).gameObject.SetActive(false);
 								}
 							}
 							PlayerPrefs.SetInt("StarPrefs",1);
 						}
-						for (int num=0; num<15; num++) {
+						for (int i=0; i<15; i++) {
 							// Star keys are 1-based while child indices are 0-based. Child 0 reads
 							// SC_First_StarCount1.
-							SetStar(PlayerPrefs.GetInt("SC_First_StarCount"+(num+1)),num);
+							SetStar(PlayerPrefs.GetInt("SC_First_StarCount"+(i+1)),i);
 						}
 						for (int i=0;i<15;i++)
 						{
-							TextMesh textMesh=((TextMesh)((((subChallange1Object.transform.GetChild(i)).transform.Find("textHeading")).GetComponent(typeof(TextMesh)) )));
-							textMesh.text=SubChallengeOneIcons[i];
-							TextMesh textMesh1=((TextMesh)((((subChallange1Object.transform.GetChild(i)).transform.Find("title")).GetComponent(typeof(TextMesh)) )));
-							textMesh1.text=SubChallengeOneIconsDetail[i];
+							TextMesh headingText=subChallange1Object.transform.GetChild(i).Find("textHeading").GetComponent<TextMesh>();
+							headingText.text=SubChallengeOneIcons[i];
+							TextMesh titleText=subChallange1Object.transform.GetChild(i).Find("title").GetComponent<TextMesh>();
+							titleText.text=SubChallengeOneIconsDetail[i];
 
 							// Pref 0, or a key never set, shows the lock strip. Any other value
 							// shows the star strip.
 							if(PlayerPrefs.GetInt(SubChallengeOneIcons[i])==0){
-								((Renderer)(((((subChallange1Object.transform.GetChild(i)).transform.GetChild(0)).transform)).GetComponent<Renderer>())).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_LOCK_STRIP");
+								subChallange1Object.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_LOCK_STRIP");
 							}else{
-								((Renderer)(((((subChallange1Object.transform.GetChild(i)).transform.GetChild(0)).transform)).GetComponent<Renderer>())).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_STAR_STRIP");
+								subChallange1Object.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_STAR_STRIP");
 							}
 						}
 						break;
@@ -281,25 +281,25 @@ public partial class GameManager : MonoBehaviour {
 							{
 								for (int j=1; j<=3; j++) 
 								{
-									(((((subChallange2Object.transform.GetChild(i)).transform.Find("Lock")).transform).Find("titleStar"+j)).gameObject).SetActive(false);
+									subChallange2Object.transform.GetChild(i).Find("Lock").Find("titleStar"+j).gameObject.SetActive(false);
 								}
 							}
 							PlayerPrefs.SetInt("StarPrefs1",1);
 						}
-						for (int num=0; num<15; num++) {
-							SetStar(PlayerPrefs.GetInt("SC_Second_StarCount"+(num+1)),num);
+						for (int i=0; i<15; i++) {
+							SetStar(PlayerPrefs.GetInt("SC_Second_StarCount"+(i+1)),i);
 						}
 						for (int i=0;i<15;i++)
 						{
-							TextMesh textMesh1=((TextMesh)((((subChallange2Object.transform.GetChild(i)).transform.Find("title")).GetComponent(typeof(TextMesh)) )));
+							TextMesh titleText=subChallange2Object.transform.GetChild(i).Find("title").GetComponent<TextMesh>();
 							// Titles come from SubChallengeOneIconsDetail, the same detail list
 							// league 1 uses.
-							textMesh1.text=SubChallengeOneIconsDetail[i];
+							titleText.text=SubChallengeOneIconsDetail[i];
 							
 							if(PlayerPrefs.GetInt(SubChallengeTwoIcons[i])==0){
-								((Renderer)(((((subChallange2Object.transform.GetChild(i)).transform.GetChild(0)).transform)).GetComponent<Renderer>())).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_LOCK_STRIP");
+								subChallange2Object.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_LOCK_STRIP");
 							}else{
-								((Renderer)(((((subChallange2Object.transform.GetChild(i)).transform.GetChild(0)).transform)).GetComponent<Renderer>())).material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_STAR_STRIP");
+								subChallange2Object.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEXT_QUICKCHALLENGE_STAR_STRIP");
 							}
 						}
 						break;
@@ -495,7 +495,7 @@ public partial class GameManager : MonoBehaviour {
 		// is dropped while it is up.
 		gui.isBackKeyPressed=false;
 		gui.DrawTexture(0,0,960,670,IMAGE_TYPE.TEX_PAUSE_MENU_BG);
-		gui.Label(355,270,600,150,"  Insufficient coins !" + "\n\n" +"Buy or Win more Coins ! ",26,Color.white);
+		gui.Label(355,270,600,150,"  Insufficient coins !\n\nBuy or Win more Coins ! ",26,Color.white);
 		
 		if(gui.Button(400,370,151,69,IMAGE_TYPE.BTN_OK_NORMAL,IMAGE_TYPE.BTN_OK_ACTIVE))
 		{
