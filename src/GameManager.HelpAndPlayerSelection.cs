@@ -437,8 +437,8 @@ public partial class GameManager : MonoBehaviour {
 		if (Input.touchCount != 1)
 			return;
 		
-		Touch touch_1 = Input.touches[0];
-		if(touch_1.phase == TouchPhase.Moved)
+		Touch touch = Input.touches[0];
+		if(touch.phase == TouchPhase.Moved)
 		{
 			if(gui.Contains_POS(touchZone_PlayerAfterOut))
 			{
@@ -453,7 +453,7 @@ public partial class GameManager : MonoBehaviour {
 				// Unity touch coordinates grow upward, so dragging up gives a positive delta and
 				// raises the scroll offset. For example, a 10 px move in a 0.016 s frame scrolls
 				// 10 * 0.016 * 20 = 3.2 px, so the scroll speed follows the frame time.
-				scrollPosition_PlayerAfterOut.y += touch_1.deltaPosition.y * Time.deltaTime * 20;
+				scrollPosition_PlayerAfterOut.y += touch.deltaPosition.y * Time.deltaTime * 20;
 			}
 		}
 		
@@ -464,12 +464,12 @@ public partial class GameManager : MonoBehaviour {
 		// flipped before the scroll offset and margins are applied. The cast truncates toward
 		// zero, so a point slightly above the list maps to row 0. Min caps the result at numRows,
 		// which is one past the last zero-based row.
-		float touchPos_ = 640 - touchPos.y;
-		touchPos_ += scrollPosition_PlayerAfterOut.y;
-		touchPos_ -= windowMargin_PlayerAfterOut.y;
-		touchPos_ -= listMargin_PlayerAfterOut.y;
+		float adjustedTouchPos = 640 - touchPos.y;
+		adjustedTouchPos += scrollPosition_PlayerAfterOut.y;
+		adjustedTouchPos -= windowMargin_PlayerAfterOut.y;
+		adjustedTouchPos -= listMargin_PlayerAfterOut.y;
 		
-		int index = (int)(touchPos_ / rowSize_PlayerAfterOut.y);
+		int index = (int)(adjustedTouchPos / rowSize_PlayerAfterOut.y);
 		index = Mathf.Min(index, numRows_PlayerAfterOut);
 		
 		return index;
@@ -673,8 +673,8 @@ public partial class GameManager : MonoBehaviour {
 		if (Input.touchCount != 1)
 			return;
 		
-		Touch touch_1 = Input.touches[0];
-		if(touch_1.phase == TouchPhase.Moved)
+		Touch touch = Input.touches[0];
+		if(touch.phase == TouchPhase.Moved)
 		{
 			if(gui.Contains_POS(touchZone_Player))
 			{
@@ -683,7 +683,7 @@ public partial class GameManager : MonoBehaviour {
 				{
 					Time.timeScale = 1;
 				}
-				scrollPosition_Player.y += touch_1.deltaPosition.y * Time.deltaTime * 20;
+				scrollPosition_Player.y += touch.deltaPosition.y * Time.deltaTime * 20;
 			}
 		}
 		
@@ -694,12 +694,12 @@ public partial class GameManager : MonoBehaviour {
 	/// offset and layout values.
 	/// </summary>
 	int TouchToRowIndex_Player(Vector2 touchPos) {
-		float touchPos_ = 640 - touchPos.y;
-		touchPos_ += scrollPosition_Player.y;
-		touchPos_ -= windowMargin_Player.y;
-		touchPos_ -= listMargin_Player.y;
+		float adjustedTouchPos = 640 - touchPos.y;
+		adjustedTouchPos += scrollPosition_Player.y;
+		adjustedTouchPos -= windowMargin_Player.y;
+		adjustedTouchPos -= listMargin_Player.y;
 		
-		int index = (int)(touchPos_ / rowSize_Player.y);
+		int index = (int)(adjustedTouchPos / rowSize_Player.y);
 		index = Mathf.Min(index, numRows_Player);
 		
 		return index;
@@ -849,8 +849,8 @@ public partial class GameManager : MonoBehaviour {
 		if (Input.touchCount != 1)
 			return;
 		
-		Touch touch_1 = Input.touches[0];
-		if(touch_1.phase == TouchPhase.Moved)
+		Touch touch = Input.touches[0];
+		if(touch.phase == TouchPhase.Moved)
 		{
 			if(gui.Contains_POS(touchZone_PlayerBowling))
 			{
@@ -858,7 +858,7 @@ public partial class GameManager : MonoBehaviour {
 				{
 					Time.timeScale = 1;
 				}
-				scrollPosition_PlayerBowling.y += touch_1.deltaPosition.y * Time.deltaTime * 20;
+				scrollPosition_PlayerBowling.y += touch.deltaPosition.y * Time.deltaTime * 20;
 			}
 		}
 	}
@@ -903,7 +903,7 @@ public partial class GameManager : MonoBehaviour {
 			gui.DrawTexture(19,0,920,971,IMAGE_TYPE.TEX_PLAYER_LIST);
 			gui.DrawTexture(350,19,213,39,IMAGE_TYPE.TEX_BALL_SPRITE);
 			
-			int num = 0;
+			int row = 0;
 			for(int i = 0 ; i < team.Count ; i++)
 			{
 				if(team[i].BowlerBowlingType == BOWLER_TYPE.NONE)
@@ -911,7 +911,7 @@ public partial class GameManager : MonoBehaviour {
 					continue;
 				}
 				// Rows are 80 px apart, with the name 25 px below the figures as on the score card.
-				float rowY = y + num*80 + 203 - 255;
+				float rowY = y + row*80 + 203 - 255;
 				Color rowColor = !team[i].isBowlerAvailable ? myYellowColor : BowlerIndex == i ? myOrangeColor : myGrayColor;
 				gui.Label( 69, rowY + 25, 250, 75, team[i].Name, 22, rowColor);
 				gui.Label( 275, rowY, 200, 75, team[i].BowlerBowlingType == BOWLER_TYPE.FAST_BOWLER ? "Fast" : team[i].BowlerBowlingType == BOWLER_TYPE.MEDIUM_FAST_BOWLER ? "Medium Fast" : "Spin", 18, rowColor, TextAnchor.MiddleCenter);
@@ -925,7 +925,7 @@ public partial class GameManager : MonoBehaviour {
 					Bowler_Selected_plate_y = (int)rowY;
 					BowlerIndex = i;
 				}
-				num++;
+				row++;
 			}
 		
 		GUI.EndScrollView();
