@@ -13,8 +13,8 @@ public partial class GameManager : MonoBehaviour
 		// Runs each GUI frame while the result screen is up; every gui call below both draws and
 		// reads input for that frame.
 		AdmobAdapter.Instance.DestroyMainMenu ();
-		float FirstX = 0;
-		float FirstY = 0;
+		float okButtonX = 0;
+		float okButtonY = 0;
 
 		// Stops gameplay coroutines so none keep changing score or state under the result screen.
 		stopAllCoroutine = true;
@@ -46,16 +46,16 @@ public partial class GameManager : MonoBehaviour
 			gui.Label (935, 9, 250, 50, "" + Total_level, 20, Color.white);
 
 			if(IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch){
-				int x = IPLEventManager.Instance.getIPLDisplayStars (IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber, IPLEventManager.Instance.CurrentPlayingObjectiveNumber);
+				int stars = IPLEventManager.Instance.getIPLDisplayStars (IPLEventManager.Instance.CurrentPlayingMatch, IPLEventManager.Instance.CurrentPlayingObjectiveTypeNumber, IPLEventManager.Instance.CurrentPlayingObjectiveNumber);
 
-				if (x == 0) {
+				if (stars == 0) {
 
-				} else if (x == 1) {
+				} else if (stars == 1) {
 					gui.DrawTexture (300, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
-				} else if (x == 2) {
+				} else if (stars == 2) {
 					gui.DrawTexture (300, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
 					gui.DrawTexture (370, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
-				} else if (x == 3) {
+				} else if (stars == 3) {
 					gui.DrawTexture (300, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
 					gui.DrawTexture (370, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
 					gui.DrawTexture (440, 536, 62, 62, IMAGE_TYPE.STAR_ICONS);
@@ -65,7 +65,7 @@ public partial class GameManager : MonoBehaviour
 			
 			if (IPLEventManager.Instance.CurrentPlayingObjective != IPLEventManager.Objective.ThreeOversMatch) {
 				gui.BeginGroup (83, 516, 22, 27, "");
-				gui.DrawTexture ((-BatNo) * (22), 0, 66, 27, IMAGE_TYPE.TEX_SPRITE_BAT);
+				gui.DrawTexture (-BatNo * 22, 0, 66, 27, IMAGE_TYPE.TEX_SPRITE_BAT);
 				gui.EndGroup ();
 
 				// count grows by one step each frame and the label is capped at Total_Coins,
@@ -153,15 +153,15 @@ public partial class GameManager : MonoBehaviour
 
 
 			
-			FirstY = 510;
+			okButtonY = 510;
 			// The OK button position depends on login, leaving room for the share button shown
 			// only to logged-in users.
 			if (PlayerPrefs.GetInt ("isLoginAsFacebookUser") == 1) {
 				
-				FirstX = 475;
+				okButtonX = 475;
 			} else {	
 				
-				FirstX = 530;
+				okButtonX = 530;
 				
 			}
 			if (PlayerPrefs.GetInt ("isLoginAsFacebookUser") == 1) {
@@ -188,13 +188,13 @@ public partial class GameManager : MonoBehaviour
 				gui.Label (295.6f, 219, 600, 500, "Keep Scoring!!!", 55, myOrangeColor);
 
 				gui.Label (700, -2, 250, 50, "" + Total_Coins, 20, Color.white, TextAnchor.MiddleCenter);
-				gui.Label (562, 9, 250, 50, "" + PlayerPrefs.GetInt ("IPLCurrentMatchRunsSET").ToString (), 20, Color.white);
+				gui.Label (562, 9, 250, 50, "" + PlayerPrefs.GetInt ("IPLCurrentMatchRunsSET"), 20, Color.white);
 				gui.Label (704, 9, 200, 50, "" + IPL_Total_PowerUp, 20, Color.white);
 				// This mode always shows 6 in the level slot instead of Total_level.
 				gui.Label (935, 9, 250, 50, "6", 20, Color.white);
 
-				FirstX = 389.2f;
-				FirstY = 510;
+				okButtonX = 389.2f;
+				okButtonY = 510;
 			} else if (isPlayingWeekly_Tournament) {
 				gui.DrawTexture (33.2f, 0, 960, 640, IMAGE_TYPE.TEX_WEEKLY_TOUR_BG);
 				gui.Label (308.5f, 173, 700, 500, "Your Total Score  " + PlayerPrefs.GetInt ("WCurrentMatchRunsSET"), 35, Color.white);
@@ -205,16 +205,16 @@ public partial class GameManager : MonoBehaviour
 				gui.Label (704, 9, 200, 50, "" + SharedInstance.Weekly_Total_PowerUp, 20, Color.white);
 				gui.Label (935, 9, 250, 50, "" + Total_level, 20, Color.white);
 
-				FirstX = 389.2f;
-				FirstY = 510;
+				okButtonX = 389.2f;
+				okButtonY = 510;
 
 			} else {
 				gui.DrawTexture (125, 0, 724, 235, IMAGE_TYPE.TEX_LOSE);
 				gui.DrawTexture (223, 233, 380, 365, IMAGE_TYPE.TEX_LOSE1);
 				gui.Label (347, 55, 285, 65, "YOU LOST", 65, myBlueColor);
 
-				FirstX = 420;
-				FirstY = 522;
+				okButtonX = 420;
+				okButtonY = 522;
 
 				count += getCoinCounter (Total_Coins);
 				gui.Label (700, -2, 250, 50, "" + (count < Total_Coins ? count : Total_Coins), 20, Color.white, TextAnchor.MiddleCenter);
@@ -235,8 +235,8 @@ public partial class GameManager : MonoBehaviour
 			gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_LOSE);
 			gui.DrawTexture (395, 50, 154, 78, IMAGE_TYPE.TEX_MATCH_TIE);
 			
-			FirstX = 413;
-			FirstY = 450;
+			okButtonX = 413;
+			okButtonY = 450;
 		
 		
 		}
@@ -318,7 +318,7 @@ public partial class GameManager : MonoBehaviour
 
 		// Skips the OK button during a level load so a second press cannot start another load.
 		if(!Application.isLoadingLevel)
-		if(gui.Button(FirstX,FirstY,162,79,IMAGE_TYPE.BTN_OK_NORMAL,IMAGE_TYPE.BTN_OK_ACTIVE,false,null,"")) {
+		if(gui.Button(okButtonX,okButtonY,162,79,IMAGE_TYPE.BTN_OK_NORMAL,IMAGE_TYPE.BTN_OK_ACTIVE,false,null,"")) {
 
 			// While a lose or coins popup is up, OK does nothing so the popup must be handled
 			// first.
