@@ -32,44 +32,44 @@ public partial class GameManager : MonoBehaviour {
 		
 		for(int i = 0;i < Split_data.Length;i++)
 		{
-			Player_Details _Temp_Player_Detail = new Player_Details();
+			Player_Details player = new Player_Details();
 
 			// PlayerId is the player's position in the list.
-			_Temp_Player_Detail.PlayerId = i;
-			_Temp_Player_Detail.Name = Split_data[i];
-			_Temp_Player_Detail.BatsmanTypeLabel = Split_BatsMan_Data[i];
+			player.PlayerId = i;
+			player.Name = Split_data[i];
+			player.BatsmanTypeLabel = Split_BatsMan_Data[i];
 		
 			// Any label other than "RH" becomes left-handed.
-			if(_Temp_Player_Detail.BatsmanTypeLabel.Equals("RH"))
-				_Temp_Player_Detail.batsManType = BATSMAN_TYPE.RH;
+			if(player.BatsmanTypeLabel.Equals("RH"))
+				player.batsManType = BATSMAN_TYPE.RH;
 			else 
-				_Temp_Player_Detail.batsManType = BATSMAN_TYPE.LH;
+				player.batsManType = BATSMAN_TYPE.LH;
 
-			_Temp_Player_Detail.BowlerBowlingTypeLabel = Split_Bowler_Bowling_Data[i];
+			player.BowlerBowlingTypeLabel = Split_Bowler_Bowling_Data[i];
 
 			// An unmatched label leaves BowlerBowlingType at its default value.
 			switch(Split_Bowler_Bowling_Data[i])
 			{
 				case "Fast":
-					_Temp_Player_Detail.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
+					player.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 				break;
 				
 				case "Medium":
-					_Temp_Player_Detail.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 				break;
 				
 				case "Spin":
-					_Temp_Player_Detail.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
+					player.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 				break;
 			}
 
 			// Any label other than "Right-Hand" becomes left-arm.
 			if(Split_Bowler_Data[i].Equals("Right-Hand"))
-				_Temp_Player_Detail.BowlerHandType = BOWLER_HAND_TYPE.RIGHT_HAND;
+				player.BowlerHandType = BOWLER_HAND_TYPE.RIGHT_HAND;
 			else
-				_Temp_Player_Detail.BowlerHandType = BOWLER_HAND_TYPE.LEFT_HAND;
+				player.BowlerHandType = BOWLER_HAND_TYPE.LEFT_HAND;
 	
-			Team_Info.Add(_Temp_Player_Detail);
+			Team_Info.Add(player);
 
 		}
 		return Team_Info;
@@ -98,47 +98,45 @@ public partial class GameManager : MonoBehaviour {
 			playerTeamGroupIndex = Group_B.IndexOf(TEAMS[TournamentplayerTeamIndex]);
 		}
 
-		TournamentOppenentTeamIndex = GetTournamentOpponentTeam((string)TEAMS[TournamentplayerTeamIndex]  as string);
+		TournamentOppenentTeamIndex = GetTournamentOpponentTeam((string)TEAMS[TournamentplayerTeamIndex]);
 
 		PlayerPrefs.SetInt( DataPrefix + "GroundIndex" , TourGroundIndex);
 		PlayerPrefs.SetInt("TournamentOppenentTeamIndex" , TournamentOppenentTeamIndex);
 	}
 
-	int GetTournamentOpponentTeam(string Player)
+	int GetTournamentOpponentTeam(string playerTeam)
 	{
 		System.Collections.ArrayList Opponent_group = isPlayerInGroupA ? Group_B : Group_A;
 		
 		if(playerTournamentRoundIndex <= 2)
 		{
-			String Data;
-			
-			Data = Matches[Player];
+			String Data = Matches[playerTeam];
 			string[] Split_data = Data.Split(new char[] {'#'});
 			
 			// Group stage: Matches[Player] holds the three group opponents in fields 0-2 and the
 			// round's ground names in fields 3-5, so round r plays field r at ground field r+3
 			// (round 1: opponent field 1, ground field 4).
-			TourGroundIndex = (int)GROUND.IndexOf(Split_data[playerTournamentRoundIndex+3]); 
+			TourGroundIndex = GROUND.IndexOf(Split_data[playerTournamentRoundIndex+3]); 
 			
 			// Group opponents are looked up in the player's own group, not in Opponent_group.
-			System.Collections.ArrayList OppenentTeam = isPlayerInGroupA ? Group_A : Group_B;
+			System.Collections.ArrayList playerGroup = isPlayerInGroupA ? Group_A : Group_B;
 
-			opponentTeamGroupindex = OppenentTeam.IndexOf(Split_data[playerTournamentRoundIndex]);
+			opponentTeamGroupindex = playerGroup.IndexOf(Split_data[playerTournamentRoundIndex]);
 			// The two other fields are the group's remaining teams for this round, e.g. round 1
 			// stores fields 2 and 0.
 			switch(playerTournamentRoundIndex)
 			{
 			case 0:
-				otherGroupTeam_1 = OppenentTeam.IndexOf(Split_data[1]);
-				otherGroupTeam_2 = OppenentTeam.IndexOf(Split_data[2]);
+				otherGroupTeam_1 = playerGroup.IndexOf(Split_data[1]);
+				otherGroupTeam_2 = playerGroup.IndexOf(Split_data[2]);
 				break;
 			case 1:
-				otherGroupTeam_1 = OppenentTeam.IndexOf(Split_data[2]);
-				otherGroupTeam_2 = OppenentTeam.IndexOf(Split_data[0]);
+				otherGroupTeam_1 = playerGroup.IndexOf(Split_data[2]);
+				otherGroupTeam_2 = playerGroup.IndexOf(Split_data[0]);
 				break;
 			case 2:
-				otherGroupTeam_1 = OppenentTeam.IndexOf(Split_data[0]);
-				otherGroupTeam_2 = OppenentTeam.IndexOf(Split_data[1]);
+				otherGroupTeam_1 = playerGroup.IndexOf(Split_data[0]);
+				otherGroupTeam_2 = playerGroup.IndexOf(Split_data[1]);
 				break;
 			}
 
@@ -147,7 +145,7 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("SemiFinalTeamIndex" , -1);
 			PlayerPrefs.SetInt("FinalTeamIndex" , -1);
 
-			return TEAMS.IndexOf(Split_data[(int)playerTournamentRoundIndex]);
+			return TEAMS.IndexOf(Split_data[playerTournamentRoundIndex]);
 		}
 		
 		else if(playerTournamentRoundIndex == 3) // SEMI FInal
@@ -374,7 +372,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 			
 			// Camera index 0 is the front view and 1 the back view.
-			isBackview = (cameraCount == 0) ? false : true;
+			isBackview = cameraCount != 0;
 			
 			if(CameraManager.SharedInstance != null && !isFunMode)
 			{
@@ -391,7 +389,7 @@ public partial class GameManager : MonoBehaviour {
 				cameraCount = 0;
 			}
 			
-			isBackview = (cameraCount == 0) ? false : true;
+			isBackview = cameraCount != 0;
 			
 			if(CameraManager.SharedInstance != null && !isFunMode)
 			{
@@ -507,7 +505,7 @@ public partial class GameManager : MonoBehaviour {
 				// gives -1, which counts as back view.
 				cameraCount = PlayerPrefs.GetInt("cameraCount") - 1;
 				controlCount = PlayerPrefs.GetInt("controlCount");
-				isBackview = (cameraCount == 0) ? false : true;
+				isBackview = cameraCount != 0;
 				
 				if(isBackview)
 				{
@@ -539,8 +537,8 @@ public partial class GameManager : MonoBehaviour {
 		{
 			setTimeScale(1f);
 			
-			MySound.SharedInstance.setSoundMode(soundCount == 1 ? true : false);
-			MySound.SharedInstance.setCommentaryMode(commentraryCount == 1 ? true : false);
+			MySound.SharedInstance.setSoundMode(soundCount == 1);
+			MySound.SharedInstance.setCommentaryMode(commentraryCount == 1);
 			
 			if(!isFunMode)
 			{
@@ -653,8 +651,8 @@ public partial class GameManager : MonoBehaviour {
 
 		Debug.Log("Loaded Level " + Application.loadedLevelName);
 		
-		bool soundON = PlayerPrefs.GetInt("soundON") == 0 ? true : false;
-		bool commentaryON = PlayerPrefs.GetInt("commentaryON") == 0 ? true : false;
+		bool soundON = PlayerPrefs.GetInt("soundON") == 0;
+		bool commentaryON = PlayerPrefs.GetInt("commentaryON") == 0;
 		
 		if(soundON)
 		MySound.SharedInstance.ResumeSound();
@@ -830,7 +828,7 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt("Initial_coin",Total_Coins);
 		// Total_Coins is read back from the value just saved.
 		Total_Coins = PlayerPrefs.GetInt("Initial_coin");
-		if( (PlayerPrefs.GetInt("CurrentRewardCoins")) >= (PlayerPrefs.GetInt("ToEarnRewardMoney")) && (PlayerPrefs.GetInt("ToEarnRewardMoney") ) > 0)
+		if(PlayerPrefs.GetInt("CurrentRewardCoins") >= PlayerPrefs.GetInt("ToEarnRewardMoney") && PlayerPrefs.GetInt("ToEarnRewardMoney") > 0)
 		{	
 			FlurryIntegration.SharedInstance.LogEventsFlurry(""+ANALYTICS_EVENTS.WEEKLY_TOURNAMENT_2000RUNS_COMPLETE);
 			
