@@ -580,7 +580,7 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("LiveScoreON" , LiveScoreCount);
 			
 			// Returns to the menu or match after half a second.
-			StartCoroutine(WaitFortap());
+			StartCoroutine(WaitForTap());
 		}
 	}
 
@@ -645,7 +645,7 @@ public partial class GameManager : MonoBehaviour {
 		GetRewardCoinsInfo();
 	}
 	
-	IEnumerator WaitFortap() 
+	IEnumerator WaitForTap() 
 	{
 		yield return new WaitForSeconds(0.5f);
 
@@ -667,7 +667,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator WaitFortapToMainMenu() 
+	IEnumerator WaitForTapToMainMenu() 
 	{
 		yield return new WaitForSeconds(0.9f);
 		
@@ -677,7 +677,7 @@ public partial class GameManager : MonoBehaviour {
 		Application.LoadLevel("MainMenu");
 	}
 	
-	IEnumerator WaitFortapToInGame(float waitTime) 
+	IEnumerator WaitForTapToInGame(float waitTime) 
 	{
 		yield return new WaitForSeconds(waitTime);
 		
