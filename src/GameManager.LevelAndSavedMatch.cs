@@ -293,22 +293,22 @@ public partial class GameManager : MonoBehaviour
         // Uses the cameraCount already in memory; this method does not reload it from prefs.
         isBackview = this.cameraCount != 0;
         this.controlCount = PlayerPrefs.GetInt("controlCount");
-        // The nested conditionals reduce to this: a stored 0 gives 1, and any other value gives 0.
-        // The commentary flag below works the same way.
-        this.soundCount = ((((PlayerPrefs.GetInt("soundON") == 0) ? 1 : 0) != 0) ? 1 : 0);
-        this.commentraryCount = (((PlayerPrefs.GetInt("commentaryON") == 0) ? 1 : 0) != 0 ? 1 : 0);
+        // A stored 0 gives 1, and any other value gives 0. The commentary flag below works the
+        // same way.
+        this.soundCount = (PlayerPrefs.GetInt("soundON") == 0) ? 1 : 0;
+        this.commentraryCount = (PlayerPrefs.GetInt("commentaryON") == 0) ? 1 : 0;
         this.Bat0 = PlayerPrefs.GetString("Bat0");
         this.Bat1 = PlayerPrefs.GetString("Bat1");
         this.Bat2 = PlayerPrefs.GetString("Bat2");
         this.isBattingOnly = (PlayerPrefs.GetInt(this.DataPrefix + "isBattingOnlySET") != 0);
         this.isBowlingOnly = (PlayerPrefs.GetInt(this.DataPrefix + "isBowlingOnlySET") != 0);
         this.isBattingBowling = (PlayerPrefs.GetInt(this.DataPrefix + "isBattingBowlingSET") != 0);
-        this.isPlayerBatting = (!(PlayerPrefs.GetInt(this.DataPrefix + "isPlayerBattingSET") == 0));
-        OverChange = (PlayerPrefs.GetInt(this.DataPrefix + "OverChange") == 1) ? true : false;
+        this.isPlayerBatting = (PlayerPrefs.GetInt(this.DataPrefix + "isPlayerBattingSET") != 0);
+        OverChange = (PlayerPrefs.GetInt(this.DataPrefix + "OverChange") == 1);
         PlayerPrefs.SetInt(this.DataPrefix + "isPlayerBatting", this.isPlayerBatting ? 1 : 0);
         ResetBannerFlags();
         // True only when the tournament flag is non-zero and DataPrefix is exactly "T".
-        this.isPlayingTournament = !(PlayerPrefs.GetInt("isPlayingTournamentSET") == 0 || !this.DataPrefix.Equals("T", StringComparison.InvariantCulture));
+        this.isPlayingTournament = PlayerPrefs.GetInt("isPlayingTournamentSET") != 0 && this.DataPrefix.Equals("T", StringComparison.InvariantCulture);
 
         // Resuming through this path is never a weekly or IPL game. The weekly flag is also
         // written back as 0.
@@ -333,7 +333,7 @@ public partial class GameManager : MonoBehaviour
             this.setTournamentParameters();
         }
         // True only when the fun-mode flag is non-zero and DataPrefix is exactly "H".
-        this.isFunMode = !(PlayerPrefs.GetInt("isFunModeSET") == 0 || !this.DataPrefix.Equals("H", StringComparison.InvariantCulture));
+        this.isFunMode = PlayerPrefs.GetInt("isFunModeSET") != 0 && this.DataPrefix.Equals("H", StringComparison.InvariantCulture);
         if (this.isFunMode)
         {
             this.setFunModeParameters();
@@ -589,9 +589,7 @@ public partial class GameManager : MonoBehaviour
         Bat1 = PlayerPrefs.GetString("Bat1");
         Bat2 = PlayerPrefs.GetString("Bat2");
 
-        string prefix = string.Empty;
-
-        prefix = "W";
+        string prefix = "W";
         Weekly_Total_PowerUp = PlayerPrefs.GetInt("WPowerUp");
         // Marks the weekly game as in progress as soon as it resumes.
         PlayerPrefs.SetInt("WisPlayingWeekly_TournamentSET", 1);
