@@ -152,18 +152,18 @@ public partial class GameManager : MonoBehaviour
 		if (Input.touchCount == 0) {
 			return;
 		}
-        Touch e = Input.touches[0];
-		if (e.phase == TouchPhase.Began)
+        Touch touch = Input.touches[0];
+		if (touch.phase == TouchPhase.Began)
 		{
 			return;
 		}
-		if (e.phase != TouchPhase.Ended && e.phase != TouchPhase.Canceled)
+		if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 		{
-			if (e.phase == TouchPhase.Moved)
+			if (touch.phase == TouchPhase.Moved)
 			{
 				// Each pixel of vertical drag moves the view 0.02 * 190 = 3.8 units, so a 10-pixel
 				// drag scrolls 38 units.
-				this.scrollPosition_leaderboard.y = this.scrollPosition_leaderboard.y + e.deltaPosition.y * 0.02f * 190f;
+				this.scrollPosition_leaderboard.y = this.scrollPosition_leaderboard.y + touch.deltaPosition.y * 0.02f * 190f;
 			}
 		}
 	}
@@ -209,7 +209,7 @@ public partial class GameManager : MonoBehaviour
             // good balls and overs, 24 is the over count and 25 is a bool. Bools are written as
             // "True" or "False", which bool.Parse accepts. The enum is written by its name, which
             // the reader's switch matches.
-            string Result = string.Concat(new object[]
+            string record = string.Concat(new object[]
                 {
                     this.PlayerTeam[index].batsManType, "-",
                     this.PlayerTeam[index].PlayerId, "-",
@@ -239,11 +239,11 @@ public partial class GameManager : MonoBehaviour
                     this.PlayerTeam[index].isBowlerAvailable
                 });
             // Keyed by PlayerId, while GetData looks records up by list index.
-            PlayerPrefs.SetString(this.DataPrefix + "player" + this.PlayerTeam[index].PlayerId, Result);
+            PlayerPrefs.SetString(this.DataPrefix + "player" + this.PlayerTeam[index].PlayerId, record);
         }
         for (int index = 0; index < this.OpponentTeam.Count; index++)
         {
-            string Result = string.Concat(new object[]
+            string record = string.Concat(new object[]
                 {
                     this.OpponentTeam[index].batsManType, "-",
                     this.OpponentTeam[index].PlayerId, "-",
@@ -272,7 +272,7 @@ public partial class GameManager : MonoBehaviour
                     this.OpponentTeam[index].OverCount, "-",
                     this.OpponentTeam[index].isBowlerAvailable
                 });
-            PlayerPrefs.SetString(this.DataPrefix + "opponent" + this.OpponentTeam[index].PlayerId, Result);
+            PlayerPrefs.SetString(this.DataPrefix + "opponent" + this.OpponentTeam[index].PlayerId, record);
         }
         PlayerPrefs.SetInt(this.DataPrefix + "PlayerCount", this.PlayerTeam.Count);
         PlayerPrefs.SetInt(this.DataPrefix + "OpponentCount", this.OpponentTeam.Count);
@@ -353,26 +353,26 @@ public partial class GameManager : MonoBehaviour
         for (int index = 0; index < this.PlayerTeam.Count; index++)
         {
             string[] stringSeparators = new string[] { "-" };
-            string prefrencedata = PlayerPrefs.GetString(this.DataPrefix + "player" + index);
-            string[] array = prefrencedata.Split(stringSeparators, StringSplitOptions.None);
+            string preferenceData = PlayerPrefs.GetString(this.DataPrefix + "player" + index);
+            string[] fields = preferenceData.Split(stringSeparators, StringSplitOptions.None);
 
             //Preference Data 
-            this.PlayerTeam[index].Name = array[10];
+            this.PlayerTeam[index].Name = fields[10];
             
-            this.PlayerTeam[index].BatsmanRuns = int.Parse(array[2]);
+            this.PlayerTeam[index].BatsmanRuns = int.Parse(fields[2]);
             
-            this.PlayerTeam[index].Fours = int.Parse(array[5]);
-            this.PlayerTeam[index].Sixes = int.Parse(array[6]);
-            this.PlayerTeam[index].BallsPlayed = int.Parse(array[7]);
+            this.PlayerTeam[index].Fours = int.Parse(fields[5]);
+            this.PlayerTeam[index].Sixes = int.Parse(fields[6]);
+            this.PlayerTeam[index].BallsPlayed = int.Parse(fields[7]);
             
-            this.PlayerTeam[index].isOut = bool.Parse(array[8]);
-            this.PlayerTeam[index].isAvailable = bool.Parse(array[9]);
+            this.PlayerTeam[index].isOut = bool.Parse(fields[8]);
+            this.PlayerTeam[index].isAvailable = bool.Parse(fields[9]);
 
-            this.PlayerTeam[index].outStatus = array[11];
+            this.PlayerTeam[index].outStatus = fields[11];
 
             BOWLER_TYPE type = BOWLER_TYPE.NONE;
             // Any unrecognised name leaves the type as NONE.
-            switch (array[15])
+            switch (fields[15])
             {
                 case "FAST_BOWLER":
                     type = BOWLER_TYPE.FAST_BOWLER;
@@ -388,35 +388,35 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
             this.PlayerTeam[index].BowlerBowlingType = type;
-            this.PlayerTeam[index].Wickets = int.Parse(array[17]);
-            this.PlayerTeam[index].Maidens = int.Parse(array[18]);
-            this.PlayerTeam[index].BowlerRuns = int.Parse(array[20]);
-            this.PlayerTeam[index].goodBallsThrown = int.Parse(array[21]);
-            this.PlayerTeam[index].Overs = int.Parse(array[22]);
-            this.PlayerTeam[index].OverCount = int.Parse(array[24]);
-            this.PlayerTeam[index].isBowlerAvailable = bool.Parse(array[25]);
+            this.PlayerTeam[index].Wickets = int.Parse(fields[17]);
+            this.PlayerTeam[index].Maidens = int.Parse(fields[18]);
+            this.PlayerTeam[index].BowlerRuns = int.Parse(fields[20]);
+            this.PlayerTeam[index].goodBallsThrown = int.Parse(fields[21]);
+            this.PlayerTeam[index].Overs = int.Parse(fields[22]);
+            this.PlayerTeam[index].OverCount = int.Parse(fields[24]);
+            this.PlayerTeam[index].isBowlerAvailable = bool.Parse(fields[25]);
         }
         for (int index = 0; index < this.OpponentTeam.Count; index++)
         {
             string[] stringSeparators = new string[] { "-" };
-            string prefrencedata = PlayerPrefs.GetString(this.DataPrefix + "opponent" + index);
-            string[] array = prefrencedata.Split(stringSeparators, StringSplitOptions.None);
+            string preferenceData = PlayerPrefs.GetString(this.DataPrefix + "opponent" + index);
+            string[] fields = preferenceData.Split(stringSeparators, StringSplitOptions.None);
 
             //Preference Data 
-            this.OpponentTeam[index].BatsmanRuns = int.Parse(array[2]);
+            this.OpponentTeam[index].BatsmanRuns = int.Parse(fields[2]);
 
-            this.OpponentTeam[index].Fours = int.Parse(array[5]);
-            this.OpponentTeam[index].Sixes = int.Parse(array[6]);
-            this.OpponentTeam[index].BallsPlayed = int.Parse(array[7]);
+            this.OpponentTeam[index].Fours = int.Parse(fields[5]);
+            this.OpponentTeam[index].Sixes = int.Parse(fields[6]);
+            this.OpponentTeam[index].BallsPlayed = int.Parse(fields[7]);
 
-            this.OpponentTeam[index].isOut = bool.Parse(array[8]);
-            this.OpponentTeam[index].isAvailable = bool.Parse(array[9]);
+            this.OpponentTeam[index].isOut = bool.Parse(fields[8]);
+            this.OpponentTeam[index].isAvailable = bool.Parse(fields[9]);
 
-            this.OpponentTeam[index].Name = array[10];
-            this.OpponentTeam[index].outStatus = array[11];
+            this.OpponentTeam[index].Name = fields[10];
+            this.OpponentTeam[index].outStatus = fields[11];
 
             BOWLER_TYPE type = BOWLER_TYPE.NONE;
-            switch (array[15])
+            switch (fields[15])
             {
                 case "FAST_BOWLER":
                     type = BOWLER_TYPE.FAST_BOWLER;
@@ -433,15 +433,15 @@ public partial class GameManager : MonoBehaviour
             }
             this.OpponentTeam[index].BowlerBowlingType = type;
 
-            this.OpponentTeam[index].Wickets = int.Parse(array[17]);
-            this.OpponentTeam[index].Maidens = int.Parse(array[18]);
-            this.OpponentTeam[index].BowlerRuns = int.Parse(array[20]);
+            this.OpponentTeam[index].Wickets = int.Parse(fields[17]);
+            this.OpponentTeam[index].Maidens = int.Parse(fields[18]);
+            this.OpponentTeam[index].BowlerRuns = int.Parse(fields[20]);
 
-            this.OpponentTeam[index].goodBallsThrown = int.Parse(array[21]);
-            this.OpponentTeam[index].Overs = int.Parse(array[22]);
+            this.OpponentTeam[index].goodBallsThrown = int.Parse(fields[21]);
+            this.OpponentTeam[index].Overs = int.Parse(fields[22]);
 
-            this.OpponentTeam[index].OverCount = int.Parse(array[24]);
-            this.OpponentTeam[index].isBowlerAvailable = bool.Parse(array[25]);
+            this.OpponentTeam[index].OverCount = int.Parse(fields[24]);
+            this.OpponentTeam[index].isBowlerAvailable = bool.Parse(fields[25]);
         }
         // In fun mode, the main-menu ad is not destroyed before the FunGame scene loads.
         this.IngameFlag = true;
@@ -494,7 +494,7 @@ public partial class GameManager : MonoBehaviour
 
         for (int index = 0; index < this.PlayerTeam.Count; index++)
         {
-            string Result = string.Concat(new object[]
+            string record = string.Concat(new object[]
                 {
                     this.PlayerTeam[index].batsManType, "-",
                     this.PlayerTeam[index].PlayerId, "-",
@@ -524,11 +524,11 @@ public partial class GameManager : MonoBehaviour
                     this.PlayerTeam[index].isBowlerAvailable
                 });
             // Keyed by PlayerId, while W_GetData looks records up by list index.
-            PlayerPrefs.SetString(prefix + "player" + this.PlayerTeam[index].PlayerId, Result);
+            PlayerPrefs.SetString(prefix + "player" + this.PlayerTeam[index].PlayerId, record);
         }
         for (int index = 0; index < this.OpponentTeam.Count; index++)
         {
-            string Result = string.Concat(new object[]
+            string record = string.Concat(new object[]
                 {
                         this.OpponentTeam[index].batsManType, "-",
                         this.OpponentTeam[index].PlayerId, "-",
@@ -558,7 +558,7 @@ public partial class GameManager : MonoBehaviour
                         this.OpponentTeam[index].isBowlerAvailable
                 });
 
-            PlayerPrefs.SetString(prefix + "opponent" + this.OpponentTeam[index].PlayerId, Result);
+            PlayerPrefs.SetString(prefix + "opponent" + this.OpponentTeam[index].PlayerId, record);
         }
         PlayerPrefs.SetInt(prefix + "PlayerCount", this.PlayerTeam.Count);
         PlayerPrefs.SetInt(prefix + "OpponentCount", this.OpponentTeam.Count);
@@ -612,27 +612,27 @@ public partial class GameManager : MonoBehaviour
         for (int index = 0; index < this.PlayerTeam.Count; index++)
         {
             string[] stringSeparators = new string[] { "-" };
-            string prefrencedata = PlayerPrefs.GetString(prefix + "player" + index);
-            string[] array = prefrencedata.Split(stringSeparators, StringSplitOptions.None);
+            string preferenceData = PlayerPrefs.GetString(prefix + "player" + index);
+            string[] fields = preferenceData.Split(stringSeparators, StringSplitOptions.None);
 
             //Preference Data 
-            this.PlayerTeam[index].Name = array[10];
+            this.PlayerTeam[index].Name = fields[10];
 
 
-            this.PlayerTeam[index].BatsmanRuns = int.Parse(array[2]);
+            this.PlayerTeam[index].BatsmanRuns = int.Parse(fields[2]);
 
-            this.PlayerTeam[index].Fours = int.Parse(array[5]);
-            this.PlayerTeam[index].Sixes = int.Parse(array[6]);
-            this.PlayerTeam[index].BallsPlayed = int.Parse(array[7]);
+            this.PlayerTeam[index].Fours = int.Parse(fields[5]);
+            this.PlayerTeam[index].Sixes = int.Parse(fields[6]);
+            this.PlayerTeam[index].BallsPlayed = int.Parse(fields[7]);
 
-            this.PlayerTeam[index].isOut = bool.Parse(array[8]);
-            this.PlayerTeam[index].isAvailable = bool.Parse(array[9]);
+            this.PlayerTeam[index].isOut = bool.Parse(fields[8]);
+            this.PlayerTeam[index].isAvailable = bool.Parse(fields[9]);
 
-            this.PlayerTeam[index].outStatus = array[11];
+            this.PlayerTeam[index].outStatus = fields[11];
 
             BOWLER_TYPE type = BOWLER_TYPE.NONE;
             // Any unrecognised name leaves the type as NONE.
-            switch (array[15])
+            switch (fields[15])
             {
                 case "FAST_BOWLER":
                     type = BOWLER_TYPE.FAST_BOWLER;
@@ -648,35 +648,35 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
             this.PlayerTeam[index].BowlerBowlingType = type;
-            this.PlayerTeam[index].Wickets = int.Parse(array[17]);
-            this.PlayerTeam[index].Maidens = int.Parse(array[18]);
-            this.PlayerTeam[index].BowlerRuns = int.Parse(array[20]);
-            this.PlayerTeam[index].goodBallsThrown = int.Parse(array[21]);
-            this.PlayerTeam[index].Overs = int.Parse(array[22]);
-            this.PlayerTeam[index].OverCount = int.Parse(array[24]);
-            this.PlayerTeam[index].isBowlerAvailable = bool.Parse(array[25]);
+            this.PlayerTeam[index].Wickets = int.Parse(fields[17]);
+            this.PlayerTeam[index].Maidens = int.Parse(fields[18]);
+            this.PlayerTeam[index].BowlerRuns = int.Parse(fields[20]);
+            this.PlayerTeam[index].goodBallsThrown = int.Parse(fields[21]);
+            this.PlayerTeam[index].Overs = int.Parse(fields[22]);
+            this.PlayerTeam[index].OverCount = int.Parse(fields[24]);
+            this.PlayerTeam[index].isBowlerAvailable = bool.Parse(fields[25]);
         }
         for (int index = 0; index < this.OpponentTeam.Count; index++)
         {
             string[] stringSeparators = new string[] { "-" };
-            string prefrencedata = PlayerPrefs.GetString(prefix + "opponent" + index);
-            string[] array = prefrencedata.Split(stringSeparators, StringSplitOptions.None);
+            string preferenceData = PlayerPrefs.GetString(prefix + "opponent" + index);
+            string[] fields = preferenceData.Split(stringSeparators, StringSplitOptions.None);
 
             //Preference Data 
-            this.OpponentTeam[index].BatsmanRuns = int.Parse(array[2]);
+            this.OpponentTeam[index].BatsmanRuns = int.Parse(fields[2]);
 
-            this.OpponentTeam[index].Fours = int.Parse(array[5]);
-            this.OpponentTeam[index].Sixes = int.Parse(array[6]);
-            this.OpponentTeam[index].BallsPlayed = int.Parse(array[7]);
+            this.OpponentTeam[index].Fours = int.Parse(fields[5]);
+            this.OpponentTeam[index].Sixes = int.Parse(fields[6]);
+            this.OpponentTeam[index].BallsPlayed = int.Parse(fields[7]);
 
-            this.OpponentTeam[index].isOut = bool.Parse(array[8]);
-            this.OpponentTeam[index].isAvailable = bool.Parse(array[9]);
+            this.OpponentTeam[index].isOut = bool.Parse(fields[8]);
+            this.OpponentTeam[index].isAvailable = bool.Parse(fields[9]);
 
-            this.OpponentTeam[index].Name = array[10];
-            this.OpponentTeam[index].outStatus = array[11];
+            this.OpponentTeam[index].Name = fields[10];
+            this.OpponentTeam[index].outStatus = fields[11];
 
             BOWLER_TYPE type = BOWLER_TYPE.NONE;
-            switch (array[15])
+            switch (fields[15])
             {
                 case "FAST_BOWLER":
                     type = BOWLER_TYPE.FAST_BOWLER;
@@ -693,15 +693,15 @@ public partial class GameManager : MonoBehaviour
             }
             this.OpponentTeam[index].BowlerBowlingType = type;
 
-            this.OpponentTeam[index].Wickets = int.Parse(array[17]);
-            this.OpponentTeam[index].Maidens = int.Parse(array[18]);
-            this.OpponentTeam[index].BowlerRuns = int.Parse(array[20]);
+            this.OpponentTeam[index].Wickets = int.Parse(fields[17]);
+            this.OpponentTeam[index].Maidens = int.Parse(fields[18]);
+            this.OpponentTeam[index].BowlerRuns = int.Parse(fields[20]);
 
-            this.OpponentTeam[index].goodBallsThrown = int.Parse(array[21]);
-            this.OpponentTeam[index].Overs = int.Parse(array[22]);
+            this.OpponentTeam[index].goodBallsThrown = int.Parse(fields[21]);
+            this.OpponentTeam[index].Overs = int.Parse(fields[22]);
 
-            this.OpponentTeam[index].OverCount = int.Parse(array[24]);
-            this.OpponentTeam[index].isBowlerAvailable = bool.Parse(array[25]);
+            this.OpponentTeam[index].OverCount = int.Parse(fields[24]);
+            this.OpponentTeam[index].isBowlerAvailable = bool.Parse(fields[25]);
         }
         this.IngameFlag = true;
         GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
