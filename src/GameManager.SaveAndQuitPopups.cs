@@ -15,8 +15,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		Debug.Log("IPL _GetData>>>");
 		ResetBannerFlags();
-		string prefix0 = string.Empty;
-		prefix0 = "IPL";
+		string prefix = "IPL";
 		
 		IPL_Total_PowerUp = PlayerPrefs.GetInt("IPLTotal_PowerUp");
 		// Mark the IPL match as in progress and clear the weekly flag, so a later restore does not
@@ -24,7 +23,7 @@ public partial class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt("IPLisPlaying_IPLSET",  1);
 		isPlayingIPL = true;
         isPlayingWeekly_Tournament = false;
-        PlayerPrefs.SetInt("isPlayingWeekly_Tournament", (isPlayingWeekly_Tournament == true) ? 1 : 0);
+        PlayerPrefs.SetInt("isPlayingWeekly_Tournament", isPlayingWeekly_Tournament ? 1 : 0);
         
 		isFunMode = false;
 		
@@ -32,17 +31,17 @@ public partial class GameManager : MonoBehaviour
 
 		IPL_TotalRuns = PlayerPrefs.GetInt("IPL_TotalRuns");
 		
-		PlayerTeam = GetTeamInfo(PlayerPrefs.GetInt(prefix0 + "playerTeamIndexSET"));
-		OpponentTeam = GetTeamInfo(PlayerPrefs.GetInt(prefix0 + "opponentTeamIndexSET"));
-		BatsManIndex = PlayerPrefs.GetInt(prefix0 + "BatsmanIndexSET");
-		RunnerIndex = PlayerPrefs.GetInt(prefix0 + "RunnerIndexSET");
-		BowlerIndex = PlayerPrefs.GetInt(prefix0 + "BowlerIndexSET");
+		PlayerTeam = GetTeamInfo(PlayerPrefs.GetInt(prefix + "playerTeamIndexSET"));
+		OpponentTeam = GetTeamInfo(PlayerPrefs.GetInt(prefix + "opponentTeamIndexSET"));
+		BatsManIndex = PlayerPrefs.GetInt(prefix + "BatsmanIndexSET");
+		RunnerIndex = PlayerPrefs.GetInt(prefix + "RunnerIndexSET");
+		BowlerIndex = PlayerPrefs.GetInt(prefix + "BowlerIndexSET");
 		
 		// The loop count comes from the team GetTeamInfo returns, so a saved record must exist for
 		// every index in it.
 		for(int i = 0; i < PlayerTeam.Count ; i++)
 		{
-            string playerString = PlayerPrefs.GetString(prefix0 + "player" + i);
+            string playerString = PlayerPrefs.GetString(prefix + "player" + i);
             // Saved players are "-"-joined records read by fixed position, so each needs at least
             // 26 fields. A name containing "-" shifts every later field, and int.Parse or
             // bool.Parse then throws.
@@ -81,7 +80,7 @@ public partial class GameManager : MonoBehaviour
 		
 		for(int i = 0; i < OpponentTeam.Count ; i++)
 		{
-            string opponentString = PlayerPrefs.GetString(prefix0 + "opponent" + i);
+            string opponentString = PlayerPrefs.GetString(prefix + "opponent" + i);
             string[] opponentData = opponentString.Split(new string[] { "-" }, StringSplitOptions.None);
 
             OpponentTeam[i].BatsmanRuns = int.Parse(opponentData[2]);
@@ -423,17 +422,16 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            string _code = string.Empty;
-            _code = DataPrefix;
-            isBowlingOnly = (PlayerPrefs.GetInt(_code + "isBowlingOnlySET") == 0) ? false : true;
-            isBattingOnly = (PlayerPrefs.GetInt(_code + "isBattingOnlySET") == 0) ? false : true;
-            isBattingBowling = (PlayerPrefs.GetInt(_code + "isBattingBowlingSET") == 0) ? false : true;
+            string prefix = DataPrefix;
+            isBowlingOnly = PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") != 0;
+            isBattingOnly = PlayerPrefs.GetInt(prefix + "isBattingOnlySET") != 0;
+            isBattingBowling = PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") != 0;
             // The mode checks run in order: batting-only, then bowling-only, then
             // batting-and-bowling. Bowling-only adds nothing, and batting-and-bowling adds runs
             // only while the player is batting.
             if (isBattingOnly)//QuickMatch
             {
-                Total_Runs += PlayerPrefs.GetInt(_code + "CurrentMatchRunsSET");
+                Total_Runs += PlayerPrefs.GetInt(prefix + "CurrentMatchRunsSET");
             }
             else if (isBowlingOnly)
             {
@@ -441,13 +439,13 @@ public partial class GameManager : MonoBehaviour
             }
             else if (isBattingBowling)
             {
-                isPlayerBatting = (PlayerPrefs.GetInt(_code + "isPlayerBattingSET") == 0) ? false : true;
+                isPlayerBatting = PlayerPrefs.GetInt(prefix + "isPlayerBattingSET") != 0;
                 // The value is also copied to the unsuffixed key, so it is written even when no
                 // runs are added.
-                PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", (isPlayerBatting == true) ? 1 : 0);
+                PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting ? 1 : 0);
                 if (isPlayerBatting)
                 {
-                    Total_Runs += PlayerPrefs.GetInt(_code + "CurrentMatchRunsSET");
+                    Total_Runs += PlayerPrefs.GetInt(prefix + "CurrentMatchRunsSET");
                 }
             }
         }
@@ -462,11 +460,11 @@ public partial class GameManager : MonoBehaviour
 		{
 			// BetIndex was just set to 0, so the first entry of the stake table is stored, and
 			// that table must not be empty.
-			PlayerPrefs.SetInt((DataPrefix + "BetValue"),bet_Tournament[BetIndex]);
+			PlayerPrefs.SetInt(DataPrefix + "BetValue",bet_Tournament[BetIndex]);
 		}
 		else
 		{
-			PlayerPrefs.SetInt((DataPrefix + "BetValue"),bet_QuickMatch[BetIndex]);
+			PlayerPrefs.SetInt(DataPrefix + "BetValue",bet_QuickMatch[BetIndex]);
 		}
 	}
 	
