@@ -470,22 +470,22 @@ public partial class GameManager : MonoBehaviour
 	
 	
 	#region Facebook EventDelegate
-	public void GetFBData(string score1)
+	public void GetFBData(string score)
 	{
 		if(!SharedInstance.isLoginAsFacebookUser)
 		{
 			return;
 		}
 		
-		int tempScore;
+		int parsed;
 		Total_Coins = 2000;
 		Total_Runs = 0;
-		string temp_score ="0";
-		string temp_score1 = "1000";
+		string runsText ="0";
+		string coinsText = "1000";
 
 		// Only the exact string "0" counts as a fresh account. It resets to 2000 coins and 0 runs
 		// and marks the account as no longer new.
-		if(score1 == "0")
+		if(score == "0")
 		{
 			Total_Coins = 2000;
 			PlayerPrefs.SetInt("Initial_coin",Total_Coins);
@@ -514,30 +514,30 @@ public partial class GameManager : MonoBehaviour
 				// digits, 9 gives 3 and 8 gives 2. For example "0123004500" gives runs 123 and
 				// coins 4500. Any other length is read whole as runs, and coins keep the 1000
 				// default, so "57" gives 57 runs and 1000 coins.
-				if(score1.Length == 10){
-					 temp_score = score1.Substring(0, 4);
-				}else if(score1.Length == 9){
-					 temp_score = score1.Substring(0, 3);
-				}else if(score1.Length == 8){
-					 temp_score = score1.Substring(0, 2);
+				if(score.Length == 10){
+					 runsText = score.Substring(0, 4);
+				}else if(score.Length == 9){
+					 runsText = score.Substring(0, 3);
+				}else if(score.Length == 8){
+					 runsText = score.Substring(0, 2);
 				}else{
-					temp_score = score1.ToString();
+					runsText = score;
 				}
 
-				if(score1.Length == 10){
-					 temp_score1 = score1.Substring(4, 6);
-				}else if(score1.Length == 9){
-					 temp_score1 = score1.Substring(3, 6);
-				}else if(score1.Length == 8){
-					 temp_score1 = score1.Substring(2, 6);
+				if(score.Length == 10){
+					 coinsText = score.Substring(4, 6);
+				}else if(score.Length == 9){
+					 coinsText = score.Substring(3, 6);
+				}else if(score.Length == 8){
+					 coinsText = score.Substring(2, 6);
 				}
 			}catch
 			{
 				
-				Total_Coins = int.TryParse(temp_score1, out tempScore) ? tempScore : 0;
+				Total_Coins = int.TryParse(coinsText, out parsed) ? parsed : 0;
 				PlayerPrefs.SetInt("Initial_coin",Total_Coins);
 				
-				Total_Runs = int.TryParse(temp_score, out tempScore) ? tempScore : 0;
+				Total_Runs = int.TryParse(runsText, out parsed) ? parsed : 0;
             PlayerPrefs.SetInt("Total_Runs", Total_Runs);
 
 				SharedInstance.SetGameLevel();
@@ -546,10 +546,10 @@ public partial class GameManager : MonoBehaviour
             {
                 // TryParse does not throw. An unparseable coin part falls back to 2000 and an
                 // unparseable run part to 0.
-                Total_Coins = int.TryParse(temp_score1, out tempScore) ? tempScore : 2000;
+                Total_Coins = int.TryParse(coinsText, out parsed) ? parsed : 2000;
                 PlayerPrefs.SetInt("Initial_coin", Total_Coins);
 				
-				Total_Runs = int.TryParse(temp_score, out tempScore) ? tempScore : 0;
+				Total_Runs = int.TryParse(runsText, out parsed) ? parsed : 0;
 				PlayerPrefs.SetInt("Total_Runs",Total_Runs);
 				
 				SharedInstance.SetGameLevel();
