@@ -178,9 +178,7 @@ public partial class GameManager: MonoBehaviour
         {
             isGPGSActive = true;
 
-            int vPos = 159;
-
-            if (gui.Button(350, vPos, 255, 67, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE))
+            if (gui.Button(350, 159, 255, 67, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE))
             {
                 // The counter alternates 1, 0, 1, 0 on successive presses, because reaching 2
                 // resets it.
@@ -196,8 +194,7 @@ public partial class GameManager: MonoBehaviour
                 isGPGSActive = false;
             }
             
-            int vPosAct = 259;
-            if (gui.Button(350, vPosAct, 255, 67, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE))
+            if (gui.Button(350, 259, 255, 67, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE))
             {
                 GameSocialAdapter.Instance.ShowAchievementsUI();
                 isPop = false;
@@ -650,11 +647,11 @@ public partial class GameManager: MonoBehaviour
 		
 		else if(InGamecontroller.SharedInstance.SC1_First_StarCounter ==2	||InGamecontroller.SharedInstance.SC1_Second_StarCounter ==2 ||InGamecontroller.SharedInstance.SC1_Third_StarCounter ==2)
 		{
-			Total_Coins += (250 + 250);
+			Total_Coins += 250 + 250;
 		}
 		else if(InGamecontroller.SharedInstance.SC1_First_StarCounter ==3 ||InGamecontroller.SharedInstance.SC1_Second_StarCounter ==3 ||InGamecontroller.SharedInstance.SC1_Third_StarCounter ==3)
 		{
-			Total_Coins += (750);
+			Total_Coins += 750;
 		}
 		
 		// Objective coins are only ever set to 250 here, never cleared. A value left from an
@@ -681,16 +678,16 @@ public partial class GameManager: MonoBehaviour
 		// Same first-match order as group 1, with rewards of 500, 1000 and 1500.
 		if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==1)
 		{
-			Total_Coins += (500);
+			Total_Coins += 500;
 		}
 		
 		else if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==2)
 		{
-			Total_Coins += (1000);
+			Total_Coins += 1000;
 		}
 		else if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==3)
 		{
-			Total_Coins += (1500);
+			Total_Coins += 1500;
 		}
 		
 		if(InGamecontroller.SharedInstance.primaryObj)
@@ -729,7 +726,6 @@ public partial class GameManager: MonoBehaviour
 			}
 		}
 		TotalStar = starValue;
-		int tempIndex= index;
 		for (int j = 0; j < 15; j++)
 		{
 			for (int k = 1; k < 4; k++)
@@ -741,10 +737,10 @@ public partial class GameManager: MonoBehaviour
 						switch(LeagueSelectedNo)
 						{
 						case 1:
-							(subChallange1Object.transform.GetChild (tempIndex).transform.Find ("Lock").transform.Find ("titleStar" + l)).gameObject.SetActive (true);
+							subChallange1Object.transform.GetChild (index).Find ("Lock").Find ("titleStar" + l).gameObject.SetActive (true);
 							break;
 						case 2:
-							(subChallange2Object.transform.GetChild (tempIndex).transform.Find ("Lock").transform.Find ("titleStar" + l)).gameObject.SetActive (true);
+							subChallange2Object.transform.GetChild (index).Find ("Lock").Find ("titleStar" + l).gameObject.SetActive (true);
 							break;
 						}
 					}
