@@ -374,38 +374,38 @@ public partial class GameManager: MonoBehaviour
 		
 		// This block checks IPL before weekly, the reverse of the block above. Both IPL and weekly
 		// go through W_SaveData, and every other mode uses DataPrefix with SaveData.
-		string append=string.Empty;
+		string prefix=string.Empty;
 		if(isPlayingIPL)
 		{
-			append = "IPL";
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix = "IPL";
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			W_SaveData();
 		}
 		else if(isPlayingWeekly_Tournament)
 		{
-			append ="W";
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix ="W";
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			W_SaveData();
 		}
 		else
 		{
-			append =DataPrefix;
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix =DataPrefix;
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			this.SaveData();
 		}
 		
 		// Mode flags are always read under DataPrefix but written under the chosen prefix. In a
 		// weekly match, DataPrefix+"isBattingOnly" is copied to "WisBattingOnlySET".
-		PlayerPrefs.SetInt(append+"isBattingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBattingOnly"));
-		PlayerPrefs.SetInt(append+"isBowlingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBowlingOnly"));
-		PlayerPrefs.SetInt(append+"isBattingBowlingSET",PlayerPrefs.GetInt(DataPrefix+"isBattingBowling"));
-		PlayerPrefs.SetInt(append+"isPlayerBattingSET",PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting"));
+		PlayerPrefs.SetInt(prefix+"isBattingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBattingOnly"));
+		PlayerPrefs.SetInt(prefix+"isBowlingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBowlingOnly"));
+		PlayerPrefs.SetInt(prefix+"isBattingBowlingSET",PlayerPrefs.GetInt(DataPrefix+"isBattingBowling"));
+		PlayerPrefs.SetInt(prefix+"isPlayerBattingSET",PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting"));
         PlayerPrefs.Save();
     }
 
     public void ResetNormalMatchPrefs()
     {
-        string append = DataPrefix;
+        string prefix = DataPrefix;
         // Guests, or players outside a game, get the "Q", "T" and "H" match states all cleared.
         // Otherwise only the current DataPrefix state is cleared.
         if (PlayerPrefs.GetInt("isLoginAsGuest") == 1 || !IngameFlag)
@@ -415,72 +415,72 @@ public partial class GameManager: MonoBehaviour
                 switch (i)
                 {
                     case 1:
-                        append = "Q";
+                        prefix = "Q";
                         break;
                     case 2:
-                        append = "T";
+                        prefix = "T";
                         break;
                     case 3:
-                        append = "H";
+                        prefix = "H";
                         break;
                 }
-                resetnormalPrefs(append);
+                resetnormalPrefs(prefix);
 				PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen",0);
             }
         }
         else
         {
-            resetnormalPrefs(append);
+            resetnormalPrefs(prefix);
         }
     }
     
-    private void resetnormalPrefs(string append)
+    private void resetnormalPrefs(string prefix)
     {
-        PlayerPrefs.SetInt(append +"isShowGameSaveDataPopup",0);
-        PlayerPrefs.SetInt(append +"FistSaveData",0);
-        PlayerPrefs.SetInt(append +"isPlayerBattingSET",0);
-        PlayerPrefs.SetInt(append +"TotalOversToPlay",0);
-        PlayerPrefs.SetInt(append +"TotalOversToPlaySET",0);
-        PlayerPrefs.SetInt(append +"CurrentMatchRuns",0);
-        PlayerPrefs.SetInt(append +"CurrentMatchRunsSET",0);
-        PlayerPrefs.SetInt(append +"TargetRuns",0);
-        PlayerPrefs.SetInt(append +"TargetRunsSET",0);
-        PlayerPrefs.SetInt(append +"WicketCount",0);
-        PlayerPrefs.SetInt(append +"WicketCountSET",0);
-        PlayerPrefs.SetInt(append +"TotalWicketCountSET",0);
-        PlayerPrefs.SetInt(append +"TotalGameExtras",0);
-        PlayerPrefs.SetInt(append +"NoOfOversDone",0);
-        PlayerPrefs.SetInt(append +"goodBallCnt",0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrown",0);
-        PlayerPrefs.SetInt(append +"inningChange",0);
-        PlayerPrefs.SetInt(append +"MatchEnd",0);
-        PlayerPrefs.SetInt(append +"OverExtras",0);
-        PlayerPrefs.SetFloat(append +"RunRate",0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin",0);
-        PlayerPrefs.SetInt(append +"ballsRemaining",0);
+        PlayerPrefs.SetInt(prefix +"isShowGameSaveDataPopup",0);
+        PlayerPrefs.SetInt(prefix +"FistSaveData",0);
+        PlayerPrefs.SetInt(prefix +"isPlayerBattingSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalOversToPlay",0);
+        PlayerPrefs.SetInt(prefix +"TotalOversToPlaySET",0);
+        PlayerPrefs.SetInt(prefix +"CurrentMatchRuns",0);
+        PlayerPrefs.SetInt(prefix +"CurrentMatchRunsSET",0);
+        PlayerPrefs.SetInt(prefix +"TargetRuns",0);
+        PlayerPrefs.SetInt(prefix +"TargetRunsSET",0);
+        PlayerPrefs.SetInt(prefix +"WicketCount",0);
+        PlayerPrefs.SetInt(prefix +"WicketCountSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalWicketCountSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtras",0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDone",0);
+        PlayerPrefs.SetInt(prefix +"goodBallCnt",0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrown",0);
+        PlayerPrefs.SetInt(prefix +"inningChange",0);
+        PlayerPrefs.SetInt(prefix +"MatchEnd",0);
+        PlayerPrefs.SetInt(prefix +"OverExtras",0);
+        PlayerPrefs.SetFloat(prefix +"RunRate",0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin",0);
+        PlayerPrefs.SetInt(prefix +"ballsRemaining",0);
         // The loop must run before the count key is zeroed below, or it would see zero entries and
         // leave them stored. The key holds the literal text "BallsTypeList.ToString()", so prefix
         // "Q" and entry 2 give "QBallsTypeList.ToString()2", and the saving side must build the
         // same string.
-        for (int i = 0; i < PlayerPrefs.GetInt(append +"BallsTypeList.Count"); i++)
+        for (int i = 0; i < PlayerPrefs.GetInt(prefix +"BallsTypeList.Count"); i++)
         {
-           PlayerPrefs.DeleteKey(append +"BallsTypeList.ToString()" + i);
+           PlayerPrefs.DeleteKey(prefix +"BallsTypeList.ToString()" + i);
         }
-        PlayerPrefs.SetInt(append +"BallsTypeList.Count",0);
-        PlayerPrefs.SetInt(append +"TotalGameExtrasSET",0);
-        PlayerPrefs.SetInt(append +"NoOfOversDoneSET",0);
-        PlayerPrefs.SetInt(append +"goodBallCntSET",0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrownSET",0);
+        PlayerPrefs.SetInt(prefix +"BallsTypeList.Count",0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtrasSET",0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDoneSET",0);
+        PlayerPrefs.SetInt(prefix +"goodBallCntSET",0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrownSET",0);
         // PlayerPrefs keys are case-sensitive, so "InningChange" here and "inningChange" above are
         // two separate keys, and both are cleared.
-        PlayerPrefs.SetInt(append +"InningChange",0);
-        PlayerPrefs.SetInt(append +"OverExtrasSET",0);
-        PlayerPrefs.SetFloat(append +"RunRateSET",0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin",0);
+        PlayerPrefs.SetInt(prefix +"InningChange",0);
+        PlayerPrefs.SetInt(prefix +"OverExtrasSET",0);
+        PlayerPrefs.SetFloat(prefix +"RunRateSET",0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin",0);
         
-        PlayerPrefs.SetInt(append +"isBattingOnlySET",0);
-        PlayerPrefs.SetInt(append +"isBowlingOnlySET",0);
-        PlayerPrefs.SetInt(append +"isBattingBowlingSET",0);
+        PlayerPrefs.SetInt(prefix +"isBattingOnlySET",0);
+        PlayerPrefs.SetInt(prefix +"isBowlingOnlySET",0);
+        PlayerPrefs.SetInt(prefix +"isBattingBowlingSET",0);
     }
     
     
@@ -491,52 +491,52 @@ public partial class GameManager: MonoBehaviour
     /// </summary>
     public void ResetWeeklyMatchPrefs()
     {
-        string append = string.Empty;
+        string prefix = string.Empty;
         if (isPlayingWeekly_Tournament)
         {
-            append = "W";
-			PlayerPrefs.SetInt(append +"CurrentMatchRuns"	,0);
-			PlayerPrefs.SetInt(append +"CurrentMatchRunsSET"	,0);
+            prefix = "W";
+			PlayerPrefs.SetInt(prefix +"CurrentMatchRuns"	,0);
+			PlayerPrefs.SetInt(prefix +"CurrentMatchRunsSET"	,0);
         }
         else
         {
-            append = "IPL";
+            prefix = "IPL";
         }
         
-		PlayerPrefs.SetInt(append +"TargetRuns"	,0);
-        PlayerPrefs.SetInt(append +"TargetRunsSET"	,0);	
-        PlayerPrefs.SetInt(append +"WicketCount"	,0);
-        PlayerPrefs.SetInt(append +"WicketCountSET"	,0);	
-        PlayerPrefs.SetInt(append +"TotalWicketCountSET"	,0);
-        PlayerPrefs.SetInt(append +"TotalGameExtras"	,0);
-        PlayerPrefs.SetInt(append +"NoOfOversDone"	,0);
-        PlayerPrefs.SetInt(append +"goodBallCnt"	,0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrown"		,0);
-        PlayerPrefs.SetInt(append +"inningChange"	,0);
-        PlayerPrefs.SetInt(append +"OverExtras"	,0);
-        PlayerPrefs.SetFloat(append +"RunRate"	,0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin"	,0);
-        PlayerPrefs.SetInt(append +"ballsRemaining"	,0);
-        for (int i = 0; i < PlayerPrefs.GetInt(append +"BallsTypeList.Count"); i++)
+		PlayerPrefs.SetInt(prefix +"TargetRuns"	,0);
+        PlayerPrefs.SetInt(prefix +"TargetRunsSET"	,0);	
+        PlayerPrefs.SetInt(prefix +"WicketCount"	,0);
+        PlayerPrefs.SetInt(prefix +"WicketCountSET"	,0);	
+        PlayerPrefs.SetInt(prefix +"TotalWicketCountSET"	,0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtras"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDone"	,0);
+        PlayerPrefs.SetInt(prefix +"goodBallCnt"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrown"		,0);
+        PlayerPrefs.SetInt(prefix +"inningChange"	,0);
+        PlayerPrefs.SetInt(prefix +"OverExtras"	,0);
+        PlayerPrefs.SetFloat(prefix +"RunRate"	,0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin"	,0);
+        PlayerPrefs.SetInt(prefix +"ballsRemaining"	,0);
+        for (int i = 0; i < PlayerPrefs.GetInt(prefix +"BallsTypeList.Count"); i++)
         {
-           PlayerPrefs.DeleteKey(append +"BallsTypeList.ToString()" + i);
+           PlayerPrefs.DeleteKey(prefix +"BallsTypeList.ToString()" + i);
         }
         
         
        
-        PlayerPrefs.SetInt(append +"BallsTypeList.Count"	,0);
-        PlayerPrefs.SetInt(append +"TotalGameExtrasSET"	,0);
-        PlayerPrefs.SetInt(append +"NoOfOversDoneSET"		,0);
-        PlayerPrefs.SetInt(append +"goodBallCntSET"		,0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrownSET"	,0);
-        PlayerPrefs.SetInt(append +"InningChange"			,0);
-        PlayerPrefs.SetInt(append +"OverExtrasSET"	,0);
-        PlayerPrefs.SetFloat(append +"RunRateSET"		,0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin"			,0);
+        PlayerPrefs.SetInt(prefix +"BallsTypeList.Count"	,0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtrasSET"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDoneSET"		,0);
+        PlayerPrefs.SetInt(prefix +"goodBallCntSET"		,0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrownSET"	,0);
+        PlayerPrefs.SetInt(prefix +"InningChange"			,0);
+        PlayerPrefs.SetInt(prefix +"OverExtrasSET"	,0);
+        PlayerPrefs.SetFloat(prefix +"RunRateSET"		,0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin"			,0);
         
-        PlayerPrefs.SetInt(append +"isBattingOnlySET"			,0);
-        PlayerPrefs.SetInt(append +"isBowlingOnlySET"			,0);
-        PlayerPrefs.SetInt(append +"isBattingBowlingSET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBattingOnlySET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBowlingOnlySET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBattingBowlingSET"			,0);
         
     }
     
