@@ -31,7 +31,7 @@ public partial class GameManager : MonoBehaviour
 		   InGamecontroller.SharedInstance.SC1_Fourteen_StarCounter==1||
 		   InGamecontroller.SharedInstance.SC1_Fifteen_StarCounter==1)
 		{
-			Total_Coins+=(1000);
+			Total_Coins+=1000;
 		}
 		else if(InGamecontroller.SharedInstance.SC1_Ten_StarCounter==2 ||
 		        InGamecontroller.SharedInstance.SC1_Eleven_StarCounter==2 ||
@@ -40,7 +40,7 @@ public partial class GameManager : MonoBehaviour
 		        InGamecontroller.SharedInstance.SC1_Fourteen_StarCounter==2 ||
 		        InGamecontroller.SharedInstance.SC1_Fifteen_StarCounter==2 )
 		{
-			Total_Coins+=(2000);
+			Total_Coins+=2000;
 		}
 		
 		else if(InGamecontroller.SharedInstance.SC1_Ten_StarCounter==3 ||
@@ -50,7 +50,7 @@ public partial class GameManager : MonoBehaviour
 		        InGamecontroller.SharedInstance.SC1_Fourteen_StarCounter==3 ||
 		        InGamecontroller.SharedInstance.SC1_Fifteen_StarCounter==3 ) 
 		{
-			Total_Coins+=(3000);
+			Total_Coins+=3000;
 		}
 		
 		Debug.Log (" **********Group_3_SubChallengess");
@@ -290,11 +290,10 @@ public partial class GameManager : MonoBehaviour
 	{
 		StringBuilder builder = new StringBuilder(p);
 		builder.Replace('/', '_');
-		p = builder.ToString();
-		return p;
+		return builder.ToString();
 	}
 	
-	public void FindObjectByMapReduce(string mapFunction,string ReduceFunction,TypeOfMapReduceRequest maprequest)
+	public void FindObjectByMapReduce(string mapFunction,string reduceFunction,TypeOfMapReduceRequest requestType)
 	{
 	}
 	public void AddPopupMessage(string message, float duration)
