@@ -178,9 +178,7 @@ public partial class GameManager: MonoBehaviour
         {
             isGPGSActive = true;
 
-            int vPos = 159;
-
-            if (gui.Button(350, vPos, 255, 67, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE))
+            if (gui.Button(350, 159, 255, 67, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE))
             {
                 // The counter alternates 1, 0, 1, 0 on successive presses, because reaching 2
                 // resets it.
@@ -196,8 +194,7 @@ public partial class GameManager: MonoBehaviour
                 isGPGSActive = false;
             }
             
-            int vPosAct = 259;
-            if (gui.Button(350, vPosAct, 255, 67, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE))
+            if (gui.Button(350, 259, 255, 67, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE))
             {
                 GameSocialAdapter.Instance.ShowAchievementsUI();
                 isPop = false;
@@ -377,38 +374,38 @@ public partial class GameManager: MonoBehaviour
 		
 		// This block checks IPL before weekly, the reverse of the block above. Both IPL and weekly
 		// go through W_SaveData, and every other mode uses DataPrefix with SaveData.
-		string append=string.Empty;
+		string prefix=string.Empty;
 		if(isPlayingIPL)
 		{
-			append = "IPL";
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix = "IPL";
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			W_SaveData();
 		}
 		else if(isPlayingWeekly_Tournament)
 		{
-			append ="W";
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix ="W";
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			W_SaveData();
 		}
 		else
 		{
-			append =DataPrefix;
-			PlayerPrefs.SetInt(append+"isShowGameSaveDataPopup", 1);
+			prefix =DataPrefix;
+			PlayerPrefs.SetInt(prefix+"isShowGameSaveDataPopup", 1);
 			this.SaveData();
 		}
 		
 		// Mode flags are always read under DataPrefix but written under the chosen prefix. In a
 		// weekly match, DataPrefix+"isBattingOnly" is copied to "WisBattingOnlySET".
-		PlayerPrefs.SetInt(append+"isBattingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBattingOnly"));
-		PlayerPrefs.SetInt(append+"isBowlingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBowlingOnly"));
-		PlayerPrefs.SetInt(append+"isBattingBowlingSET",PlayerPrefs.GetInt(DataPrefix+"isBattingBowling"));
-		PlayerPrefs.SetInt(append+"isPlayerBattingSET",PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting"));
+		PlayerPrefs.SetInt(prefix+"isBattingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBattingOnly"));
+		PlayerPrefs.SetInt(prefix+"isBowlingOnlySET",PlayerPrefs.GetInt(DataPrefix+"isBowlingOnly"));
+		PlayerPrefs.SetInt(prefix+"isBattingBowlingSET",PlayerPrefs.GetInt(DataPrefix+"isBattingBowling"));
+		PlayerPrefs.SetInt(prefix+"isPlayerBattingSET",PlayerPrefs.GetInt(DataPrefix+"isPlayerBatting"));
         PlayerPrefs.Save();
     }
 
     public void ResetNormalMatchPrefs()
     {
-        string append = DataPrefix;
+        string prefix = DataPrefix;
         // Guests, or players outside a game, get the "Q", "T" and "H" match states all cleared.
         // Otherwise only the current DataPrefix state is cleared.
         if (PlayerPrefs.GetInt("isLoginAsGuest") == 1 || !IngameFlag)
@@ -418,72 +415,72 @@ public partial class GameManager: MonoBehaviour
                 switch (i)
                 {
                     case 1:
-                        append = "Q";
+                        prefix = "Q";
                         break;
                     case 2:
-                        append = "T";
+                        prefix = "T";
                         break;
                     case 3:
-                        append = "H";
+                        prefix = "H";
                         break;
                 }
-                resetnormalPrefs(append);
+                resetnormalPrefs(prefix);
 				PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen",0);
             }
         }
         else
         {
-            resetnormalPrefs(append);
+            resetnormalPrefs(prefix);
         }
     }
     
-    private void resetnormalPrefs(string append)
+    private void resetnormalPrefs(string prefix)
     {
-        PlayerPrefs.SetInt(append +"isShowGameSaveDataPopup",0);
-        PlayerPrefs.SetInt(append +"FistSaveData",0);
-        PlayerPrefs.SetInt(append +"isPlayerBattingSET",0);
-        PlayerPrefs.SetInt(append +"TotalOversToPlay",0);
-        PlayerPrefs.SetInt(append +"TotalOversToPlaySET",0);
-        PlayerPrefs.SetInt(append +"CurrentMatchRuns",0);
-        PlayerPrefs.SetInt(append +"CurrentMatchRunsSET",0);
-        PlayerPrefs.SetInt(append +"TargetRuns",0);
-        PlayerPrefs.SetInt(append +"TargetRunsSET",0);
-        PlayerPrefs.SetInt(append +"WicketCount",0);
-        PlayerPrefs.SetInt(append +"WicketCountSET",0);
-        PlayerPrefs.SetInt(append +"TotalWicketCountSET",0);
-        PlayerPrefs.SetInt(append +"TotalGameExtras",0);
-        PlayerPrefs.SetInt(append +"NoOfOversDone",0);
-        PlayerPrefs.SetInt(append +"goodBallCnt",0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrown",0);
-        PlayerPrefs.SetInt(append +"inningChange",0);
-        PlayerPrefs.SetInt(append +"MatchEnd",0);
-        PlayerPrefs.SetInt(append +"OverExtras",0);
-        PlayerPrefs.SetFloat(append +"RunRate",0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin",0);
-        PlayerPrefs.SetInt(append +"ballsRemaining",0);
+        PlayerPrefs.SetInt(prefix +"isShowGameSaveDataPopup",0);
+        PlayerPrefs.SetInt(prefix +"FistSaveData",0);
+        PlayerPrefs.SetInt(prefix +"isPlayerBattingSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalOversToPlay",0);
+        PlayerPrefs.SetInt(prefix +"TotalOversToPlaySET",0);
+        PlayerPrefs.SetInt(prefix +"CurrentMatchRuns",0);
+        PlayerPrefs.SetInt(prefix +"CurrentMatchRunsSET",0);
+        PlayerPrefs.SetInt(prefix +"TargetRuns",0);
+        PlayerPrefs.SetInt(prefix +"TargetRunsSET",0);
+        PlayerPrefs.SetInt(prefix +"WicketCount",0);
+        PlayerPrefs.SetInt(prefix +"WicketCountSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalWicketCountSET",0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtras",0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDone",0);
+        PlayerPrefs.SetInt(prefix +"goodBallCnt",0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrown",0);
+        PlayerPrefs.SetInt(prefix +"inningChange",0);
+        PlayerPrefs.SetInt(prefix +"MatchEnd",0);
+        PlayerPrefs.SetInt(prefix +"OverExtras",0);
+        PlayerPrefs.SetFloat(prefix +"RunRate",0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin",0);
+        PlayerPrefs.SetInt(prefix +"ballsRemaining",0);
         // The loop must run before the count key is zeroed below, or it would see zero entries and
         // leave them stored. The key holds the literal text "BallsTypeList.ToString()", so prefix
         // "Q" and entry 2 give "QBallsTypeList.ToString()2", and the saving side must build the
         // same string.
-        for (int i = 0; i < PlayerPrefs.GetInt(append +"BallsTypeList.Count"); i++)
+        for (int i = 0; i < PlayerPrefs.GetInt(prefix +"BallsTypeList.Count"); i++)
         {
-           PlayerPrefs.DeleteKey(append +"BallsTypeList.ToString()" + i);
+           PlayerPrefs.DeleteKey(prefix +"BallsTypeList.ToString()" + i);
         }
-        PlayerPrefs.SetInt(append +"BallsTypeList.Count",0);
-        PlayerPrefs.SetInt(append +"TotalGameExtrasSET",0);
-        PlayerPrefs.SetInt(append +"NoOfOversDoneSET",0);
-        PlayerPrefs.SetInt(append +"goodBallCntSET",0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrownSET",0);
+        PlayerPrefs.SetInt(prefix +"BallsTypeList.Count",0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtrasSET",0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDoneSET",0);
+        PlayerPrefs.SetInt(prefix +"goodBallCntSET",0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrownSET",0);
         // PlayerPrefs keys are case-sensitive, so "InningChange" here and "inningChange" above are
         // two separate keys, and both are cleared.
-        PlayerPrefs.SetInt(append +"InningChange",0);
-        PlayerPrefs.SetInt(append +"OverExtrasSET",0);
-        PlayerPrefs.SetFloat(append +"RunRateSET",0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin",0);
+        PlayerPrefs.SetInt(prefix +"InningChange",0);
+        PlayerPrefs.SetInt(prefix +"OverExtrasSET",0);
+        PlayerPrefs.SetFloat(prefix +"RunRateSET",0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin",0);
         
-        PlayerPrefs.SetInt(append +"isBattingOnlySET",0);
-        PlayerPrefs.SetInt(append +"isBowlingOnlySET",0);
-        PlayerPrefs.SetInt(append +"isBattingBowlingSET",0);
+        PlayerPrefs.SetInt(prefix +"isBattingOnlySET",0);
+        PlayerPrefs.SetInt(prefix +"isBowlingOnlySET",0);
+        PlayerPrefs.SetInt(prefix +"isBattingBowlingSET",0);
     }
     
     
@@ -494,52 +491,52 @@ public partial class GameManager: MonoBehaviour
     /// </summary>
     public void ResetWeeklyMatchPrefs()
     {
-        string append = string.Empty;
+        string prefix = string.Empty;
         if (isPlayingWeekly_Tournament)
         {
-            append = "W";
-			PlayerPrefs.SetInt(append +"CurrentMatchRuns"	,0);
-			PlayerPrefs.SetInt(append +"CurrentMatchRunsSET"	,0);
+            prefix = "W";
+			PlayerPrefs.SetInt(prefix +"CurrentMatchRuns"	,0);
+			PlayerPrefs.SetInt(prefix +"CurrentMatchRunsSET"	,0);
         }
         else
         {
-            append = "IPL";
+            prefix = "IPL";
         }
         
-		PlayerPrefs.SetInt(append +"TargetRuns"	,0);
-        PlayerPrefs.SetInt(append +"TargetRunsSET"	,0);	
-        PlayerPrefs.SetInt(append +"WicketCount"	,0);
-        PlayerPrefs.SetInt(append +"WicketCountSET"	,0);	
-        PlayerPrefs.SetInt(append +"TotalWicketCountSET"	,0);
-        PlayerPrefs.SetInt(append +"TotalGameExtras"	,0);
-        PlayerPrefs.SetInt(append +"NoOfOversDone"	,0);
-        PlayerPrefs.SetInt(append +"goodBallCnt"	,0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrown"		,0);
-        PlayerPrefs.SetInt(append +"inningChange"	,0);
-        PlayerPrefs.SetInt(append +"OverExtras"	,0);
-        PlayerPrefs.SetFloat(append +"RunRate"	,0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin"	,0);
-        PlayerPrefs.SetInt(append +"ballsRemaining"	,0);
-        for (int i = 0; i < PlayerPrefs.GetInt(append +"BallsTypeList.Count"); i++)
+		PlayerPrefs.SetInt(prefix +"TargetRuns"	,0);
+        PlayerPrefs.SetInt(prefix +"TargetRunsSET"	,0);	
+        PlayerPrefs.SetInt(prefix +"WicketCount"	,0);
+        PlayerPrefs.SetInt(prefix +"WicketCountSET"	,0);	
+        PlayerPrefs.SetInt(prefix +"TotalWicketCountSET"	,0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtras"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDone"	,0);
+        PlayerPrefs.SetInt(prefix +"goodBallCnt"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrown"		,0);
+        PlayerPrefs.SetInt(prefix +"inningChange"	,0);
+        PlayerPrefs.SetInt(prefix +"OverExtras"	,0);
+        PlayerPrefs.SetFloat(prefix +"RunRate"	,0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin"	,0);
+        PlayerPrefs.SetInt(prefix +"ballsRemaining"	,0);
+        for (int i = 0; i < PlayerPrefs.GetInt(prefix +"BallsTypeList.Count"); i++)
         {
-           PlayerPrefs.DeleteKey(append +"BallsTypeList.ToString()" + i);
+           PlayerPrefs.DeleteKey(prefix +"BallsTypeList.ToString()" + i);
         }
         
         
        
-        PlayerPrefs.SetInt(append +"BallsTypeList.Count"	,0);
-        PlayerPrefs.SetInt(append +"TotalGameExtrasSET"	,0);
-        PlayerPrefs.SetInt(append +"NoOfOversDoneSET"		,0);
-        PlayerPrefs.SetInt(append +"goodBallCntSET"		,0);
-        PlayerPrefs.SetInt(append +"NoOfBallsThrownSET"	,0);
-        PlayerPrefs.SetInt(append +"InningChange"			,0);
-        PlayerPrefs.SetInt(append +"OverExtrasSET"	,0);
-        PlayerPrefs.SetFloat(append +"RunRateSET"		,0);
-        PlayerPrefs.SetInt(append +"runsRequireToWin"			,0);
+        PlayerPrefs.SetInt(prefix +"BallsTypeList.Count"	,0);
+        PlayerPrefs.SetInt(prefix +"TotalGameExtrasSET"	,0);
+        PlayerPrefs.SetInt(prefix +"NoOfOversDoneSET"		,0);
+        PlayerPrefs.SetInt(prefix +"goodBallCntSET"		,0);
+        PlayerPrefs.SetInt(prefix +"NoOfBallsThrownSET"	,0);
+        PlayerPrefs.SetInt(prefix +"InningChange"			,0);
+        PlayerPrefs.SetInt(prefix +"OverExtrasSET"	,0);
+        PlayerPrefs.SetFloat(prefix +"RunRateSET"		,0);
+        PlayerPrefs.SetInt(prefix +"runsRequireToWin"			,0);
         
-        PlayerPrefs.SetInt(append +"isBattingOnlySET"			,0);
-        PlayerPrefs.SetInt(append +"isBowlingOnlySET"			,0);
-        PlayerPrefs.SetInt(append +"isBattingBowlingSET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBattingOnlySET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBowlingOnlySET"			,0);
+        PlayerPrefs.SetInt(prefix +"isBattingBowlingSET"			,0);
         
     }
     
@@ -650,11 +647,11 @@ public partial class GameManager: MonoBehaviour
 		
 		else if(InGamecontroller.SharedInstance.SC1_First_StarCounter ==2	||InGamecontroller.SharedInstance.SC1_Second_StarCounter ==2 ||InGamecontroller.SharedInstance.SC1_Third_StarCounter ==2)
 		{
-			Total_Coins += (250 + 250);
+			Total_Coins += 250 + 250;
 		}
 		else if(InGamecontroller.SharedInstance.SC1_First_StarCounter ==3 ||InGamecontroller.SharedInstance.SC1_Second_StarCounter ==3 ||InGamecontroller.SharedInstance.SC1_Third_StarCounter ==3)
 		{
-			Total_Coins += (750);
+			Total_Coins += 750;
 		}
 		
 		// Objective coins are only ever set to 250 here, never cleared. A value left from an
@@ -681,16 +678,16 @@ public partial class GameManager: MonoBehaviour
 		// Same first-match order as group 1, with rewards of 500, 1000 and 1500.
 		if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==1 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==1)
 		{
-			Total_Coins += (500);
+			Total_Coins += 500;
 		}
 		
 		else if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==2 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==2)
 		{
-			Total_Coins += (1000);
+			Total_Coins += 1000;
 		}
 		else if(InGamecontroller.SharedInstance.SC1_Four_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Five_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Six_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Seven_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Eight_StarCounter ==3 || InGamecontroller.SharedInstance.SC1_Nine_StarCounter ==3)
 		{
-			Total_Coins += (1500);
+			Total_Coins += 1500;
 		}
 		
 		if(InGamecontroller.SharedInstance.primaryObj)
@@ -729,7 +726,6 @@ public partial class GameManager: MonoBehaviour
 			}
 		}
 		TotalStar = starValue;
-		int tempIndex= index;
 		for (int j = 0; j < 15; j++)
 		{
 			for (int k = 1; k < 4; k++)
@@ -741,10 +737,10 @@ public partial class GameManager: MonoBehaviour
 						switch(LeagueSelectedNo)
 						{
 						case 1:
-							(subChallange1Object.transform.GetChild (tempIndex).transform.Find ("Lock").transform.Find ("titleStar" + l)).gameObject.SetActive (true);
+							subChallange1Object.transform.GetChild (index).Find ("Lock").Find ("titleStar" + l).gameObject.SetActive (true);
 							break;
 						case 2:
-							(subChallange2Object.transform.GetChild (tempIndex).transform.Find ("Lock").transform.Find ("titleStar" + l)).gameObject.SetActive (true);
+							subChallange2Object.transform.GetChild (index).Find ("Lock").Find ("titleStar" + l).gameObject.SetActive (true);
 							break;
 						}
 					}
