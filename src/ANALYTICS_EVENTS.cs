@@ -18,8 +18,8 @@ public enum ANALYTICS_EVENTS
 	TAP_TO_HIT,
 	JOYSTICK_CONTROL,
 	// Values 16 to 21, consecutive: GameManager's StateRegistry, FunModesAndLeaderboards and
-	// TeamSelection parts log (ANALYTICS_EVENTS)(16 + OverIndex), one per
-	// entry of GameManager.overs (3, 5, 10, 20, 50, 3000).
+	// TeamSelection parts log QUICK_MATCH_OVERS_3 + OverIndex, one per entry of GameManager.overs
+	// (3, 5, 10, 20, 50, 3000).
 	QUICK_MATCH_OVERS_3,
 	QUICK_MATCH_OVERS_5,
 	QUICK_MATCH_OVERS_10,

@@ -203,9 +203,8 @@ public enum IMAGE_TYPE
 	TEX_LEADERBOARD_FRAME,
 	BTN_GOOGLEPLAY_SIGNOUT_NORMAL,
 	BTN_GOOGLEPLAY_SIGNOUT_ACTIVE,
-	// Fixed values and consecutive: GameManager.TeamSelection draws (IMAGE_TYPE)(438 + GroundIndex)
-	// and (IMAGE_TYPE)(441 + GroundIndex), GameManager.TournamentTableAndPause adds TourGroundIndex
-	// to the first image and the first caption. One entry per ground in the order of
+	// Fixed values and consecutive: GameManager.TeamSelection adds GroundIndex, and
+	// GameManager.TournamentTableAndPause TourGroundIndex, to the first image and the first caption. One entry per ground in the order of
 	// GameManager.GROUND (the first slot, named CHEPAUK in the code, is GROUND[0]).
 	TEX_GROUNDOPTIONS_SCREEN_CHEPAUK_GROUND = 438,
 	TEX_GROUNDOPTIONS_SCREEN_EDGBASTON_GROUND,
