@@ -104,7 +104,7 @@ public class AdmobAdapter : MonoBehaviour
         requestRewardingAdsDouble();
         RequestInterstitial(adUnitIdSpinToWin);
         // Both reward fields hold the shared RewardBasedVideoAd.Instance. So this one rewarded
-        // handler fires for both placements, and the isFreeCoinsAdSHown/isDoubleAdSHown flags tell
+        // handler fires for both placements, and the isFreeCoinsAdShown/isDoubleAdSHown flags tell
         // which one played.
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
@@ -296,7 +296,7 @@ public class AdmobAdapter : MonoBehaviour
         // is loaded, the popup appears and the flag stays unchanged.
         if (rewardBasedVideo.IsLoaded())
         {
-            isFreeCoinsAdSHown = true;
+            isFreeCoinsAdShown = true;
             rewardBasedVideo.Show();
         }
         else
@@ -388,7 +388,7 @@ public class AdmobAdapter : MonoBehaviour
         RequestInterstitial(adUnitIdSpinToWin);
     }
 
-    public bool isFreeCoinsAdSHown;
+    public bool isFreeCoinsAdShown;
     public bool isDoubleAdSHown;
     /// <summary>
     /// This only raises misUpdateCoins, and Update adds the coins on Unity's main thread. Free
@@ -397,9 +397,9 @@ public class AdmobAdapter : MonoBehaviour
     /// </summary>
     void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        if (isFreeCoinsAdSHown)
+        if (isFreeCoinsAdShown)
         {
-            isFreeCoinsAdSHown = false;
+            isFreeCoinsAdShown = false;
             print("User rewarded with: Free Coins ");
             misUpdateCoins = true;
         }

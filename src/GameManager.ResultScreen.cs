@@ -325,7 +325,7 @@ public partial class GameManager : MonoBehaviour
 			if (!TournamentLoseFlag && !store_popup_insufficient_coins) {
 				AdmobAdapter.Instance.ShowMainMenu ();
 				isResultScreenVideoShown = false;
-				AdmobAdapter.Instance.isFreeCoinsAdSHown = false;
+				AdmobAdapter.Instance.isFreeCoinsAdShown = false;
 				AdmobAdapter.Instance.isDoubleAdSHown = false;
 
 				if (IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch) {

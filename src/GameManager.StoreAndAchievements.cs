@@ -153,7 +153,7 @@ public partial class GameManager : MonoBehaviour
 		if(!store_popup_insufficient_coins && !store_popup && !store_popup_success && !store_popup_Not_Succesfull )
 		{if(gui.Button(23, 435, 163, 68,  IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE,false,null,""))
 		
-		{	AdmobAdapter.Instance.isFreeCoinsAdSHown = false;
+		{	AdmobAdapter.Instance.isFreeCoinsAdShown = false;
 	AdmobAdapter.Instance.isDoubleAdSHown = false;	Debug.Log("AS Caled");
 			GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.SetActive(false);
 				if(GameStates.previousState  ==  GAME_STATE.MAIN_MENU)
