@@ -104,7 +104,7 @@ public class AdmobAdapter : MonoBehaviour
         requestRewardingAdsDouble();
         RequestInterstitial(adUnitIdSpinToWin);
         // Both reward fields hold the shared RewardBasedVideoAd.Instance. So this one rewarded
-        // handler fires for both placements, and the isFreeCoinsAdShown/isDoubleAdSHown flags tell
+        // handler fires for both placements, and the isFreeCoinsAdShown/isDoubleAdShown flags tell
         // which one played.
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
@@ -307,7 +307,7 @@ public class AdmobAdapter : MonoBehaviour
         // Same pattern as free coins, with its own flag for the reward doubler.
         if (rewardDoublerVideo.IsLoaded())
         {
-            isDoubleAdSHown = true;
+            isDoubleAdShown = true;
             rewardDoublerVideo.Show();
         }
         else
@@ -389,7 +389,7 @@ public class AdmobAdapter : MonoBehaviour
     }
 
     public bool isFreeCoinsAdShown;
-    public bool isDoubleAdSHown;
+    public bool isDoubleAdShown;
     /// <summary>
     /// This only raises misUpdateCoins, and Update adds the coins on Unity's main thread. Free
     /// coins are checked first, so if both flags are set, one event clears only the free-coins
@@ -403,11 +403,11 @@ public class AdmobAdapter : MonoBehaviour
             print("User rewarded with: Free Coins ");
             misUpdateCoins = true;
         }
-        else if (isDoubleAdSHown)
+        else if (isDoubleAdShown)
         {
             // The doubler grants the same 100 coins and also tells GameManager the result-screen
             // video was watched.
-            isDoubleAdSHown = false;
+            isDoubleAdShown = false;
             print("User rewarded with: Double Reward ");
             misUpdateCoins = true;
             GameManager.SharedInstance.isResultScreenVideoShown = true;

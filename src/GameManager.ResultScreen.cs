@@ -326,7 +326,7 @@ public partial class GameManager : MonoBehaviour
 				AdmobAdapter.Instance.ShowMainMenu ();
 				isResultScreenVideoShown = false;
 				AdmobAdapter.Instance.isFreeCoinsAdShown = false;
-				AdmobAdapter.Instance.isDoubleAdSHown = false;
+				AdmobAdapter.Instance.isDoubleAdShown = false;
 
 				if (IPLEventManager.Instance.CurrentPlayingObjective == IPLEventManager.Objective.ThreeOversMatch) {
 					isPlayingIPL2017 = true;

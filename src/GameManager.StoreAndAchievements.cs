@@ -154,7 +154,7 @@ public partial class GameManager : MonoBehaviour
 		{if(gui.Button(23, 435, 163, 68,  IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE,false,null,""))
 		
 		{	AdmobAdapter.Instance.isFreeCoinsAdShown = false;
-	AdmobAdapter.Instance.isDoubleAdSHown = false;	Debug.Log("AS Caled");
+	AdmobAdapter.Instance.isDoubleAdShown = false;	Debug.Log("AS Caled");
 			GameObject.Find("InAppSelection").transform.GetChild(0).gameObject.SetActive(false);
 				if(GameStates.previousState  ==  GAME_STATE.MAIN_MENU)
  				{
