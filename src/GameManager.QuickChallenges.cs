@@ -7,16 +7,16 @@ public partial class GameManager : MonoBehaviour {
 	{
 		// The objects root is looked up once and cached. A missing scene path leaves it null, and
 		// the child access below then throws.
-		if (gameObject2 == null) {
-			gameObject2 = GameObject.Find ("QuickChallenges/BackGround/Objects");
+		if (quickChallengeObjects == null) {
+			quickChallengeObjects = GameObject.Find ("QuickChallenges/BackGround/Objects");
 		}
-		if (gameObject2.transform.GetChild(0)!=null)
+		if (quickChallengeObjects.transform.GetChild(0)!=null)
 		{
 			// Each league shows stars earned out of 45: 15 challenges at up to 3 stars each.
 			// Example: 2+3+1 with the rest 0 shows " = 6 / 45".
-			if(gameObject2.transform.GetChild(0).Find("trophyStarValue")!=null)
+			if(quickChallengeObjects.transform.GetChild(0).Find("trophyStarValue")!=null)
 			{
-				gameObject2.transform.GetChild(0).Find("trophyStarValue").GetComponent<TextMesh>()
+				quickChallengeObjects.transform.GetChild(0).Find("trophyStarValue").GetComponent<TextMesh>()
 					.text= " = "+(PlayerPrefs.GetInt("SC_First_StarCount1")+PlayerPrefs.GetInt("SC_First_StarCount2")+PlayerPrefs.GetInt("SC_First_StarCount3")+PlayerPrefs.GetInt("SC_First_StarCount4")+PlayerPrefs.GetInt("SC_First_StarCount5")
 						+PlayerPrefs.GetInt("SC_First_StarCount6")+PlayerPrefs.GetInt("SC_First_StarCount7")+PlayerPrefs.GetInt("SC_First_StarCount8")+PlayerPrefs.GetInt("SC_First_StarCount9")+PlayerPrefs.GetInt("SC_First_StarCount10")
 						+PlayerPrefs.GetInt("SC_First_StarCount11")+PlayerPrefs.GetInt("SC_First_StarCount12")+PlayerPrefs.GetInt("SC_First_StarCount13")+PlayerPrefs.GetInt("SC_First_StarCount14")+PlayerPrefs.GetInt("SC_First_StarCount15"))+" / 45";
@@ -30,9 +30,9 @@ public partial class GameManager : MonoBehaviour {
 		// League 2 stars are shown and totalled only once its unlock pref is 1. Before that,
 		// QC_Total_Star_Second keeps its previous value.
 		if (PlayerPrefs.GetInt(QuickChallengeIconsDetail_Prefs[1]) == 1) {
-					if (gameObject2.transform.GetChild (1) != null) {
-						if (gameObject2.transform.GetChild (1).Find ("trophyStarValue") != null) {
-							gameObject2.transform.GetChild (1).Find ("trophyStarValue").GetComponent<TextMesh> ()
+					if (quickChallengeObjects.transform.GetChild (1) != null) {
+						if (quickChallengeObjects.transform.GetChild (1).Find ("trophyStarValue") != null) {
+							quickChallengeObjects.transform.GetChild (1).Find ("trophyStarValue").GetComponent<TextMesh> ()
 						.text = " = " + (PlayerPrefs.GetInt ("SC_Second_StarCount1") + PlayerPrefs.GetInt ("SC_Second_StarCount2") + PlayerPrefs.GetInt ("SC_Second_StarCount3") + PlayerPrefs.GetInt ("SC_Second_StarCount4") + PlayerPrefs.GetInt ("SC_Second_StarCount5")
 							+ PlayerPrefs.GetInt ("SC_Second_StarCount6") + PlayerPrefs.GetInt ("SC_Second_StarCount7") + PlayerPrefs.GetInt ("SC_Second_StarCount8") + PlayerPrefs.GetInt ("SC_Second_StarCount9") + PlayerPrefs.GetInt ("SC_Second_StarCount10")
 							+ PlayerPrefs.GetInt ("SC_Second_StarCount11") + PlayerPrefs.GetInt ("SC_Second_StarCount12") + PlayerPrefs.GetInt ("SC_Second_StarCount13") + PlayerPrefs.GetInt ("SC_Second_StarCount14") + PlayerPrefs.GetInt ("SC_Second_StarCount15")) + " / 45";
@@ -46,14 +46,14 @@ public partial class GameManager : MonoBehaviour {
 		// children.
 		for (int i=0;i<=4;i++)
 		{
-			TextMesh textMesh=gameObject2.transform.GetChild(i).Find("title").GetComponent<TextMesh>();
+			TextMesh textMesh=quickChallengeObjects.transform.GetChild(i).Find("title").GetComponent<TextMesh>();
 			textMesh.text=QuickChallengeIconsDetail[i];
 			
 			// Pref 0 means the league is locked.
 			if(PlayerPrefs.GetInt(QuickChallengeIconsDetail_Prefs[i])==0){
-				gameObject2.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_LOCK");
+				quickChallengeObjects.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_LOCK");
 			}else{
-				gameObject2.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_UNLOCK");
+				quickChallengeObjects.transform.GetChild(i).Find("Lock").GetComponent<Renderer>().material.mainTexture=(Texture2D)Resources.Load("TEXTURES/TEX_QUICKCHALLENGE_UNLOCK");
 			}
 		}
 	}

@@ -624,7 +624,7 @@ public partial class GameManager : MonoBehaviour
 
 
     public int LeagueSelectedNo = 0;
-    GameObject gameObject2;
+    GameObject quickChallengeObjects;
     public int QC_Total_Star_First = 0;
     public int QC_Total_Star_Second = 0;
     public bool isTrophyWin_Condition;
