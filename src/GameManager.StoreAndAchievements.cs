@@ -453,26 +453,26 @@ public partial class GameManager : MonoBehaviour
 
 	
 		
-		if(gameObject1 == null)
+		if(achievementList == null)
 		{
-			gameObject1 = GameObject.Find("AchievementBatting").transform.GetChild(0).GetChild(0).gameObject;
+			achievementList = GameObject.Find("AchievementBatting").transform.GetChild(0).GetChild(0).gameObject;
 		}
 		int z = 0,totalAchieve=0;
 		// The list object needs 13 row children, each holding the icon at child 0, the title at
 		// child 1 and the detail at child 2.
 		for(int i = 0;i < 13; i++)
 		{
-		TextMesh titleText = gameObject1.transform.GetChild(i).GetChild(1).GetComponent<TextMesh>();
+		TextMesh titleText = achievementList.transform.GetChild(i).GetChild(1).GetComponent<TextMesh>();
 		titleText.text = AchievementIcons1[i];
 
-		TextMesh detailText = gameObject1.transform.GetChild(i).GetChild(2).GetComponent<TextMesh>();
+		TextMesh detailText = achievementList.transform.GetChild(i).GetChild(2).GetComponent<TextMesh>();
 		detailText.text = AchievementIconsDetail1[i];
 			// A missing key reads as 0, so an achievement shows locked until its key is set to a
 			// non-zero value.
 			if(PlayerPrefs.GetInt(AchievementIcons[i])== 0)
-		gameObject1.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
+		achievementList.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
 			else
-		gameObject1.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
+		achievementList.transform.GetChild(i).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
 		z++;
 		totalAchieve++;
 		}
@@ -486,15 +486,15 @@ public partial class GameManager : MonoBehaviour
 			// achievementIndex = 13 gives row = 0 and achievementIndex = 25 gives row = 12. The name
 			// arrays need at least 26 entries.
 			int row  = Mathf.Abs(13-achievementIndex);
-		TextMesh titleText = gameObject1.transform.GetChild(row).GetChild(1).GetComponent<TextMesh>();
+		TextMesh titleText = achievementList.transform.GetChild(row).GetChild(1).GetComponent<TextMesh>();
 		titleText.text = AchievementIcons1[achievementIndex];
 
-		TextMesh detailText = gameObject1.transform.GetChild(row).GetChild(2).GetComponent<TextMesh>();
+		TextMesh detailText = achievementList.transform.GetChild(row).GetChild(2).GetComponent<TextMesh>();
 		detailText.text = AchievementIconsDetail1[achievementIndex];
 				if(PlayerPrefs.GetInt(AchievementIcons[achievementIndex])== 0)
-		gameObject1.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
+		achievementList.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_LOCK");
 			else
-		gameObject1.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
+		achievementList.transform.GetChild(row).GetChild(0).GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/TEX_UNLOCK");
 		achievementIndex++;
 		totalAchieve++;
 		}

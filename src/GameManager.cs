@@ -615,7 +615,7 @@ public partial class GameManager : MonoBehaviour
     float vSliderValue1;
     public Vector2 scrollPosition;
     public Vector2 playerScrollPosition;
-    GameObject gameObject1;
+    GameObject achievementList;
 
     #endregion
 
