@@ -286,14 +286,14 @@ public partial class GameManager : MonoBehaviour
 			}
 			
 			else {
-				showppopupflag=true;
+				showPopupFlag=true;
 			}
 		}
 		
 		// GUI.enabled must be restored before the popup draws, or its buttons would stay disabled
 		// whenever no pack is ticked.
 		GUI.enabled = true;
-		if (showppopupflag) {
+		if (showPopupFlag) {
 			PopUp_Insufficient_Coins_Quick_Challenges();	
 		}
 	}

@@ -309,23 +309,23 @@ public partial class GameManager : MonoBehaviour {
 	public void Complete_Previous_Quick_Challenge()
 	{
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
-		if(!showppopupflag)
+		if(!showPopupFlag)
 		{
 			gui.DrawTexture(110,125,750,335,IMAGE_TYPE.TEX_TOUR_OVERSSHADOW);
 		}
 		
 		if(SwipeScrollableObjects2.currentSelectedOption == 0)
 		{
-			showppopupflag = true;
+			showPopupFlag = true;
 		}
-		else if(!showppopupflag)
+		else if(!showPopupFlag)
 		{	
 			// Option 0 never offers a paid unlock: it goes straight to the popup. For other
 			// options the popup also opens when the selected challenge is already unlocked in
 			// league 1 or 2.
 			if((LeagueSelectedNo==1) && (PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption])==1) || ((LeagueSelectedNo==2) && (PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption])==1)))
 			{
-				showppopupflag = true;
+				showPopupFlag = true;
 			}
 			else
 			{
@@ -361,7 +361,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		// The left operand short-circuits, so Yes and No are not even drawn or polled while the
 		// popup is up. Button presses on this screen cannot stack with the popup's OK.
-		if(!showppopupflag && gui.Button(275,345,152,68,IMAGE_TYPE.BTN_YES_NORMAL,IMAGE_TYPE.BTN_YES_ACTIVE)){
+		if(!showPopupFlag && gui.Button(275,345,152,68,IMAGE_TYPE.BTN_YES_NORMAL,IMAGE_TYPE.BTN_YES_ACTIVE)){
 			
 			// Price bands by selected option: 1–2 cost 1000, 3–8 cost 2000, 9–14 cost 5000. Option
 			// 0 and anything from 15 up charge nothing here. Example: option 4 with 2500 coins
@@ -370,7 +370,7 @@ public partial class GameManager : MonoBehaviour {
 			{
 				if(Total_Coins < 1000)
 				{
-					showppopupflag = true;
+					showPopupFlag = true;
 				}
 				else
 				{	
@@ -402,7 +402,7 @@ public partial class GameManager : MonoBehaviour {
 			{
 				if(Total_Coins < 2000)
 				{
-					showppopupflag=true;
+					showPopupFlag=true;
 				}
 				else
 				{	
@@ -432,7 +432,7 @@ public partial class GameManager : MonoBehaviour {
 			{
 				if(Total_Coins < 5000)
 				{
-					showppopupflag=true;
+					showPopupFlag=true;
 				}
 				else
 				{	
@@ -463,7 +463,7 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("Initial_coin",Total_Coins);
 		}
 		
-		if(!showppopupflag && gui.Button(545,345,152,68,IMAGE_TYPE.BTN_NO_NORMAL,IMAGE_TYPE.BTN_NO_ACTIVE)){
+		if(!showPopupFlag && gui.Button(545,345,152,68,IMAGE_TYPE.BTN_NO_NORMAL,IMAGE_TYPE.BTN_NO_ACTIVE)){
 			// League 3 has no round screen (its Continue stays on the leagues), so No returns there;
 			// leagues 4 and 5 have no screen to return to, so No keeps this state.
 			switch (LeagueSelectedNo) {
@@ -484,7 +484,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		// This is drawn last so the popup sits over the rest of this screen.
-		if (showppopupflag) {
+		if (showPopupFlag) {
 			PopUp_Insufficient_Coins_Quick_Challenges ();
 		}
 	}
@@ -502,7 +502,7 @@ public partial class GameManager : MonoBehaviour {
 			GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
 			// The flag must be reset here. The popup is drawn whenever it is set, so leaving it
 			// set would reopen it on the next visit.
-			showppopupflag=false;
+			showPopupFlag=false;
 		}
 	}
 	#endregion

@@ -635,7 +635,7 @@ public partial class GameManager : MonoBehaviour
     #endregion
 
     #region Easyfriends
-    public bool showppopupflag = false;
+    public bool showPopupFlag = false;
 
     #endregion
 

@@ -111,7 +111,7 @@ public class ChallengeTests : Game
 		Assert.Equal(0, PlayerPrefs.GetInt("25"));
 		Click("BTN_OK_NORMAL");
 		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
-		Assert.False(Manager.showppopupflag);
+		Assert.False(Manager.showPopupFlag);
 	}
 
 	// Ends the round in play with the given figures and gives its stars.
