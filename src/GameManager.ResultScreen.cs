@@ -541,16 +541,16 @@ public partial class GameManager : MonoBehaviour
 		if( isPlayerTeamWin){
 			GroupTable[playerTeamGroupIndex,0]++;
 			GroupTable[playerTeamGroupIndex,3]+=2;
-			GroupTable[opponentTeamGroupindex,1]++;
+			GroupTable[opponentTeamGroupIndex,1]++;
 		}else if(isMatchDraw){
 			GroupTable[playerTeamGroupIndex,2]++;
-			GroupTable[opponentTeamGroupindex,2]++;
+			GroupTable[opponentTeamGroupIndex,2]++;
 			GroupTable[playerTeamGroupIndex,3]+=1;
-			GroupTable[opponentTeamGroupindex,3]+=1;
+			GroupTable[opponentTeamGroupIndex,3]+=1;
 		}else if(!isPlayerTeamWin){
 			GroupTable[playerTeamGroupIndex,1]++;
-			GroupTable[opponentTeamGroupindex,0]++;
-			GroupTable[opponentTeamGroupindex,3]+=2;
+			GroupTable[opponentTeamGroupIndex,0]++;
+			GroupTable[opponentTeamGroupIndex,3]+=2;
 		}
 		
 		// Simulates the other two group teams' match: a team gains a win and 2 points only on a

@@ -121,7 +121,7 @@ public partial class GameManager : MonoBehaviour {
 			// Group opponents are looked up in the player's own group, not in Opponent_group.
 			System.Collections.ArrayList playerGroup = isPlayerInGroupA ? Group_A : Group_B;
 
-			opponentTeamGroupindex = playerGroup.IndexOf(Split_data[playerTournamentRoundIndex]);
+			opponentTeamGroupIndex = playerGroup.IndexOf(Split_data[playerTournamentRoundIndex]);
 			// The two other fields are the group's remaining teams for this round, e.g. round 1
 			// stores fields 2 and 0.
 			switch(playerTournamentRoundIndex)

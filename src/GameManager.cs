@@ -264,7 +264,7 @@ public partial class GameManager : MonoBehaviour
     public ArrayList Group_A = new ArrayList();
     public ArrayList Group_B = new ArrayList();
     public int playerTeamGroupIndex = 0;
-    public int opponentTeamGroupindex = 0;
+    public int opponentTeamGroupIndex = 0;
     public List<Player_Details> PlayerTeam = new List<Player_Details>();
     public List<Player_Details> OpponentTeam = new List<Player_Details>();
 
