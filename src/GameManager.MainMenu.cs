@@ -493,7 +493,7 @@ public partial class GameManager : MonoBehaviour
         {
             if (gui.Button(12f, 483f, 71f, 71f, IMAGE_TYPE.BTN_FB_NORMAL, IMAGE_TYPE.BTN_FB_ACTIVE, false, null, string.Empty))
             {
-                if (!isFBShare && !isallowFbshare)
+                if (!isFBShare && !isAllowFbShare)
                 {
                     FlurryIntegration.SharedInstance.LogEventsFlurry("" + ANALYTICS_EVENTS.FACEBOOK_PAGE_LIKE);
                     try

@@ -135,7 +135,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			// The page and video buttons are not handled while a share is pending, so the
 			// confirmation popup cannot be stacked with them.
-			if ( gui.Button (680, 510, 100,100, IMAGE_TYPE.BTN_FB_NORMAL, IMAGE_TYPE.BTN_FB_ACTIVE, false, null, "")  &&!isFBShare && !isallowFbshare) {
+			if ( gui.Button (680, 510, 100,100, IMAGE_TYPE.BTN_FB_NORMAL, IMAGE_TYPE.BTN_FB_ACTIVE, false, null, "")  &&!isFBShare && !isAllowFbShare) {
 				FlurryIntegration.SharedInstance.LogEventsFlurry("" + ANALYTICS_EVENTS.FACEBOOK_PAGE_LIKE);
 				try {
 					Application.OpenURL ("https://fanpage.example/cricket");
@@ -146,7 +146,7 @@ public partial class GameManager : MonoBehaviour
 			if (IPLEventManager.Instance.CurrentPlayingObjective != IPLEventManager.Objective.ThreeOversMatch) {
 				// The video button is hidden once isResultScreenVideoShown is set; it is cleared
 				// again only when OK is pressed.
-				if (!isResultScreenVideoShown && gui.Button (800, 510, 162, 79, IMAGE_TYPE.BTN_QUICKCHALLENGE_VIDEO_NORMAL, IMAGE_TYPE.BTN_QUICKCHALLENGE_VIDEO_ACTIVE, false, null, "") && !isFBShare && !isallowFbshare) {					
+				if (!isResultScreenVideoShown && gui.Button (800, 510, 162, 79, IMAGE_TYPE.BTN_QUICKCHALLENGE_VIDEO_NORMAL, IMAGE_TYPE.BTN_QUICKCHALLENGE_VIDEO_ACTIVE, false, null, "") && !isFBShare && !isAllowFbShare) {					
 					AdmobAdapter.Instance.ShowRewardedAtRewardDoubler ();
 				}
 			}
@@ -167,12 +167,12 @@ public partial class GameManager : MonoBehaviour
 			if (PlayerPrefs.GetInt ("isLoginAsFacebookUser") == 1) {
 				
 				gui.Label (870, 514, 200, 200, "SHARE", 18, Color.white);
-				if (gui.Button (856, 547, 75, 71, IMAGE_TYPE.BTN_FB_DECISION_NORMAL, IMAGE_TYPE.BTN_FB_DECISION_ACTIVE, false, null, "") && !isFBShare && !isallowFbshare) {
+				if (gui.Button (856, 547, 75, 71, IMAGE_TYPE.BTN_FB_DECISION_NORMAL, IMAGE_TYPE.BTN_FB_DECISION_ACTIVE, false, null, "") && !isFBShare && !isAllowFbShare) {
 					
-					// Sets only isallowFbshare; the confirmation popup below needs isFBShare as
+					// Sets only isAllowFbShare; the confirmation popup below needs isFBShare as
 					// well, so it appears only once isFBShare is also set to true.
 					isFBShare = false;
-					isallowFbshare = true;
+					isAllowFbShare = true;
 					FlurryIntegration.SharedInstance.LogEventsFlurry("" + ANALYTICS_EVENTS.FACEBOOK_POST);
 					
 				}
@@ -381,7 +381,7 @@ public partial class GameManager : MonoBehaviour
 			Tournament_Lose_PopUp();
 		}
 
-		if(isFBShare && isallowFbshare ){
+		if(isFBShare && isAllowFbShare ){
 			FaceBook_Confirmation_PopUp();
 		}
 	}
@@ -393,7 +393,7 @@ public partial class GameManager : MonoBehaviour
 		if(gui.Button(407,420,162,79,IMAGE_TYPE.BTN_OK_NORMAL,IMAGE_TYPE.BTN_OK_ACTIVE,false,null,"")) {
 
 			isFBShare = false;
-			isallowFbshare = false;
+			isAllowFbShare = false;
 
 		}
 	}

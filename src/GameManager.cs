@@ -56,7 +56,7 @@ public partial class GameManager : MonoBehaviour
     private string postscore;
     public bool isTouchedorNot = false;
     private bool isFBShare = false;
-    private bool isallowFbshare = false;
+    private bool isAllowFbShare = false;
     public bool isAllowWeeklyTornament = false;
     public bool isendweeklytournament = false;
     public float ChallengeDisplayTime = 0f;
@@ -943,7 +943,7 @@ public partial class GameManager : MonoBehaviour
         // entries filled by an earlier instance.
         groupTeams = new Dictionary<int, List<string>>();
 
-        isallowFbshare = false;
+        isAllowFbShare = false;
         isFBShare = false;
         // Set in code so it wins over any value serialized for this public field.
         dayindicatorx = 514.9f;
