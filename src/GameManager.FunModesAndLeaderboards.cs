@@ -503,8 +503,8 @@ public partial class GameManager : MonoBehaviour
 		
 		// OK is disabled until the terms box is ticked.
 		GUI.enabled = isAcceptedTerms_T20;
-		if (IGameLoading._loadingmanager != null)
-			IGameLoading._loadingmanager.SetLoader (false);
+		if (IGameLoading._loadingManager != null)
+			IGameLoading._loadingManager.SetLoader (false);
 
 		// OK exists only when this screen was reached from the main menu. Because of the
 		// short-circuit, the button is not drawn otherwise.

@@ -40,9 +40,9 @@ public partial class GameManager : MonoBehaviour
         {
             if (gui.Button(785f, 566f, 163f, 68f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE, false, null, string.Empty))
             {
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
                 // Weekly-tournament entry needs at least 5000 coins; exactly 5000 is enough, and
                 // the coins are not deducted here.
@@ -75,9 +75,9 @@ public partial class GameManager : MonoBehaviour
             {
                 GameStates.SetCurrent_State_TO(GameStates.previousState);
             }
-            if (IGameLoading._loadingmanager != null)
+            if (IGameLoading._loadingManager != null)
             {
-                IGameLoading._loadingmanager.SetLoader(false);
+                IGameLoading._loadingManager.SetLoader(false);
             }
         }
 
@@ -142,16 +142,16 @@ public partial class GameManager : MonoBehaviour
             // WaitForLogin hides the loader and clears isTryToConnectServer after 35 seconds
             // whatever happens, so the screen cannot stay locked if the login never answers.
             StartCoroutine(WaitForLogin());
-            if (IGameLoading._loadingmanager != null)
+            if (IGameLoading._loadingManager != null)
             {
-                IGameLoading._loadingmanager.SetLoader(true);
+                IGameLoading._loadingManager.SetLoader(true);
             }
 
 
 
-            if (IGameLoading._loadingmanager != null)
+            if (IGameLoading._loadingManager != null)
             {
-                IGameLoading._loadingmanager.SetLoader(true);
+                IGameLoading._loadingManager.SetLoader(true);
             }
             PushWeekly_TournamentMessage();
         }
@@ -231,9 +231,9 @@ public partial class GameManager : MonoBehaviour
 
         isTryToConnectServer = true;
         StartCoroutine(WaitForLogin());
-        if (IGameLoading._loadingmanager != null)
+        if (IGameLoading._loadingManager != null)
         {
-            IGameLoading._loadingmanager.SetLoader(true);
+            IGameLoading._loadingManager.SetLoader(true);
         }
     }
 
@@ -261,9 +261,9 @@ public partial class GameManager : MonoBehaviour
     {
         yield return new WaitForSeconds(35);
 
-        if (IGameLoading._loadingmanager != null)
+        if (IGameLoading._loadingManager != null)
         {
-            IGameLoading._loadingmanager.SetLoader(false);
+            IGameLoading._loadingManager.SetLoader(false);
         }
         isTryToConnectServer = false;
     }
@@ -440,9 +440,9 @@ public partial class GameManager : MonoBehaviour
                 GroundObject.SetActive(true);
             }
         }
-        if (IGameLoading._loadingmanager != null)
+        if (IGameLoading._loadingManager != null)
         {
-            IGameLoading._loadingmanager.SetLoader(false);
+            IGameLoading._loadingManager.SetLoader(false);
         }
         if (Camera.main != null)
         {

@@ -14,9 +14,9 @@ public partial class GameManager: MonoBehaviour
     {
         if (_currentPopUp == POP_TYPE.NONE) return;
 
-        if (IGameLoading._loadingmanager != null)
+        if (IGameLoading._loadingManager != null)
         {
-            IGameLoading._loadingmanager.SetLoader(false);
+            IGameLoading._loadingManager.SetLoader(false);
         }
         // A lower GUI.depth draws on top, so the notice covers GUI drawn at a higher depth.
         // GUI.enabled is forced on so its buttons respond.
@@ -134,9 +134,9 @@ public partial class GameManager: MonoBehaviour
         {
             isTryToConnectServer = false;
             currentPopUp = POP_TYPE.NONE;
-            if (IGameLoading._loadingmanager != null)
+            if (IGameLoading._loadingManager != null)
             {
-                IGameLoading._loadingmanager.SetLoader(false);
+                IGameLoading._loadingManager.SetLoader(false);
             }
 
             isPop = false;
@@ -154,9 +154,9 @@ public partial class GameManager: MonoBehaviour
 
                 isTryToConnectServer = false;
                 currentPopUp = POP_TYPE.NONE;
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
             }
 
@@ -168,9 +168,9 @@ public partial class GameManager: MonoBehaviour
 
                 isTryToConnectServer = false;
                 currentPopUp = POP_TYPE.NONE;
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
             }
         }
@@ -226,9 +226,9 @@ public partial class GameManager: MonoBehaviour
             {
                 isTryToConnectServer = false;
                 currentPopUp = POP_TYPE.NONE;
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
             }
         }
@@ -238,9 +238,9 @@ public partial class GameManager: MonoBehaviour
             // same values are written to PlayerPrefs so they persist.
             if (gui.Button(503, 377, 152, 68, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE))
             {
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(true);
+                    IGameLoading._loadingManager.SetLoader(true);
                 }
 
                 PlayerPrefs.SetInt("isLoginAsGuest", 1);
@@ -264,9 +264,9 @@ public partial class GameManager: MonoBehaviour
 
                 isTryToConnectServer = false;
                 currentPopUp = POP_TYPE.NONE;
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
 
                 isPop = false;
@@ -306,9 +306,9 @@ public partial class GameManager: MonoBehaviour
             {
                 isTryToConnectServer = false;
                 currentPopUp = POP_TYPE.NONE;
-                if (IGameLoading._loadingmanager != null)
+                if (IGameLoading._loadingManager != null)
                 {
-                    IGameLoading._loadingmanager.SetLoader(false);
+                    IGameLoading._loadingManager.SetLoader(false);
                 }
 
                 isPop = false;

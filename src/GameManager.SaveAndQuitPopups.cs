@@ -145,8 +145,8 @@ public partial class GameManager : MonoBehaviour
             // Clear the prefixed popup flag so the continue prompt is not offered again for this
             // save.
             PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
-			if(IGameLoading._loadingmanager!= null) IGameLoading._loadingmanager.SetLoaderForIPL(false);
-			if(IGameLoading._loadingmanager!= null) IGameLoading._loadingmanager.SetLoader(false);
+			if(IGameLoading._loadingManager!= null) IGameLoading._loadingManager.SetLoaderForIPL(false);
+			if(IGameLoading._loadingManager!= null) IGameLoading._loadingManager.SetLoader(false);
         }
 		
 		// The back key acts like No and discards the saved match.
@@ -159,8 +159,8 @@ public partial class GameManager : MonoBehaviour
             gui.isBackKeyPressed = false;
             gui.backKeycount = 0;
             ResetMatchData();
-            if (IGameLoading._loadingmanager != null) IGameLoading._loadingmanager.SetLoaderForIPL(false);
-			if(IGameLoading._loadingmanager!= null) IGameLoading._loadingmanager.SetLoader(false);
+            if (IGameLoading._loadingManager != null) IGameLoading._loadingManager.SetLoaderForIPL(false);
+			if(IGameLoading._loadingManager!= null) IGameLoading._loadingManager.SetLoader(false);
 		}
     }
 
@@ -272,8 +272,8 @@ public partial class GameManager : MonoBehaviour
 
     public void IPL_GameDataSave_Popup()
     {
-		if(IGameLoading._loadingmanager!= null) IGameLoading._loadingmanager.SetLoaderForIPL(false);
-        if (IGameLoading._loadingmanager != null) IGameLoading._loadingmanager.SetLoader(false);
+		if(IGameLoading._loadingManager!= null) IGameLoading._loadingManager.SetLoaderForIPL(false);
+        if (IGameLoading._loadingManager != null) IGameLoading._loadingManager.SetLoader(false);
         GUI.enabled = true;
         gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
         gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);

@@ -278,8 +278,8 @@ public partial class GameManager : MonoBehaviour
 		{
             GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
             GetRewardCoinsInfo();
-			if (IGameLoading._loadingmanager != null) {
-				IGameLoading._loadingmanager.SetLoader (false);
+			if (IGameLoading._loadingManager != null) {
+				IGameLoading._loadingManager.SetLoader (false);
 			}
 		}
 		if(isAcceptedTerms)
@@ -308,8 +308,8 @@ public partial class GameManager : MonoBehaviour
 			// same offset each time.
 			scrollPosition_leaderboard = new Vector2 (0, 166);
 			GameStates.SetCurrent_State_TO(GAME_STATE.REWARDHALL);
-			if (IGameLoading._loadingmanager != null) {
-				IGameLoading._loadingmanager.SetLoader (true);
+			if (IGameLoading._loadingManager != null) {
+				IGameLoading._loadingManager.SetLoader (true);
 			}
 		}
 	}
@@ -473,9 +473,9 @@ public partial class GameManager : MonoBehaviour
 	}
 	public void UserAuthentication() 
 	{
-		if(IGameLoading._loadingmanager != null)
+		if(IGameLoading._loadingManager != null)
 		{
-			IGameLoading._loadingmanager.SetLoader(true);
+			IGameLoading._loadingManager.SetLoader(true);
 		}
 	}
 
@@ -508,9 +508,9 @@ public partial class GameManager : MonoBehaviour
 			// the attempt ends.
 			isTryToConnectServer = true;
 			UserAuthentication();
-			if(IGameLoading._loadingmanager != null)
+			if(IGameLoading._loadingManager != null)
 			{
-				IGameLoading._loadingmanager.SetLoader(true);
+				IGameLoading._loadingManager.SetLoader(true);
 			}
 		}
 		
@@ -526,8 +526,8 @@ public partial class GameManager : MonoBehaviour
 			// Popup, loader and connection flags are all cleared so the login screen opens
 			// unlocked next time.
 			currentPopUp = POP_TYPE.NONE;
-			if (IGameLoading._loadingmanager != null) {
-				IGameLoading._loadingmanager.SetLoader (false);
+			if (IGameLoading._loadingManager != null) {
+				IGameLoading._loadingManager.SetLoader (false);
 			}
 			isPop = false;
 			isTryToConnectServer = false;

@@ -591,7 +591,7 @@ public partial class GameManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("isTodayMatchLogin") == 1 && PlayerPrefs.GetInt("isLoginAsGuest") == 0 && isPlayingIPL )
 		{
 			PlayerPrefs.SetString("isPlayedCurrentT20","yes");
-			IGameLoading._loadingmanager.SetLoaderForIPL(true);
+			IGameLoading._loadingManager.SetLoaderForIPL(true);
 			isUserAllowToLogOut = true;
 		}
 
@@ -702,9 +702,9 @@ public partial class GameManager : MonoBehaviour {
 		{
 			GameStates.SetCurrent_State_TO(GameStates.previousState);
 			
-			if(IGameLoading._loadingmanager != null)
+			if(IGameLoading._loadingManager != null)
 			{
-				IGameLoading._loadingmanager.SetLoader(false);
+				IGameLoading._loadingManager.SetLoader(false);
 			}
 		}
 		

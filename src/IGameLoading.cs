@@ -25,7 +25,7 @@ public class IGameLoading : MonoBehaviour
 	private static float waitTime = 0.0f;
 	public static bool PlayAnimation = true;
 	
-	public static IGameLoading _loadingmanager;
+	public static IGameLoading _loadingManager;
 	
 	/// <summary>
 	/// The first instance becomes the shared one; every instance starts disabled until
@@ -33,9 +33,9 @@ public class IGameLoading : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		if(_loadingmanager == null)
+		if(_loadingManager == null)
 		{
-			_loadingmanager = this;
+			_loadingManager = this;
 		}
 		SetLoader(false);
 	}
