@@ -16,11 +16,11 @@ public partial class GameManager : MonoBehaviour
 			
 			AdmobAdapter.Instance.DestroyMainMenu();
 			AdmobAdapter.Instance.ShowInterstitialAtHitAndScore();
-			isHitNScoreClicked++;
+			hitNScoreButtonPresses++;
 			// This counter only ever alternates between 0 and 1 across taps.
-			if(isHitNScoreClicked>=2)
+			if(hitNScoreButtonPresses>=2)
 			{
-				isHitNScoreClicked=0;
+				hitNScoreButtonPresses=0;
 			}
 			isVunglePlayedForFreeCoins = false;
 			isAddsFree_Clicked = false;

@@ -182,11 +182,11 @@ public partial class GameManager: MonoBehaviour
             {
                 // The counter alternates 1, 0, 1, 0 on successive presses, because reaching 2
                 // resets it.
-                isLeaderBoardClicked++;
+                leaderBoardButtonPresses++;
 
-                if (isLeaderBoardClicked >= 2)
+                if (leaderBoardButtonPresses >= 2)
                 {
-                    isLeaderBoardClicked = 0;
+                    leaderBoardButtonPresses = 0;
                 }
 
                 GameSocialAdapter.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");

@@ -414,9 +414,9 @@ public partial class GameManager : MonoBehaviour
 			if (gui.Button(100, 5, 100, 85, "", GUIStyle.none) || gui.Button(122f, 27f, 26, 31, IMAGE_TYPE.BTN_PAUSE_NORMAL, IMAGE_TYPE.BTN_PAUSE_ACTIVE) || (gui.isBackKeyPressed && !showstartfunmodeinfo)) {
 				AdmobAdapter.Instance.ShowInterstitialAtPauseMenu();
 				// Cycles between 0 and 1, so it flips on each pause.
-				isPauseButtonClicked++;
-				if(isPauseButtonClicked >= 2)
-					isPauseButtonClicked = 0;
+				pauseButtonPresses++;
+				if(pauseButtonPresses >= 2)
+					pauseButtonPresses = 0;
 				// stop time
 				setTimeScale(0);
 				

@@ -246,7 +246,7 @@ public partial class GameManager : MonoBehaviour
     public int isTapToHit = 0;
     public bool ispauseClicked = false;
     Dictionary<string, string> Matches = new Dictionary<string, string>();
-    int isPauseButtonClicked;
+    int pauseButtonPresses;
 
     # endregion
 
@@ -284,7 +284,7 @@ public partial class GameManager : MonoBehaviour
     // Points Table
     float xPosTeam = 0f, yPosTeam = 0f;
     public int TempX, TempY, TempW, TempH, fontSize;
-    int isLeaderBoardClicked;
+    int leaderBoardButtonPresses;
     private Vector2 scrollPosition_leaderboard = default(Vector2);
 
     #endregion
@@ -518,7 +518,7 @@ public partial class GameManager : MonoBehaviour
     bool showingText;
 
     InternetReachabilityVerifier internetcheck;
-    int isHitNScoreClicked = 0;
+    int hitNScoreButtonPresses = 0;
 
     #endregion
 
