@@ -545,7 +545,7 @@ public partial class GameManager : MonoBehaviour
 			// never be accepted.
 			GUI.enabled = true;
 			if (GUI.Button (new Rect (65,501,50,50), GUIContent.none, GUIStyle.none)) {
-				isAcceptedTerms_T20 = isAcceptedTerms_T20?false:true;
+				isAcceptedTerms_T20 = !isAcceptedTerms_T20;
 			}
 			
 		}	
