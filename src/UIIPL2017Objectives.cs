@@ -259,7 +259,7 @@ public class UIIPL2017Objectives : MonoBehaviour
     {
         if (mObjectiveSelected.type > 0)
         {
-            Debug.Log(uIIPL2017Match.Match + " miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) " + mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
+            Debug.Log(uIIPL2017Match.Match + " mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) " + mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
             // The locked screen is shown when this check returns false and hidden when it returns
             // true, so keep the two branches in this order.
             if (!mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match))
@@ -351,7 +351,7 @@ public class UIIPL2017Objectives : MonoBehaviour
                 // The pick is saved per match under "TeamSelected" plus the match id; -1 is the
                 // default when nothing has been saved yet.
                 mUIIPL2017Objectives.TeamSelected = PlayerPrefs.GetInt("TeamSelected" + uIIPL2017Match.Match,-1);
-                Debug.Log("mUIIPL2017Targets.TeamSelected " + mUIIPL2017Objectives.TeamSelected);
+                Debug.Log("mUIIPL2017Objectives.TeamSelected " + mUIIPL2017Objectives.TeamSelected);
                 // The first child of each team object acts as its selected marker; exactly one
                 // marker is on, or none while unpicked.
                 if (mUIIPL2017Objectives.TeamSelected == 0)

@@ -101,7 +101,7 @@ public class UIIPL2017Target2 : MonoBehaviour {
 	/// </summary>
 	private void CheckLockUnlock() {
 		// This calls the lock query a second time and logs every frame.
-		Debug.Log(uIIPL2017Match.Match+" miPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
+		Debug.Log(uIIPL2017Match.Match+" mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match) "+ mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match));
 		if(mIPLEventManager.isSecondaryObjectiveLocked(uIIPL2017Match.Match)) {
 			if(_LockedScreen.activeInHierarchy) {
 				Debug.Log("  bbbbbbbbbbbbbbbb  ");
